@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using IxraFen.Database;
 using System.Data;
-using IxraFen.General;
 using System.Drawing;
 using Microsoft.Win32;
 using System.IO;
@@ -14,21 +13,15 @@ using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.Utils;
-using memdb.main;
-using DevExpress.XtraBars;
+using static memdb.main;
 using System.Diagnostics;
-using DevExpress.Data;
-using DevExpress.XtraEditors.Repository;
 using System.Net;
 using System.Net.Sockets;
 using DevExpress.XtraTab;
 using DevExpress.XtraGrid;
-using DevExpress.XtraScheduler;
-using DevExpress.XtraReports.UI;
 using DevExpress.XtraPivotGrid;
 using DevExpress.XtraReports.UI.PivotGrid;
 using DevExpress.XtraPrinting;
-using DevExpress.PivotGrid.Printing;
 using rental.General;
 using DevExpress.XtraVerticalGrid;
 using IxraFen.Security;
@@ -136,12 +129,12 @@ namespace rental
       DatabaseInfo tInfo = new DatabaseInfo();
       // The INI "db" entry picks the source: "mssql" reads registry values that INI keys can
       // override, "request" takes the server only from the INI, and anything else (or no entry)
-      // uses the Access file beside the executable.
+      // uses the VistaDB file beside the executable.
       if (INIFile.ContainsKey("db"))
       {
         if (String.Compare(INIFile["db"], "mssql", true) == 0)
         {
-          tInfo.Type = GetRegisterValue("Database", "Type", DatabaseType.MSSQL.ToString());
+          tInfo.Type = GetRegisterValue("Database", "Type", DatabaseType.MSSql.ToString());
           tInfo.Server = GetRegisterValue("Database", "Server", @"localhost\sqlexpress");
           if (INIFile.ContainsKey("server")) tInfo.Server = INIFile["server"];
           tInfo.Database = GetRegisterValue("Database", "Database", @"memdb_feemembership");
@@ -155,7 +148,7 @@ namespace rental
         }
         else if (String.Compare(INIFile["db"], "request", true) == 0)
         {
-          tInfo.Type = GetRegisterValue("Database", "Type", DatabaseType.MSSQL.ToString());
+          tInfo.Type = GetRegisterValue("Database", "Type", DatabaseType.MSSql.ToString());
           // With no "server" INI key the server stays empty, and InitConnection then returns
           // false.
           if (INIFile.ContainsKey("server")) tInfo.Server = INIFile["server"];
@@ -165,7 +158,7 @@ namespace rental
         }
         else
         {
-          tInfo.Type = DatabaseType.MicrosoftAccess.ToString();
+          tInfo.Type = DatabaseType.VistaDB.ToString();
           tInfo.Server = GetAppPath("memdbfee.vdb3");
           tInfo.Database = "memdb_feemembership";
           tInfo.User = "";
@@ -174,7 +167,7 @@ namespace rental
       }
       else
       {
-        tInfo.Type = DatabaseType.MicrosoftAccess.ToString();
+        tInfo.Type = DatabaseType.VistaDB.ToString();
         tInfo.Server = GetAppPath("memdbfee.vdb3");
         tInfo.Database = "memdb_feemembership";
         tInfo.User = "";
@@ -1691,7 +1684,7 @@ namespace rental
           }
           // Row-exists chooses update-by-id, otherwise insert-by-key; all three parameters are
           // bound in both cases, even though each statement uses only two.
-          CommandInfo tInfo = new CommandInfo(tSql, IxraFen.Database.CommandType.Text, tTable.Rows.Count <= 0);
+          CommandInfo tInfo = new CommandInfo(tSql, IxraFen.Database.CommandType.ExecuteNonQuery, tTable.Rows.Count <= 0);
           tInfo.AddParameter("@0", System.Data.DbType.Int64, tID);
           tInfo.AddParameter("@1", System.Data.DbType.String, pKey);
           tInfo.AddParameter("@2", System.Data.DbType.Binary, tStream.ToArray());

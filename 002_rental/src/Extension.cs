@@ -1,13 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Data;
-using DevExpress.XtraGrid;
-using DevExpress.XtraGrid.Views.Layout;
-using DevExpress.XtraGrid.Views.Layout.ViewInfo;
-using DevExpress.XtraGrid.Views.Layout.Events;
-using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraEditors;
-using DevExpress.XtraVerticalGrid;
 using IxraFen.Database;
 
 namespace rental

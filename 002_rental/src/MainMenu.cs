@@ -2,11 +2,9 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 
-using DevExpress.XtraEditors;
 using rental.Report;
 
 using rental.Report.Membership;
-using IxraFen.General;
 using rental.Master;
 using rental.Menu;
 using IxraFen.Database;
@@ -37,9 +35,9 @@ namespace rental
             if (!string.IsNullOrEmpty(SeasonWorkshop.lic.Licence.Company))
                 base.Title = SeasonWorkshop.lic.Licence.Company;
             if (Common.LoginUser != null) this.Text = this.Text + " - " + Common.LoginUser.Name;
-            // Only a database type equal to the Client enum name is shown as "Server"; every other
-            // type is shown as "Database".
-            if (_DatabaseInfo.Type == DatabaseType.Client.ToString())
+            // A client-server database (MS SQL) is shown as "Server"; every other type is shown as
+            // "Database".
+            if (_DatabaseInfo.Type == DatabaseType.MSSql.ToString())
                 this.Text = this.Text + " - Server";
             else
                 this.Text = this.Text + " - Database";
@@ -123,7 +121,7 @@ namespace rental
         /// </summary>
         private void MainMenu_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (Common.ShowMessage("是否確定離開？", IxraFen.General.Message.MessageType.YesNo)
+            if (Common.ShowMessage("是否確定離開？", IxraFen.General.Message.MessageType.Question)
                 != System.Windows.Forms.DialogResult.OK)
             {
                 e.Cancel = true;

@@ -189,7 +189,7 @@ namespace rental
                            ,@9
                             ,@10)";
 
-            var _CommandInfo = new IxraFen.Database.CommandInfo(_Query, IxraFen.Database.CommandType.Text, true);
+            var _CommandInfo = new IxraFen.Database.CommandInfo(_Query, IxraFen.Database.CommandType.ExecuteNonQuery, true);
             _CommandInfo.AddParameter("@1", System.Data.DbType.Int64, pFlatAutoID);
             _CommandInfo.AddParameter("@2", System.Data.DbType.Int64, pCOAAutoID);
             _CommandInfo.AddParameter("@3", System.Data.DbType.DateTime, pDate);

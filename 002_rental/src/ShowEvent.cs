@@ -5,12 +5,6 @@ using System.Windows.Forms;
 using rental.Master;
 
 using DevExpress.XtraBars.Alerter;
-using DevExpress.XtraGrid;
-using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Localization;
-using DevExpress.XtraPrinting;
-using DevExpress.XtraPivotGrid;
-using DevExpress.Utils;
 
 namespace rental
 {

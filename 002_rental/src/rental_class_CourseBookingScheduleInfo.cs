@@ -280,7 +280,7 @@ namespace rental
         /// Every figure is recomputed here. Course size and CalculateType are only replaced when
         /// the course row exists, so an unknown course keeps the earlier CalculateType.
         /// </summary>
-        public void LoadData(long pCourseAutoID, long pCustomerAutoID, DateTime? pDateTime)
+        public void LoadData(long pCourseAutoID, long pCustomerAutoID, DateTime? pDateTime = null)
         {
             this.CourseAutoID = pCourseAutoID;
             this.CustomerAutoID = pCustomerAutoID;

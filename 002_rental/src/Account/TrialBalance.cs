@@ -1,7 +1,4 @@
-using memdb.reports;
-using DevExpress.XtraReports.UI;
 using IxraFen.Database;
-using memdb.tables;
 
 namespace rental.Account
 {

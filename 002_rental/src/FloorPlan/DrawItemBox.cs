@@ -10,7 +10,6 @@ using System.Windows.Forms.Design;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using SeasonWorkshopDrawing.Unit;
-using SeasonWorkshopDrawing.Canvas;
 
 namespace rental.FloorPlan
 {

@@ -154,7 +154,7 @@ namespace rental.FloorPlan
                         where _auto_id = @0";
 			}
 
-			CommandInfo _CommandInfo = new CommandInfo(_CommandText, IxraFen.Database.CommandType.Auto, CurrentAutoID == -1);
+			CommandInfo _CommandInfo = new CommandInfo(_CommandText, IxraFen.Database.CommandType.ExecuteNonQuery, CurrentAutoID == -1);
 			_CommandInfo.AddParameter("@0", DbType.Int64, CurrentAutoID);
 			_CommandInfo.AddParameter("@1", DbType.String, "");
 			_CommandInfo.AddParameter("@2", DbType.String, "");
@@ -259,7 +259,7 @@ namespace rental.FloorPlan
 					Common.DBController.ExecuteQuery(_Clear);
 				}
 
-				CommandInfo _CommandInfo = new CommandInfo(_CommandText, IxraFen.Database.CommandType.Auto, _AutoID == -1);
+				CommandInfo _CommandInfo = new CommandInfo(_CommandText, IxraFen.Database.CommandType.ExecuteNonQuery, _AutoID == -1);
 				_CommandInfo.AddParameter("@0", DbType.Int64, _AutoID);
 				_CommandInfo.AddParameter("@1", DbType.Int64, pParentAutoID);
 				_CommandInfo.AddParameter("@2", DbType.Int32, _Index++);

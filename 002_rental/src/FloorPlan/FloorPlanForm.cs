@@ -1,5 +1,4 @@
-using DevExpress.XtraVerticalGrid.Rows;
-using IxraFen.General.Message;
+using static IxraFen.General.Message;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -125,14 +124,14 @@ namespace rental.FloorPlan
         public void ShowSelectOnly()
         {
             _AskClose = false;
-            aCanvas.Setting.CanvasMode = EvlaViaDrawing.Canvas.Mode.FlatSelect;
+            aCanvas.Setting.CanvasMode = SeasonWorkshopDrawing.Canvas.Mode.FlatSelect;
             aCanvas.InvalidateOptimized(false);
         }
 
         public void ShowDesign()
         {
             _AskClose = true;
-            aCanvas.Setting.CanvasMode = EvlaViaDrawing.Canvas.Mode.FlatDesign;
+            aCanvas.Setting.CanvasMode = SeasonWorkshopDrawing.Canvas.Mode.FlatDesign;
             aCanvas.InvalidateOptimized(false);
         }
 
@@ -155,7 +154,7 @@ namespace rental.FloorPlan
         {
             // Design mode hides the date, search, floor plan list and calendar panel. Other modes
             // hide the design tools, property and rent panels.
-            if (aCanvas.Setting.CanvasMode == EvlaViaDrawing.Canvas.Mode.FlatDesign)
+            if (aCanvas.Setting.CanvasMode == SeasonWorkshopDrawing.Canvas.Mode.FlatDesign)
             {
                 // 隱藏工具
                 aDateCaption.Visible = false;
@@ -197,7 +196,7 @@ namespace rental.FloorPlan
         {
             // Has no effect in design mode. Otherwise aSearch moves beside whichever control is
             // now the last visible one.
-            if (aCanvas.Setting.CanvasMode != EvlaViaDrawing.Canvas.Mode.FlatDesign)
+            if (aCanvas.Setting.CanvasMode != SeasonWorkshopDrawing.Canvas.Mode.FlatDesign)
             {
                 aFloorPlan.Visible = pShow;
                 if (pShow)
@@ -367,7 +366,7 @@ namespace rental.FloorPlan
             {
                 if (aCanvas.SaveData())
                 {
-                    Common.ShowMessage("平面圖已儲存。", MessageType.Infomation);
+                    Common.ShowMessage("平面圖已儲存。", MessageType.Information);
                     // Cleared so the Close below does not ask again after a successful save.
                     _AskClose = false;
                     Close();
@@ -394,7 +393,7 @@ namespace rental.FloorPlan
         {
             // Hit testing is skipped in design mode. The hand cursor and status text show which
             // cell key is under the mouse.
-            if (aCanvas.Setting.CanvasMode != EvlaViaDrawing.Canvas.Mode.FlatDesign)
+            if (aCanvas.Setting.CanvasMode != SeasonWorkshopDrawing.Canvas.Mode.FlatDesign)
             {
                 String _HitTestString = aCanvas.GetHitTest(new PointF(e.X, e.Y), true);
 
@@ -410,13 +409,13 @@ namespace rental.FloorPlan
             }
         }
 
-        private void aCanvas_ItemClicked(object sender, EvlaViaDrawing.Canvas.ItemClickedArgs e)
+        private void aCanvas_ItemClicked(object sender, SeasonWorkshopDrawing.Canvas.ItemClickedArgs e)
         {
             _Loading = true;
 
             Action _Action = null;
 
-            if (aCanvas.Setting.CanvasMode != EvlaViaDrawing.Canvas.Mode.FlatDesign)
+            if (aCanvas.Setting.CanvasMode != SeasonWorkshopDrawing.Canvas.Mode.FlatDesign)
             {
                 if ((e.Drawing as DrawItemBox) != null)
                 {

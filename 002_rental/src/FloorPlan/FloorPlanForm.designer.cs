@@ -253,7 +253,7 @@ namespace rental.FloorPlan
             this.aCalendar.Size = new System.Drawing.Size(255, 240);
             this.aCalendar.TabIndex = 0;
             this.aCalendar.Today = new System.DateTime(2017, 3, 7, 0, 0, 0, 0);
-            this.aCalendar.WeeknameList = ((System.Collections.Generic.Dictionary<int, string>)(resources.GetObject("aCalendar.WeeknameList")));
+            this.aCalendar.WeeknameList = ((System.Collections.Generic.Dictionary<int, string>)(resources.GetObject("aCalendar.WeeknameList"))) ?? this.aCalendar.WeeknameList;
             this.aCalendar.OnBeforeCellDraw += new System.EventHandler<rental.General.EventCalendar.DrawInfoArgs>(this.aCalendar_OnBeforeCellDraw);
             this.aCalendar.OnAfterCellDraw += new System.EventHandler<rental.General.EventCalendar.DrawInfoArgs>(this.aCalendar_OnAfterCellDraw);
             // 
@@ -577,7 +577,7 @@ namespace rental.FloorPlan
             this.aCanvas.Size = new System.Drawing.Size(568, 369);
             this.aCanvas.TabIndex = 3;
             this.aCanvas.UnitSelected += new System.EventHandler(this.aCanvas_UnitSelected);
-            this.aCanvas.ItemClicked += new System.EventHandler<EvlaViaDrawing.Canvas.ItemClickedArgs>(this.aCanvas_ItemClicked);
+            this.aCanvas.ItemClicked += new System.EventHandler<SeasonWorkshopDrawing.Canvas.ItemClickedArgs>(this.aCanvas_ItemClicked);
             this.aCanvas.MouseMove += new System.Windows.Forms.MouseEventHandler(this.aCanvas_MouseMove);
             // 
             // aStatusBar

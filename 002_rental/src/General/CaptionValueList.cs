@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using memdb.controls;
-using IxraFen.General.Message;
 
 namespace rental.General
 {

@@ -1,9 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using memdb.controls;
-using memdb.general;
-using memdb.reportings;
 using rental.General;
 
 namespace rental.General

@@ -1,8 +1,5 @@
 using System.Windows.Forms;
-using rental.Main;
-using memdb;
-using memdb.general;
-using IxraFen.General.Message;
+using static IxraFen.General.Message;
 
 namespace rental.General
 {

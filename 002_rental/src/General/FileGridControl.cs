@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Windows.Forms;
-using IxraFen.General;
-using memdb.controls;
 using IxraFen;
 using MessageType = IxraFen.General.Message.MessageType;
 
@@ -164,7 +162,7 @@ namespace rental.General
 
             }
 
-            Common.ShowMessage(string.Format("{0} 檔案已經複製。", _Count), MessageType.OK);
+            Common.ShowMessage(string.Format("{0} 檔案已經複製。", _Count), MessageType.Information);
             RefreshFile();
             this.Cursor = Cursors.Default;
         }
@@ -278,7 +276,7 @@ namespace rental.General
                             if(_CopyFlag)
                             {
                                 _FileInfo.CopyTo(_ToFileName, true);
-                                Common.ShowMessage(string.Format("檔案已儲存至︰\r\n{0}", _ToFileName), MessageType.OK);
+                                Common.ShowMessage(string.Format("檔案已儲存至︰\r\n{0}", _ToFileName), MessageType.Information);
                             }
                         }
                         catch (Exception ex)

@@ -1,12 +1,10 @@
 namespace rental.General
 {
-  using DevExpress.Utils;
   using DevExpress.XtraEditors;
   using memdb.controls;
   using rental.Master;
   using rental.Master.DB;
-  using rental.Properties;
-  using IxraFen.General.Message;
+  using static IxraFen.General.Message;
   using System;
   using System.Data;
   using System.Drawing;
@@ -117,7 +115,7 @@ public class ScheduleBookingInfoControl : UserControl
           // A negative coach id on the booking means no coach was fixed. Take the first coach
           // listed for the course. If there is none, the negative id passes through and the other
           // overload looks the coach up again.
-          DataTable cd = DB.Helper.GetCoachByCourse(tCourseAutoID);
+          DataTable cd = Master.DB.Helper.GetCoachByCourse(tCourseAutoID);
           if (cd.Rows.Count > 0)
           {
             tCoachAutoID = Convert.ToInt64(cd.Rows[0]["_auto_id"]);
@@ -243,7 +241,7 @@ public class ScheduleBookingInfoControl : UserControl
         else
         {
           // 自動抓導師
-          DataTable cod = DB.Helper.GetCoachByCourse(pCourseAutoID);
+          DataTable cod = Master.DB.Helper.GetCoachByCourse(pCourseAutoID);
           if (cod.Rows.Count > 0)
           {
             tText += string.Format("導師: {0}\r\n", cod.Rows[0]["coh_name"]);
@@ -453,10 +451,10 @@ public class ScheduleBookingInfoControl : UserControl
             if (tEdit.Cancel)
             {
               // -- cancel --
-              bool tResult = DB.Helper.CancelCourseScheduleBooking(tCustomerAutoID, tCourseAutoID, this.Date.Value, ScheduleBookingAutoID);
+              bool tResult = Master.DB.Helper.CancelCourseScheduleBooking(tCustomerAutoID, tCourseAutoID, this.Date.Value, ScheduleBookingAutoID);
               if (tResult)
               {
-                Common.ShowMessage("課程預約已取消。", MessageType.OK);
+                Common.ShowMessage("課程預約已取消。", MessageType.Information);
                 // A refresh is requested only after the change succeeds, so the host reloads the
                 // panel with the new data.
                 this.RefreshDataRequest(this, new EventArgs());
@@ -468,10 +466,10 @@ public class ScheduleBookingInfoControl : UserControl
             }
             else
             {
-              bool tUpdateResult = DB.Helper.UpdateScheduleBookingDateTime(ScheduleBookingAutoID, tEdit.GetFullStartDateTime(), tEdit.GetFullEndDateTime());
+              bool tUpdateResult = Master.DB.Helper.UpdateScheduleBookingDateTime(ScheduleBookingAutoID, tEdit.GetFullStartDateTime(), tEdit.GetFullEndDateTime());
               if (tUpdateResult)
               {
-                Common.ShowMessage("課程預約已更改。", MessageType.OK);
+                Common.ShowMessage("課程預約已更改。", MessageType.Information);
                 this.RefreshDataRequest(this, new EventArgs());
               }
               else
@@ -541,7 +539,7 @@ public class ScheduleBookingInfoControl : UserControl
         if (tContinue)
         {
           // Bookings made from this panel are always recorded with the Shop method.
-          long tResultAutoID = DB.Helper.AddCourseScheduleBooking(_CustomerAutoID, _CourseAutoID, this.Date.Value
+          long tResultAutoID = Master.DB.Helper.AddCourseScheduleBooking(_CustomerAutoID, _CourseAutoID, this.Date.Value
                                                                                                 , tLastScheduleAutoID
                                                                                                 , CourseBookMethod.Shop
                                                                                                 , tBookingStartTime
@@ -551,7 +549,7 @@ public class ScheduleBookingInfoControl : UserControl
           // A returned id of zero or less is treated as failure, and no refresh is requested.
           if (tResultAutoID > 0)
           {
-            Common.ShowMessage("課程已預約。", MessageType.OK);
+            Common.ShowMessage("課程已預約。", MessageType.Information);
             this.RefreshDataRequest(this, new EventArgs());
           }
           else

@@ -2,9 +2,6 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using DevExpress.XtraGrid;
-using DevExpress.XtraEditors;
-using memdb;
 using memdb.controls;
 
 namespace rental.Master
@@ -71,10 +68,10 @@ namespace rental.Master
             if (pDataRow != null)
             {
                 aName.Text = pDataRow["lst_name"].ToString();
-                aAccount.Text = Common.GetValue(pDataRow, "lst_bank_account", "").ToString();
-                aRemark.Text = Common.GetValue(pDataRow, "lst_bank_remark", "").ToString();
-                aBalance.SetValue(Common.GetValue(pDataRow, "lst_bank_balance", "0").ToString(), "n2");
-                aChartOfAccount.SelectedValue = Common.GetValue(pDataRow, "lst_coa_auto_id", -1);
+                aAccount.Text = memdb.main.GetValue(pDataRow, "lst_bank_account", "").ToString();
+                aRemark.Text = memdb.main.GetValue(pDataRow, "lst_bank_remark", "").ToString();
+                aBalance.SetValue(memdb.main.GetValue(pDataRow, "lst_bank_balance", "0").ToString(), "n2");
+                aChartOfAccount.SelectedValue = memdb.main.GetValue(pDataRow, "lst_coa_auto_id", -1);
             }
             else
             {
@@ -130,7 +127,7 @@ namespace rental.Master
             {
                 // The name fills both name and othername. A result above 0 is taken as the new id.
                 // Anything else leaves result false, and the bank row is skipped.
-                AutoID = DB.Helper.AddListing(aName.Text, aName.Text, 0, (int)ListingsType.BankAccount );
+                AutoID = DB.Helper.AddListing(aName.Text, aName.Text, 0, (int)ListingType.Bank );
                 if (AutoID > 0) result = true;
             }
             else
@@ -148,7 +145,7 @@ namespace rental.Master
             {
                 //update or edit
                 IxraFen.Database.CommandInfo cmd = new IxraFen.Database.CommandInfo(strstmt,
-                                                                                        IxraFen.Database.CommandType.SQLString
+                                                                                        IxraFen.Database.CommandType.ExecuteNonQuery
                                                                                         , AutoID == -1);
                 cmd.AddParameter("@0", DbType.Int64, AutoID);
                 cmd.AddParameter("@1", DbType.String, aName.Text);
@@ -180,7 +177,7 @@ namespace rental.Master
                                    ,@5)";
 
                     IxraFen.Database.CommandInfo cmd = new IxraFen.Database.CommandInfo(strstmt,
-                                                                                            IxraFen.Database.CommandType.SQLString, true);
+                                                                                            IxraFen.Database.CommandType.ExecuteNonQuery, true);
                     cmd.AddParameter("@1", DbType.Int64, AutoID);
                     cmd.AddParameter("@2", DbType.String, aAccount.Text);
                     // OnSaveData calls IsValid before SaveData, so an account has already been
@@ -221,7 +218,7 @@ namespace rental.Master
                                                 left join ListingsBank on ListingsBank.lst_auto_id = Listings._auto_id
                                                 left join ChartOfAccount on ChartOfAccount._auto_id = ListingsBank.lst_coa_auto_id
                                                 where lst_type = {0}
-                                                order by lst_name", (int)ListingsType.BankAccount);
+                                                order by lst_name", (int)ListingType.Bank);
                 DataTable dt = Common.DBController.Fill(SQLStr);
                 dt.Columns.Add("kindname",typeof(string));
                 foreach (DataRow row in dt.Rows)

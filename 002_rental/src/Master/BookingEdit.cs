@@ -1,15 +1,4 @@
-using DevExpress.XtraEditors;
-using DevExpress.XtraGrid;
-using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraPrinting;
-using memdb;
 using memdb.controls;
-using memdb.Constants;
-using rental.General.EventCalendar;
-using Sport_o;
-using SportComponent;
-using SportComponent.APP;
-using SportComponent.Customer;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -61,11 +50,11 @@ namespace rental.Master
             DevExpress.XtraGrid.Views.Grid.GridView _View = _GridControl.MainView as DevExpress.XtraGrid.Views.Grid.GridView;
             _View.BeginUpdate();
             // The grid lists the members booked for the chosen course and day.
-            Common.AddNewColumn(_View, "會員名稱", "cus_name", 120, DevExpress.Utils.FormatType.None, "", DevExpress.Utils.HorzAlignment.Near, Individual: false, ReadOnly: false, Visible: false);
-            Common.AddNewColumn(_View, "開始時間", "csb_book_start", 80, DevExpress.Utils.FormatType.DateTime, "HH:mm", DevExpress.Utils.HorzAlignment.Near, Individual: false, ReadOnly: false, Visible: false);
-            Common.AddNewColumn(_View, "結束時間", "csb_book_end", 80, DevExpress.Utils.FormatType.DateTime, "HH:mm", DevExpress.Utils.HorzAlignment.Near, Individual: false, ReadOnly: false, Visible: false);
-            Common.AddNewColumn(_View, "會員電話", "cus_tel", 120, DevExpress.Utils.FormatType.None, "", DevExpress.Utils.HorzAlignment.Near, Individual: false, ReadOnly: false, Visible: false);
-            Common.AddNewColumn(_View, "會員編號", "cus_code", 120, DevExpress.Utils.FormatType.None, "", DevExpress.Utils.HorzAlignment.Near, Individual: false, ReadOnly: false, Visible: false);
+            Common.AddNewColumn(_View, "會員名稱", "cus_name", 120, DevExpress.Utils.FormatType.None, "", DevExpress.Utils.HorzAlignment.Near, pNoSummary: false, pUseCustomFormat: false, pIsFixedWidth: false);
+            Common.AddNewColumn(_View, "開始時間", "csb_book_start", 80, DevExpress.Utils.FormatType.DateTime, "HH:mm", DevExpress.Utils.HorzAlignment.Near, pNoSummary: false, pUseCustomFormat: false, pIsFixedWidth: false);
+            Common.AddNewColumn(_View, "結束時間", "csb_book_end", 80, DevExpress.Utils.FormatType.DateTime, "HH:mm", DevExpress.Utils.HorzAlignment.Near, pNoSummary: false, pUseCustomFormat: false, pIsFixedWidth: false);
+            Common.AddNewColumn(_View, "會員電話", "cus_tel", 120, DevExpress.Utils.FormatType.None, "", DevExpress.Utils.HorzAlignment.Near, pNoSummary: false, pUseCustomFormat: false, pIsFixedWidth: false);
+            Common.AddNewColumn(_View, "會員編號", "cus_code", 120, DevExpress.Utils.FormatType.None, "", DevExpress.Utils.HorzAlignment.Near, pNoSummary: false, pUseCustomFormat: false, pIsFixedWidth: false);
             _View.OptionsView.ColumnAutoWidth = false;
             _View.ViewCaption = "預約會員";
             _View.OptionsView.ShowViewCaption = true;
@@ -128,8 +117,8 @@ namespace rental.Master
         {
             if (this.CustomerAutoID > 0)
             {
-                Color _BookedForeColor = memdb.Common.TransformColor(memdb.Common.GetSetting("book_preservefore", ""), Color.White);
-                Color _BookedBackColor = memdb.Common.TransformColor(memdb.Common.GetSetting("book_preserveback", ""), Color.Blue);
+                Color _BookedForeColor = Common.TransformColor(Common.GetSetting("book_preservefore", ""), Color.White);
+                Color _BookedBackColor = Common.TransformColor(Common.GetSetting("book_preserveback", ""), Color.Blue);
                 CourseBookingScheduleInfo _ScheduleInfo = new CourseBookingScheduleInfo();
                 _ScheduleInfo.LoadData(-1, this.CustomerAutoID);
                 this._CourseCalender.EventCellList.ForEach((_Event) =>
@@ -238,7 +227,7 @@ namespace rental.Master
                                             and ( CourseScheduleBooking.csb_book_start >= '{1}' and CourseScheduleBooking.csb_book_start < '{2}' )
                                             order by CourseScheduleBooking.csb_book_start, CourseScheduleBooking.csb_book_end, Customer.cus_code
                                             ", pCourseAutoID, pDate.ToString("yyyy/MM/dd"), pDate.AddDays(1).ToString("yyyy/MM/dd"));
-            DataTable _DT = memdb.Common.DBController.Fill(_Sql);
+            DataTable _DT = Common.DBController.Fill(_Sql);
             aCustomerScheduleGrid.DataSource = new DataView(_DT);
         }
 
@@ -255,7 +244,7 @@ namespace rental.Master
                                             and not cou_weekday like '%{2}%'
                                             order by Course.cou_code, Course.cou_name", CustomerAutoID, CurrentDate.ToString("yyyy/MM/dd"), Common.GetWeekdayCustomLetter());
 
-            DataTable _DT = memdb.Common.DBController.Fill(_Sql);
+            DataTable _DT = Common.DBController.Fill(_Sql);
             // An "all" row is added only when the customer has at least one course. With none, the
             // course panel is disabled instead.
             if (_DT.Rows.Count > 0)
@@ -291,7 +280,7 @@ namespace rental.Master
 
         public void RefreshCourseCalendar()
         {
-            long _AutoID = memdb.Common.GetComboID(aCourse);
+            long _AutoID = Common.GetComboID(aCourse);
             List<string> _IDList = new List<string>();
             // For "all", the calendar gets a comma-separated list of the Class-type course ids.
             // First and last date navigation is turned off because no single course's dates apply.
@@ -340,18 +329,18 @@ namespace rental.Master
 
         public void MoveCourse(bool pIsLast)
         {
-            long _AutoID = memdb.Common.GetComboID(aCourse);
+            long _AutoID = Common.GetComboID(aCourse);
             // Does nothing for the "all" row (-1) or when no course is selected.
             if (_AutoID <= 0)
             {
                 return;
             }
-            DataTable _DT = memdb.Common.DBController.Fill(string.Format(@"select cou_start_date, cou_end_date from Course where _auto_id = {0}", _AutoID));
+            DataTable _DT = Common.DBController.Fill(string.Format(@"select cou_start_date, cou_end_date from Course where _auto_id = {0}", _AutoID));
             if (_DT.Rows.Count > 0)
             {
                 // Falls back to today's database date when the course has no start date or no end
                 // date.
-                DateTime _Date = memdb.Common.DBController.GetSystemDateTime().Date;
+                DateTime _Date = Common.DBController.GetSystemDateTime().Date;
                 if (pIsLast)
                 {
                     if (!_DT.Rows[0].IsNull("cou_end_date")) _Date = Convert.ToDateTime(_DT.Rows[0]["cou_end_date"]);
@@ -371,7 +360,7 @@ namespace rental.Master
             // Loading stays true while the course combo is rebuilt. It is cleared before
             // RefreshCourseCalendar so that call runs exactly once.
             this.Loading = true;
-            DataTable _DT = memdb.Common.DBController.Fill(string.Format(@"select Customer.*
+            DataTable _DT = Common.DBController.Fill(string.Format(@"select Customer.*
                                                                 from Customer
                                                                 where Customer._auto_id = {0}", CustomerAutoID));
 

@@ -51,7 +51,7 @@ namespace rental.Master
             {
                 if (OnIsValid())
                 {
-                    if (Common.ShowMessage("是否確定更改？", IxraFen.General.Message.MessageType.AskOkCancel) == DialogResult.OK)
+                    if (Common.ShowMessage("是否確定更改？", IxraFen.General.Message.MessageType.OKCancel) == DialogResult.OK)
                     {
                         // Setting DialogResult closes a form shown with ShowDialog and tells the
                         // caller the change was confirmed.

@@ -4,15 +4,8 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using memdb;
 using memdb.controls;
-using memdb.reports;
 using rental.Master.DB;
-using IxraFen.General;
-using DevExpress.XtraEditors;
-using DevExpress.XtraTab;
-using DevExpress.XtraGrid;
-using DevExpress.XtraGrid.Views.Grid;
 using System.Diagnostics;
 
 namespace rental.Master

@@ -3,16 +3,9 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using memdb;
-using rental.Control;
 using rental.General;
-using DevExpress.XtraGrid;
-using DevExpress.XtraEditors;
 using Microsoft.VisualBasic;
 using rental.Report;
-using memdb.reportviewer;
-using memdb.controls;
-using IxraFen.General;
 using rental.Master.DB;
 using MessageType = IxraFen.General.Message.MessageType;
 

@@ -1,12 +1,7 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using DevExpress.XtraEditors;
-using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Views.Grid;
 
-using IxraFen.CORE;
-using IxraFen.UI;
 
 
 namespace rental.Master
@@ -43,7 +38,7 @@ namespace rental.Master
                 if (this.FindForm() != null)
                     this.FindForm().Cursor = Cursors.Default;
 
-                Common.ShowMessage("已載入簽名圖。");
+                Common.ShowMessage("已載入簽名圖。", IxraFen.General.Message.MessageType.Information);
             }
         }
 

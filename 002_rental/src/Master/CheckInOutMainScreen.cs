@@ -1,17 +1,11 @@
 namespace rental.Master
 {
-    using DevExpress.Data;
     using DevExpress.Utils;
     using DevExpress.XtraEditors;
     using DevExpress.XtraEditors.Repository;
-    using DevExpress.XtraGrid;
     using DevExpress.XtraGrid.Columns;
-    using DevExpress.XtraGrid.Views.Base;
     using DevExpress.XtraGrid.Views.Grid;
-    using DevExpress.XtraGrid.Views.Grid.ViewInfo;
     using DevExpress.XtraTab;
-    using memdb;
-    using memdb.controls;
     using rental;
     using System;
     using System.ComponentModel;
@@ -92,7 +86,7 @@ namespace rental.Master
         private XtraTabPage aCustomerTabPage;
         private XtraTabPage aCustomerCourseTabPage;
         private Panel aHistoryCommandPanel;
-        private rental.DateRangeControl aHistoryDateRange;
+        private rental.Master.DateRangeControl aHistoryDateRange;
         private memdb.controls.button aHistorySearch;
         private XtraTabPage aCustomerCourseRemainTabPage;
         private memdb.controls.button aReport;

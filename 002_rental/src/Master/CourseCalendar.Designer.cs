@@ -71,7 +71,7 @@ namespace rental.Master
             this.aBookingCalendar.Size = new System.Drawing.Size(463, 340);
             this.aBookingCalendar.TabIndex = 0;
             this.aBookingCalendar.Today = new System.DateTime(2017, 11, 16, 0, 0, 0, 0);
-            this.aBookingCalendar.WeeknameList = ((System.Collections.Generic.Dictionary<int, string>)(resources.GetObject("aBookingCalendar.WeeknameList")));
+            this.aBookingCalendar.WeeknameList = ((System.Collections.Generic.Dictionary<int, string>)(resources.GetObject("aBookingCalendar.WeeknameList"))) ?? this.aBookingCalendar.WeeknameList;
             this.aBookingCalendar.OnEventMouseHover += new System.EventHandler<rental.General.EventCalendar.CellInfoArgs>(this.aBookingCalendar_OnEventMouseHover);
             this.aBookingCalendar.OnEventMouseClick += new System.EventHandler<rental.General.EventCalendar.CellInfoArgs>(this.aBookingCalendar_OnEventMouseClick);
             this.aBookingCalendar.OnDateMouseClick += new System.EventHandler<rental.General.EventCalendar.DateArgs>(this.aBookingCalendar_OnDateMouseClick);

@@ -46,8 +46,8 @@ namespace rental.Master
             // 
             this.imageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
             this.imageList1.TransparentColor = System.Drawing.Color.White;
-            this.imageList1.Images.SetKeyName(0, "ok");
-            this.imageList1.Images.SetKeyName(1, "cancel");
+            this.imageList1.Images.Add("ok", new System.Drawing.Bitmap(16, 16));
+            this.imageList1.Images.Add("cancel", new System.Drawing.Bitmap(16, 16));
             // 
             // aCancel
             // 

@@ -2,10 +2,8 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using memdb;
 using memdb.controls;
 using IxraFen;
-using IxraFen.General;
 using IxraFen.Database;
 
 namespace rental.Master
@@ -82,7 +80,7 @@ namespace rental.Master
             // Only the name is required, and a name of spaces alone still passes.
             if (string.IsNullOrEmpty(aName.Text))
             {
-                Common.ShowMessage("請輸入名稱！", IxraFen.General.Message.MessageType.Critical);
+                Common.ShowMessage("請輸入名稱！", IxraFen.General.Message.MessageType.Error);
                 lResult = false;
             }
 
@@ -127,7 +125,7 @@ namespace rental.Master
 
             if (!string.IsNullOrEmpty(lCmd))
             {
-                CommandInfo lCommand = new CommandInfo(lCmd, IxraFen.Database.CommandType.Text, autoID == -1);
+                CommandInfo lCommand = new CommandInfo(lCmd, IxraFen.Database.CommandType.ExecuteNonQuery, autoID == -1);
                 // @0 is added on both paths even though the INSERT text never references it.
                 lCommand.AddParameter("@0", DbType.Int64, autoID);
                 lCommand.AddParameter("@1", DbType.String, aName.Text);

@@ -4,13 +4,7 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using DevExpress.XtraEditors.Repository;
-using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
-using DevExpress.XtraTab;
-using memLib;
-using DevExpress.Data;
-using DevExpress.Data.Filtering;
 using Newtonsoft.Json;
 
 namespace rental.Master

@@ -1,4 +1,3 @@
-using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraTab;
 
 namespace rental.Master

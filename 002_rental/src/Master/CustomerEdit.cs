@@ -5,7 +5,7 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using IxraFen.General;
+using static IxraFen.General.Message;
 using System.Drawing.Drawing2D;
 using IxraFen.Database;
 
@@ -342,7 +342,7 @@ namespace rental.Master
                         WHERE _auto_id = @0";
             }
             DateTime lCurrDateTime = Common.DBController.GetSystemDateTime();
-            CommandInfo lCmdInfo = new CommandInfo(lCmdText, IxraFen.Database.CommandType.Text, lAutoID == -1);
+            CommandInfo lCmdInfo = new CommandInfo(lCmdText, IxraFen.Database.CommandType.ExecuteNonQuery, lAutoID == -1);
             lCmdInfo.AddParameter("@0", DbType.Int64, lAutoID);
             lCmdInfo.AddParameter("@1", DbType.String, aCustomerName.Text);
             lCmdInfo.AddParameter("@2", DbType.String, aCustomeOtherName.Text);
@@ -390,7 +390,7 @@ namespace rental.Master
                 }
                 if (!string.IsNullOrEmpty(aPassword.Text))
                 {
-                    CommandInfo lPasswordCmdInfo = new CommandInfo("update Customer set cus_password = @1 where _auto_id = @0", IxraFen.Database.CommandType.Text, false);
+                    CommandInfo lPasswordCmdInfo = new CommandInfo("update Customer set cus_password = @1 where _auto_id = @0", IxraFen.Database.CommandType.ExecuteNonQuery, false);
                     lPasswordCmdInfo.AddParameter("@0", DbType.Int64, pNewAutoID);
                     lPasswordCmdInfo.AddParameter("@1", DbType.String, aPassword.Text);
                     Common.DBController.Execute(lPasswordCmdInfo);

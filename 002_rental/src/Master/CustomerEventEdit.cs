@@ -1,16 +1,12 @@
 namespace rental.Master
 {
     using DevExpress.Utils;
-    using DevExpress.XtraEditors.Controls;
-    using DevExpress.XtraEditors.Repository;
     using DevExpress.XtraGrid;
-    using DevExpress.XtraGrid.Columns;
     using DevExpress.XtraGrid.Views.Grid;
     using memdb;
     using memdb.controls;
     using IxraFen;
     using IxraFen.Database;
-    using IxraFen.General.Message;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;
@@ -593,22 +589,22 @@ namespace rental.Master
 
             if (string.IsNullOrEmpty(aCaption.Text))
             {
-                Common.ShowMessage("請輸入標題！");
+                Common.ShowMessage("請輸入標題！", IxraFen.General.Message.MessageType.Warning);
                 ret = false;
             }
             else if (aType.GetValue(-1) == -1)
             {
-                Common.ShowMessage("請選擇類別！");
+                Common.ShowMessage("請選擇類別！", IxraFen.General.Message.MessageType.Warning);
                 ret = false;
             }
             else if (aStatus.GetValue(-1) == -1)
             {
-                Common.ShowMessage("請選擇狀態！");
+                Common.ShowMessage("請選擇狀態！", IxraFen.General.Message.MessageType.Warning);
                 ret = false;
             }
             else if (this.SelectedUserAutoID == -1)
             {
-                Common.ShowMessage("請選擇負責員工！");
+                Common.ShowMessage("請選擇負責員工！", IxraFen.General.Message.MessageType.Warning);
                 ret = false;
             }
 
@@ -685,7 +681,7 @@ namespace rental.Master
             {
                 // The third argument is true only for inserts, which is the only case where
                 // ResultAutoID is read below.
-                CommandInfo cmd = new CommandInfo(sql, IxraFen.Database.CommandType.Text, autoid == -1);
+                CommandInfo cmd = new CommandInfo(sql, IxraFen.Database.CommandType.ExecuteNonQuery, autoid == -1);
                 cmd.AddParameter("@0", System.Data.DbType.Int64, autoid);
                 cmd.AddParameter("@1", System.Data.DbType.Int64, CustomerLogAutoID);
                 cmd.AddParameter("@2", System.Data.DbType.Int64, CustomerAutoID);

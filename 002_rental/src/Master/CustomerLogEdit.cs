@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 
-using memdb;
 using memdb.controls;
-using memdb.tools;
 
 
 namespace rental.Master

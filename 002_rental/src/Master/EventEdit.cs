@@ -1,9 +1,4 @@
-using DevExpress.Utils;
-using DevExpress.XtraEditors;
 using memdb.controls;
-using rental.Master.Owner;
-using rental.Property;
-using memdb;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -152,7 +147,7 @@ namespace rental.Master
                         ,@13)";
 
 
-            var _Command = new IxraFen.Database.CommandInfo(_SQL, IxraFen.Database.CommandType.Text, true);
+            var _Command = new IxraFen.Database.CommandInfo(_SQL, IxraFen.Database.CommandType.ExecuteNonQuery, true);
             _Command.AddParameter("@1", System.Data.DbType.Int64, this.FlatAutoID);
             _Command.AddParameter("@2", System.Data.DbType.DateTime, pDate);
             _Command.AddParameter("@3", System.Data.DbType.DateTime, pDate);
@@ -231,7 +226,7 @@ namespace rental.Master
             }
             // The last argument is true only on the insert path, where ResultAutoID is read
             // afterwards.
-            var _Command = new IxraFen.Database.CommandInfo(_SQL, IxraFen.Database.CommandType.Text, _autoID == -1);
+            var _Command = new IxraFen.Database.CommandInfo(_SQL, IxraFen.Database.CommandType.ExecuteNonQuery, _autoID == -1);
             _Command.AddParameter("@0", DbType.Int64, _autoID);
             _Command.AddParameter("@1", System.Data.DbType.Int64, this.FlatAutoID);
             // Only the date part is stored; start and end get the same value.
@@ -628,7 +623,7 @@ namespace rental.Master
 
                                     count--;
                                 }
-                                Common.ShowMessage("已生產相關事件。");
+                                Common.ShowMessage("已生產相關事件。", IxraFen.General.Message.MessageType.Information);
                             }
                         }
                         // Set only after the save and any generation have finished. ShowEditForm

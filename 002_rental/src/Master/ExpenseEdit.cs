@@ -6,14 +6,9 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 
-using memdb;
 using memdb.controls;
 
-using IxraFen.Image;
-using IxraFen.Image.Filters;
-using IxraFen.Control;
-using IxraFen.General;
-using IxraFen.General.Interface;
+using Message = IxraFen.General.Message;
 
 
 namespace rental.Master
@@ -504,7 +499,7 @@ namespace rental.Master
                     }
                     // The row is deleted from the table by id, not disabled. The grid reloads only
                     // when the statement reports success.
-                    if (Common.ShowMessage("是否確定刪除記錄？", Message.MessageType.Confirm) == DialogResult.OK)
+                    if (Common.ShowMessage("是否確定刪除記錄？", Message.MessageType.Question) == DialogResult.OK)
                     {
                         long _AutoID = Convert.ToInt64(_DataRow["_auto_id"]);
                         if (Common.DBController.ExecuteQuery(string.Format("delete from [FlatExpense] where _auto_id = {0}", _AutoID)))
@@ -691,7 +686,7 @@ namespace rental.Master
 
                         // When pShowDialog is false (as OnAdd passes), the record is added without
                         // the summary confirmation.
-                        if (!pShowDialog || Common.ShowMessage(_ConfirmMessage, Message.MessageType.Confirm) == DialogResult.OK)
+                        if (!pShowDialog || Common.ShowMessage(_ConfirmMessage, Message.MessageType.Question) == DialogResult.OK)
                         {
                             // The rental and group links are set only after confirmation.
                             // exp_inv_auto_id is -1, so the listing's Invoice left join gives an
@@ -702,7 +697,7 @@ namespace rental.Master
 
                             InvoiceEdit.AddExpense(_NewRow, -1, pExpenseType);
                             
-                            Common.ShowMessage("應收費用已儲存。", Message.MessageType.Normal);
+                            Common.ShowMessage("應收費用已儲存。", Message.MessageType.Information);
                             _Result = true;
                         }
                     }

@@ -2,13 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Data;
-using SeasonDAO;
 using System.Drawing; 
 
-using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid;
-using DevExpress.Utils;
 
 namespace rental.Master
 {

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 
 using IxraFen.Database;
-using IxraFen.General.Message;
+using static IxraFen.General.Message;
 using IxraFen.UserInterface;
 
 namespace rental.Master
@@ -315,17 +315,17 @@ namespace rental.Master
                 // field per attempt.
                 if (String.IsNullOrEmpty(aCode.Text))
                 {
-                    Common.ShowMessage("請輸入物業號！", MessageType.Warring);
+                    Common.ShowMessage("請輸入物業號！", MessageType.Warning);
                     lReturn = false;
                 }
                 else if (aArea.SelectedValue == null)
                 {
-                    Common.ShowMessage("請選擇大廈！", MessageType.Warring);
+                    Common.ShowMessage("請選擇大廈！", MessageType.Warning);
                     lReturn = false;
                 }
                 else if (aSalesType.SelectedValue == null)
                 {
-                    Common.ShowMessage("請選擇銷售類別！", MessageType.Warring);
+                    Common.ShowMessage("請選擇銷售類別！", MessageType.Warning);
                     lReturn = false;
                 }
 
@@ -340,7 +340,7 @@ namespace rental.Master
                         DataTable lDT = Common.DBController.Fill(String.Format(@"select _auto_id from [Flat] where [flat_code] = '{0}'", Common.ReplaceSqlQuote(aCode.Text)));
                         if (lDT.Rows.Count > 0)
                         {
-                            Common.ShowMessage("物業號已存在！", MessageType.Warring);
+                            Common.ShowMessage("物業號已存在！", MessageType.Warning);
                             lReturn = false;
                         }
                         else
@@ -363,7 +363,7 @@ namespace rental.Master
                         DataTable lDT = Common.DBController.Fill(String.Format(@"select _auto_id from [Flat] where [flat_code] = '{0}' and _auto_id <> {1}", Common.ReplaceSqlQuote(aCode.Text, lAutoID)));
                         if (lDT.Rows.Count > 0)
                         {
-                            Common.ShowMessage("物業號已存在！", MessageType.Warring);
+                            Common.ShowMessage("物業號已存在！", MessageType.Warning);
                             lReturn = false;
                         }
                         else
@@ -384,7 +384,7 @@ namespace rental.Master
             {
                 if (String.IsNullOrEmpty(aCode2.Text))
                 {
-                    Common.ShowMessage("請輸入車牌！", MessageType.Warring);
+                    Common.ShowMessage("請輸入車牌！", MessageType.Warning);
                     lReturn = false;
                 }
 
@@ -398,7 +398,7 @@ namespace rental.Master
                         DataTable lDT = Common.DBController.Fill(String.Format(@"select _auto_id from [Flat] where [flat_code] = '{0}'", Common.ReplaceSqlQuote(aCode2.Text)));
                         if (lDT.Rows.Count > 0)
                         {
-                            Common.ShowMessage("車牌已存在！", MessageType.Warring);
+                            Common.ShowMessage("車牌已存在！", MessageType.Warning);
                             lReturn = false;
                         }
                     }
@@ -408,7 +408,7 @@ namespace rental.Master
                         DataTable lDT = Common.DBController.Fill(String.Format(@"select _auto_id from [Flat] where [flat_code] = '{0}' and _auto_id <> {1}", Common.ReplaceSqlQuote(aCode2.Text, lAutoID)));
                         if (lDT.Rows.Count > 0)
                         {
-                            Common.ShowMessage("車牌已存在！", MessageType.Warring);
+                            Common.ShowMessage("車牌已存在！", MessageType.Warning);
                             lReturn = false;
                         }
                     }
@@ -606,7 +606,7 @@ namespace rental.Master
 
             // The last argument asks for the generated id only on insert. ResultAutoID is read
             // from it afterwards.
-            CommandInfo lCommand = new CommandInfo(lSQL, IxraFen.Database.CommandType.ExecSQL, lAutoID == -1);
+            CommandInfo lCommand = new CommandInfo(lSQL, IxraFen.Database.CommandType.ExecuteNonQuery, lAutoID == -1);
             lCommand.AddParameter("@0", DbType.Int64, lAutoID);
             lCommand.AddParameter("@1", DbType.Int64, Common.GetComboID(aArea, -1));
             if (Type == EventType.Flat)
@@ -740,7 +740,7 @@ namespace rental.Master
                         WHERE _auto_id = @0";
             }
 
-            CommandInfo lCommand = new CommandInfo(lSQL, IxraFen.Database.CommandType.ExecSQL, pCustomerID == -1);
+            CommandInfo lCommand = new CommandInfo(lSQL, IxraFen.Database.CommandType.ExecuteNonQuery, pCustomerID == -1);
             lCommand.AddParameter("@0", DbType.Int64, pCustomerID);
             lCommand.AddParameter("@1", DbType.String, aCustomerName.Text);
             lCommand.AddParameter("@2", DbType.String, aCustomeOtherName.Text);

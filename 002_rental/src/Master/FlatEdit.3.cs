@@ -4,16 +4,7 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using DevExpress.XtraGrid;
-using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Views.Base;
-using DevExpress.XtraGrid.Views.Grid;
 using IxraFen.Database;
-using IxraFen.Util;
-using DevExpress.XtraEditors;
-using DevExpress.Data;
-using DevExpress.XtraEditors.ViewInfo;
-using rental.Master.RepairWrokshop;
 using rental.General;
 using memdb;
 
@@ -63,7 +54,7 @@ namespace rental.Master
                         WHERE _auto_id = @0";
 
             // The auto-ID flag is set only for the insert, since an update produces no new ID.
-            CommandInfo _CommandInfo = new CommandInfo(_SQL, IxraFen.Database.CommandType.DoSQL, pCustomerID == -1);
+            CommandInfo _CommandInfo = new CommandInfo(_SQL, IxraFen.Database.CommandType.ExecuteNonQuery, pCustomerID == -1);
             // @0 is added on insert too; the INSERT statement simply does not reference it.
             _CommandInfo.AddParameter("@0", DbType.Int64, pCustomerID);
             _CommandInfo.AddParameter("@1", DbType.String, pName);
@@ -127,7 +118,7 @@ namespace rental.Master
 
                 foreach (DataRow _DataRow in _DataTable.Rows)
                 {
-                    CommandInfo _CommandInfo = new CommandInfo(_SQL, IxraFen.Database.CommandType.DoSQL, true);
+                    CommandInfo _CommandInfo = new CommandInfo(_SQL, IxraFen.Database.CommandType.ExecuteNonQuery, true);
                     _CommandInfo.AddParameter("@1", DbType.Int64, pAutoID);
                     // The index follows row order in the table, so reordering the rows changes the
                     // stored flc_index values.
@@ -262,7 +253,7 @@ namespace rental.Master
                     string subdriver1 = _DataRow["fcc_subdriver1"].ToString();
                     string subdriver2 = _DataRow["fcc_subdriver2"].ToString();
 
-                    CommandInfo _CommandInfo = new CommandInfo(_SQL, IxraFen.Database.CommandType.DoSQL, _ID > 0);
+                    CommandInfo _CommandInfo = new CommandInfo(_SQL, IxraFen.Database.CommandType.ExecuteNonQuery, _ID > 0);
                     _CommandInfo.AddParameter("@0", DbType.Int64, _ID);
                     _CommandInfo.AddParameter("@1", DbType.Int64, pAutoID);
                     _CommandInfo.AddParameter("@2", DbType.Int64, _CustomerID);
@@ -338,7 +329,7 @@ namespace rental.Master
                                 ,@20
                                 ,@21)";
 
-            CommandInfo _CommandInfo = new CommandInfo(_SQL, IxraFen.Database.CommandType.DoSQL, true);
+            CommandInfo _CommandInfo = new CommandInfo(_SQL, IxraFen.Database.CommandType.ExecuteNonQuery, true);
             _CommandInfo.AddParameter("@1", DbType.Int64, pAutoID);
 
             // @(i+1) maps to ref_i because @1 holds the property ID. Missing text boxes are
@@ -467,7 +458,7 @@ namespace rental.Master
                                 ,@46
                                 )";
 
-            CommandInfo _CommandInfo = new CommandInfo(_SQL, IxraFen.Database.CommandType.DoSQL, true);
+            CommandInfo _CommandInfo = new CommandInfo(_SQL, IxraFen.Database.CommandType.ExecuteNonQuery, true);
             _CommandInfo.AddParameter("@1", DbType.Int64, pAutoID);
 
             // Parameter @(i+1) carries ref_i, because @1 is taken by the property ID. For example,
@@ -801,7 +792,7 @@ namespace rental.Master
                         ,@22
                         )";
 
-            CommandInfo _CommandInfo = new CommandInfo(_SQL, IxraFen.Database.CommandType.DoSQL, true);
+            CommandInfo _CommandInfo = new CommandInfo(_SQL, IxraFen.Database.CommandType.ExecuteNonQuery, true);
             _CommandInfo.AddParameter("@1", DbType.Int64, pAutoID);
             // An unselected bank combo is stored as -1.
             _CommandInfo.AddParameter("@2", DbType.Int64, Common.GetComboID(aBank, -1));

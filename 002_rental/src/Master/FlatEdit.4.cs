@@ -3,13 +3,10 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using IxraFen.Control.DataControl;
 using IxraFen.Database;
 using memdb;
 using memdb.controls;
-using IxraFen.General.Message;
-using IxraFen.General;
-using DevExpress.XtraPrinting;
+using static IxraFen.General.Message;
 using DevExpress.XtraReports.UI;
 
 namespace rental.Master
@@ -93,7 +90,7 @@ namespace rental.Master
                     else
                         vSqlString = UPDATE_QUERY;
 
-                    CommandInfo vCommand = new CommandInfo(vSqlString, IxraFen.Database.CommandType.TEXT);
+                    CommandInfo vCommand = new CommandInfo(vSqlString, IxraFen.Database.CommandType.ExecuteNonQuery);
                     vCommand.AddParameter("@0", System.Data.DbType.Int64, vRulesAutoID);
                     // The rule is always tied to the flat passed in, whatever flat id the row
                     // itself holds.
@@ -493,7 +490,7 @@ namespace rental.Master
                     // The flat id is read before the confirm and date range prompts. Cancelling
                     // either prompt prints nothing.
                     long vFlatID = Convert.ToInt64(vDataRow["_auto_id"]);
-                    if (Common.ShowMessage("是否列印 Debit Note？", MessageType.CONFIRM) == DialogResult.OK)
+                    if (Common.ShowMessage("是否列印 Debit Note？", MessageType.Question) == DialogResult.OK)
                     {
                         using (DateRangeForm _Form = new DateRangeForm())
                         {
@@ -517,7 +514,7 @@ namespace rental.Master
                 if (vDataRow != null)
                 {
                     long vFlatID = Convert.ToInt64(vDataRow["_auto_id"]);
-                    if (Common.ShowMessage("是否列印收據？", MessageType.CONFIRM) == DialogResult.OK)
+                    if (Common.ShowMessage("是否列印收據？", MessageType.Question) == DialogResult.OK)
                     {
                         using (DateRangeForm _Form = new DateRangeForm())
                         {

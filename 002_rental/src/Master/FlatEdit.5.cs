@@ -3,10 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using IxraFen;
 using IxraFen.Database;
-using IxraFen.General.File;
 using memdb.controls;
-using IxraFen.General;
-using memdb;
 using System.Data;
 
 namespace rental.Master
@@ -42,7 +39,7 @@ namespace rental.Master
                     // query returns for the status column.
                     if (row["status"].ToString() == "停租")
                     {
-                        if (Common.ShowMessage(string.Format("此"+ temp1 + "已停租，是否確定取消停租？", row["flat_code"]), IxraFen.General.Message.MessageType.Query) == DialogResult.OK)
+                        if (Common.ShowMessage(string.Format("此"+ temp1 + "已停租，是否確定取消停租？", row["flat_code"]), IxraFen.General.Message.MessageType.Question) == DialogResult.OK)
                         {
                             string message = "";
                             // Only the enabled flag is restored; the numbered code given when it
@@ -60,7 +57,7 @@ namespace rental.Master
                     else if (HasBaseAutoID(Convert.ToInt64(memdb.main.GetValue(row, "_auto_id", -1))))
                     {
                         //用作停租的紀錄
-                        if (Common.ShowMessage(string.Format("是否確定停租？\r\n此" + temp1 + " {0} 將會停租。", row["flat_code"]), IxraFen.General.Message.MessageType.Query) == DialogResult.OK)
+                        if (Common.ShowMessage(string.Format("是否確定停租？\r\n此" + temp1 + " {0} 將會停租。", row["flat_code"]), IxraFen.General.Message.MessageType.Question) == DialogResult.OK)
                         {
                             // An earlier stop already made this record the base of a copy. It is
                             // only disabled here, so no second copy is made and no extra numbered
@@ -68,7 +65,7 @@ namespace rental.Master
                             bool r = Common.DBController.ExecuteQuery(string.Format("update Flat set flat_enabled=0 where _auto_id = {0}", Convert.ToInt64(row["_auto_id"])));
                             if (r)
                             {
-                                Common.ShowMessage(string.Format(temp1 + "已停租 {0}。", row["flat_code"]), IxraFen.General.Message.MessageType.Complete);
+                                Common.ShowMessage(string.Format(temp1 + "已停租 {0}。", row["flat_code"]), IxraFen.General.Message.MessageType.Success);
                                 content.ReloadData();
                             }
                         }
@@ -77,7 +74,7 @@ namespace rental.Master
                     {
                         // The {0}-xxx in the prompt is the code the old record will get; CopyFlat
                         // picks the actual number.
-                        if (Common.ShowMessage(string.Format("是否確定停租？\r\n此" + temp1 + " {0} 將會停租，並複製至新的"+ temp1 + "，" + temp2 + "\r\n此" + temp1 + "編號將會改為: {0}-xxx 。", row["flat_code"]), IxraFen.General.Message.MessageType.Query) == DialogResult.OK)
+                        if (Common.ShowMessage(string.Format("是否確定停租？\r\n此" + temp1 + " {0} 將會停租，並複製至新的"+ temp1 + "，" + temp2 + "\r\n此" + temp1 + "編號將會改為: {0}-xxx 。", row["flat_code"]), IxraFen.General.Message.MessageType.Question) == DialogResult.OK)
                         {
                             string message = "";
                             // message comes back holding the numbered code now given to the old
@@ -85,7 +82,7 @@ namespace rental.Master
                             bool r = CopyFlat(row, ref message);
                             if (r)
                             {
-                                Common.ShowMessage(string.Format("新" + temp1 + "已複製，舊"+ temp1 + "編號是 {0}。", message), IxraFen.General.Message.MessageType.Complete);
+                                Common.ShowMessage(string.Format("新" + temp1 + "已複製，舊"+ temp1 + "編號是 {0}。", message), IxraFen.General.Message.MessageType.Success);
                                 content.ReloadData();
                             }
                         }
@@ -384,7 +381,7 @@ namespace rental.Master
                             ,@38
                             ,@39)";
 
-            CommandInfo cmd = new CommandInfo(sqlCommand, IxraFen.Database.CommandType.Text, true);
+            CommandInfo cmd = new CommandInfo(sqlCommand, IxraFen.Database.CommandType.ExecuteNonQuery, true);
             int lastcode = GetLastCode(pDataRow["flat_code"].ToString());
             // Example: flat_code "B12" with B12-004 already present gives "B12-005".
             pNewCode = string.Format("{0}-{1}", pDataRow["flat_code"], lastcode.ToString("000"));
@@ -496,7 +493,7 @@ namespace rental.Master
             DataRow row = aContact.GetDataRow();
             if (row != null)
             {
-                if (Common.ShowMessage("是否刪除此聯絡人？", IxraFen.General.Message.MessageType.Query) == DialogResult.OK)
+                if (Common.ShowMessage("是否刪除此聯絡人？", IxraFen.General.Message.MessageType.Question) == DialogResult.OK)
                 {
                     (aContact.DataSource as DataView).Table.Rows.Remove(row);
                 }
@@ -860,7 +857,7 @@ namespace rental.Master
             DataRow row = _FlatContractGrid.GetRow();
             if (row != null)
             {
-                if (Common.ShowMessage("是否確定刪除租約？", IxraFen.General.Message.MessageType.Query) == DialogResult.OK)
+                if (Common.ShowMessage("是否確定刪除租約？", IxraFen.General.Message.MessageType.Question) == DialogResult.OK)
                 {
                     // Removes the row from the grid only; the database changes when the record is
                     // saved.

@@ -5,12 +5,9 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 
-using memdb;
-using memdb.storage;
 using System.Data.SqlClient;
 using rental.General;
 
-using rental.General.Log;
 namespace rental.Master
 {
     public partial class FlatEdit : UserControl

@@ -2,11 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using IxraFen.DataAccess;
 using IxraFen.Database;
-using memdb;
 using memdb.controls;
-using DevExpress.XtraBars;
 
 namespace rental.Master
 {
@@ -135,7 +132,7 @@ namespace rental.Master
                     , Convert.ToDateTime(_Data.Rows[0]["flat_enddate"]).ToString("yyyy/MM/dd"));
                 // Only DialogResult.OK continues. Any other answer leaves _Result false and
                 // deletes nothing.
-                if (Common.ShowMessage(_Message, IxraFen.General.Message.MessageType.Confirm_YesNo) == DialogResult.OK)
+                if (Common.ShowMessage(_Message, IxraFen.General.Message.MessageType.Question) == DialogResult.OK)
                 {
                     //Delete
                     _Result = Common.DBController.ExecuteQuery(String.Format("delete from [Flat] where _auto_id = {0}", pFlatAutoID));
@@ -490,12 +487,12 @@ namespace rental.Master
                     {
                         if (_Edit.IsValid())
                         {
-                            if (Common.ShowMessage("是否確定儲存？", IxraFen.General.Message.MessageType.Confirm_YesNo) == DialogResult.OK)
+                            if (Common.ShowMessage("是否確定儲存？", IxraFen.General.Message.MessageType.Question) == DialogResult.OK)
                             {
                                 long _ID = -1;
                                 if (_Edit.SaveData(pKey, ref _ID))
                                 {
-                                    if (Common.ShowMessage("是否列印借用書？", IxraFen.General.Message.MessageType.Confirm_YesNo) == DialogResult.OK)
+                                    if (Common.ShowMessage("是否列印借用書？", IxraFen.General.Message.MessageType.Question) == DialogResult.OK)
                                     {
                                         Report.FlatContractReport.ShowReport(_ID, false);
                                     }
@@ -669,7 +666,7 @@ namespace rental.Master
                     }
                     else
                     {
-                        CommandInfo _Command = new CommandInfo(_SqlInsert, IxraFen.Database.CommandType.Text, true);
+                        CommandInfo _Command = new CommandInfo(_SqlInsert, IxraFen.Database.CommandType.ExecuteNonQuery, true);
                         _Command.AddParameter("@1", DbType.Int64, pFlatAutoID);
                         _Command.AddParameter("@2", DbType.Int64, pFloorPlanAutoID);
                         _Command.AddParameter("@3", DbType.DateTime, _Start.Date);
@@ -892,7 +889,7 @@ namespace rental.Master
             }
             // The third argument is true only for an insert, which is the only case where
             // ResultAutoID is read below.
-            CommandInfo _Command = new CommandInfo(_Sql, IxraFen.Database.CommandType.Text, _FlatAutoID == -1);
+            CommandInfo _Command = new CommandInfo(_Sql, IxraFen.Database.CommandType.ExecuteNonQuery, _FlatAutoID == -1);
             _Command.AddParameter("@0", DbType.Int64, _FlatAutoID);
             _Command.AddParameter("@1", DbType.Int64, -1);
             _Command.AddParameter("@2", DbType.String, pKey);
@@ -1441,7 +1438,7 @@ namespace rental.Master
                         , _Data.Rows[0]["flat_code"], _Data.Rows[0]["flat_contract"]
                         , Convert.ToDateTime(_Data.Rows[0]["flat_startdate"]).ToString("yyyy/MM/dd")
                         , Convert.ToDateTime(_Data.Rows[0]["flat_enddate"]).ToString("yyyy/MM/dd"));
-                        if (Common.ShowMessage(_Message, IxraFen.General.Message.MessageType.Confirm_YesNo) == DialogResult.OK)
+                        if (Common.ShowMessage(_Message, IxraFen.General.Message.MessageType.Question) == DialogResult.OK)
                         {
                             // The end date is written first. Each delete runs only if the step
                             // before returned true, and the method returns the last step's result.

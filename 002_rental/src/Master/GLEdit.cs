@@ -8,8 +8,6 @@ using System.Windows.Forms;
 
 using IxraFen;
 using IxraFen.Database;
-using IxraFen.CSharp;
-using SeasonWorkshopDrawing;
 
 using memdb.controls;
 
@@ -412,7 +410,7 @@ namespace rental.Master
 
             // The last argument asks for the generated id only on insert. ResultAutoID is read
             // from it below.
-            CommandInfo SQLInfo = new CommandInfo(_SQLQuery, IxraFen.Database.CommandType.Text, _AutoID == -1);
+            CommandInfo SQLInfo = new CommandInfo(_SQLQuery, IxraFen.Database.CommandType.ExecuteNonQuery, _AutoID == -1);
 
 
             // Bound on insert too, where the query has no @0.
@@ -535,7 +533,7 @@ namespace rental.Master
 
                     // Command
 
-                    CommandInfo SQLInfo = new CommandInfo(_SQLQuery, IxraFen.Database.CommandType.Text, _AutoID == -1);
+                    CommandInfo SQLInfo = new CommandInfo(_SQLQuery, IxraFen.Database.CommandType.ExecuteNonQuery, _AutoID == -1);
 
 
                     SQLInfo.AddParameter("@0", System.Data.DbType.Int64, _AutoID);

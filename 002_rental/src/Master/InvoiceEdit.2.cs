@@ -3,11 +3,8 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
-using memdb;
-using rental.Property;
 using rental.General;
 
-using rental.Master.Customer;
 
 using rental.Report;
 

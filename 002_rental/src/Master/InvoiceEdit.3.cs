@@ -6,18 +6,9 @@ using System.Windows.Forms;
 
 
 
-using memdb.AppControl;
-using memdb;
-using memdb.Extensions;
-using memdb.Base;
 using memdb.controls;
-using memdb.EasyFramework;
 
-using Utility;
-using memdb.Utility;
 
-using Order = rental.General.OrderAttributor;
-using Field = rental.General.FieldAttributor;
 using System.Linq;
 
 namespace rental.Master

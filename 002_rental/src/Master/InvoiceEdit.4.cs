@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 
-using DevExpress.XtraReports.UI;
 
 namespace rental.Master
 {
@@ -230,7 +229,7 @@ namespace rental.Master
 
             // This runs outside the null check above. If OpenReport does not return a
             // PaymentReport, the cast gives null and this line throws.
-            _PrintingSystem.PrinterName = Common.GetRegisterValue("Printer", "reportprinter");
+            _PrintingSystem.PrinterName = Common.GetRegisterValue("Printer", "reportprinter", "");
 
             _PrintingSystem.Title = pTitle;
             _PrintingSystem.Name = pTitle;
@@ -434,7 +433,7 @@ namespace rental.Master
                 _ListForm.ButtonPanelDockStyle = DockStyle.Bottom;
                 // The caption is built as action first, then group name, then "繳款", with "項目"
                 // removed from the group caption. _AutoID being -1 means a new invoice.
-                _ListForm.Text = string.Format("{1}{0}繳款", Common.GetGroupCaption(pGroupAutoID, Master.EventType.Flat).Replace("項目", ""), _AutoID == -1 ? "加入" : "更改");
+                _ListForm.Text = string.Format("{1}{0}繳款", Common.GetGroupCaption(pGroupAutoID, EventType.Flat).Replace("項目", ""), _AutoID == -1 ? "加入" : "更改");
 
                 _ListForm.AddButton("說明", "help", Keys.F1, true);
 

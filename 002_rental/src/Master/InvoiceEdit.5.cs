@@ -1,13 +1,6 @@
-using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Views.Layout.ViewInfo;
-using memdb;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using rental.Internal;
-using IxraFen.General;
-using IxraFen.Helper;
-using IxraFen.Interface;
-using SeasonWorkshop.lic;
+using static SeasonWorkshop.lic;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -85,7 +78,7 @@ namespace rental.Master
                     // failure is not shown.
                     if (lResult)
                     {
-                        Common.ShowMessage(string.Format("已發送 SMS 致 {0}。", lCustTel), IxraFen.General.Message.MessageType.Message);
+                        Common.ShowMessage(string.Format("已發送 SMS 致 {0}。", lCustTel), IxraFen.General.Message.MessageType.Information);
                     }
                 }
             }

@@ -1,12 +1,8 @@
 namespace rental.Master
 {
     using rental;
-    using DevExpress.Utils;
-    using DevExpress.XtraEditors;
-    using MemDatabase;
     using System;
     using System.Windows.Forms;
-    using Utils;
 
     public partial class InvoiceEdit : UserControl
     {

@@ -1,25 +1,16 @@
-using DevExpress.Data;
 using DevExpress.Utils;
-using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.Commands;
-using DevExpress.XtraEditors.Container;
-using DevExpress.XtraEditors.DXErrorProvider;
-using DevExpress.XtraEditors.Registrator;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using memdb.controls;
 using Newtonsoft.Json;
 using rental.General;
 using IxraFen.Database;
-using IxraFen.General;
-using IxraFen.Spreadsheet;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Security.Cryptography;
 using System.Windows.Forms;
-using SCR = IxraFen.Resource.StringResources;
 
 namespace rental.Master
 {
@@ -107,7 +98,7 @@ namespace rental.Master
 			DateTime _Now = Common.DBController.GetSystemDateTime();
 			// The third argument asks for the new identity only on insert; ResultAutoID is read
 			// only in that branch.
-			CommandInfo _CommandInfo = new CommandInfo(_SQL, IxraFen.Database.CommandType.NonQuery, _AutoID == -1);
+			CommandInfo _CommandInfo = new CommandInfo(_SQL, IxraFen.Database.CommandType.ExecuteNonQuery, _AutoID == -1);
 			// @0 is bound on insert too, where the INSERT text does not use it; only the UPDATE
 			// uses it in its WHERE clause.
 			_CommandInfo.AddParameter("@0", DbType.Int64, _AutoID);

@@ -1,14 +1,8 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using memdb;
 using memdb.controls;
-using SeasonCommon;
-using SeasonEditForm;
-using SeasonExtend;
-using SeasonGrid;
 using rental.Master.DB;
-using IxraFen.General;
 
 namespace rental.Master
 {
@@ -105,7 +99,7 @@ namespace rental.Master
                 long pAutoID = rental.Master.DB.Helper.GetLockerAutoID(KeyNo);
                 if (pAutoID <= 0)
                 {
-                    if (Common.ShowMessage("找不到儲物櫃號碼，是否新增儲物櫃號碼？", IxraFen.General.Message.MessageType.YesNo) == DialogResult.OK)
+                    if (Common.ShowMessage("找不到儲物櫃號碼，是否新增儲物櫃號碼？", IxraFen.General.Message.MessageType.Question) == DialogResult.OK)
                     {
                         // The remark typed so far is passed along with the new locker number.
                         pAutoID = rental.Master.DB.Helper.AddLocker(KeyNo, Remark);
@@ -133,7 +127,7 @@ namespace rental.Master
                 string msg = string.Format("儲物櫃 [{0}] 使用中！", KeyNo);
                 aLockerStatus.Text = "使用中";
                 aLockerStatus.ForeColor = System.Drawing.Color.Red;
-                Common.ShowMessage(msg, IxraFen.General.Message.MessageType.Info);
+                Common.ShowMessage(msg, IxraFen.General.Message.MessageType.Information);
                 aNo.Focus();
             }
             else {
@@ -158,7 +152,7 @@ namespace rental.Master
                 }
             }
             else {
-                Common.ShowMessage("找不到儲物櫃號碼！", IxraFen.General.Message.MessageType.Info);
+                Common.ShowMessage("找不到儲物櫃號碼！", IxraFen.General.Message.MessageType.Information);
             }
         }
 

@@ -6,7 +6,7 @@ using System.Data;
 using System.Windows.Forms;
 using memdb;
 using memdb.controls;
-using Common;
+using static rental.Common;
 
 namespace rental.Master
 {

@@ -3,8 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
-using memdb;
-using memdb.views;
 using memdb.controls;
 
 namespace rental.Master
@@ -376,7 +374,7 @@ namespace rental.Master
                     // The first sum covers every checked detail row; the second covers only
                     // checked contract-rent rows.
                     object _ExpAmount = DetailsDataTable.Compute("sum(exp_amount)", "is_checked=true");
-                    object _SumAmount = DetailsDataTable.Compute("sum(exp_amount)", "is_checked=true and expense_type=" + (int)ExpenseType.ContractRent);
+                    object _SumAmount = DetailsDataTable.Compute("sum(exp_amount)", "is_checked=true and expense_type=" + (int)ContractExpenseType.Rent);
                     // Compute returns DBNull when no row matches, so the sums stay 0 rather than
                     // failing in Convert.
                     if (_ExpAmount != DBNull.Value) _ProductSumAmount = Convert.ToDecimal(_ExpAmount);

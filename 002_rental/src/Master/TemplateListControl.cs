@@ -1,12 +1,9 @@
-using memdb;
-using rental.Rental;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using Validation;
 
 namespace rental.Master
 {
@@ -337,7 +334,7 @@ namespace rental.Master
                                            ,1)";
                     }
                     IxraFen.Database.CommandInfo _Command = new IxraFen.Database.CommandInfo(
-                        _SQL, IxraFen.Database.CommandType.Text, pDataRow == null);
+                        _SQL, IxraFen.Database.CommandType.ExecuteNonQuery, pDataRow == null);
                     _Command.AddParameter("@0", DbType.Int64, _AutoID);
                     _Command.AddParameter("@1", DbType.String, _Edit.Caption);
                     _Command.AddParameter("@2", DbType.String, _Edit.Content);

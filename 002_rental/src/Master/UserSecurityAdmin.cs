@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using System.Windows.Forms;
-using rental.MasterForm;
-using rental.Common;
-using rental.AccountForm;
+using static rental.Common;
 namespace rental.Master
 {
     public partial class UserSecurity : UserControl

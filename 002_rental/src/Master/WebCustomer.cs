@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using IxraFen.General;
 using System.Net;
 using System.Text;
 using Newtonsoft.Json;

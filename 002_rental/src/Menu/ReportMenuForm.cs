@@ -1,5 +1,3 @@
-using SeasonWorkshop;
-using DevExpress.XtraReports.UI;
 using IxraFen.Database;
 using System.Drawing.Printing;
 using System.Drawing;

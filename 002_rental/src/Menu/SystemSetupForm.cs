@@ -1,14 +1,11 @@
 using System;
 using System.Collections.Generic;
 using SeasonWorkshop;
-using DevExpress.XtraReports.UI;
 using IxraFen.Database;
 using System.Data;
 using System.Drawing.Printing;
 using System.Drawing;
 using System.Windows.Forms;
-using memdb;
-using memdb.tables;
 using rental.General;
 
 namespace rental.Menu
@@ -42,12 +39,12 @@ namespace rental.Menu
                 {
                     // Backup runs only after the user confirms with OK; the prompt asks that no
                     // other computer use the system while it runs.
-                    if (Common.ShowMessage("是否確定人手備份？備份期間請確定其他電腦沒有使用系統中。", IxraFen.General.Message.MessageType.Normal) == DialogResult.OK)
+                    if (Common.ShowMessage("是否確定人手備份？備份期間請確定其他電腦沒有使用系統中。", IxraFen.General.Message.MessageType.OKCancel) == DialogResult.OK)
                     {
                         // The result is reported to the user but nothing is retried or rolled back
                         // on failure.
                         bool success = backup.BackupDirect();
-                        if (success) Common.ShowMessage("備份完成。", IxraFen.General.Message.MessageType.CompleteMessage);
+                        if (success) Common.ShowMessage("備份完成。", IxraFen.General.Message.MessageType.Success);
                         else Common.ShowMessage("備份發生錯誤！", IxraFen.General.Message.MessageType.Error);
                     }
                 }, null, true, "");
@@ -317,7 +314,7 @@ namespace rental.Menu
                                 // code and name travel as parameters. Each row's result is not
                                 // checked.
                                 string sql = "update AccountGroup set grp_code = @1, grp_accname = @2 where _auto_id = " + grpid.ToString();
-                                CommandInfo ci = new CommandInfo(sql, IxraFen.Database.CommandType.Text, false);
+                                CommandInfo ci = new CommandInfo(sql, IxraFen.Database.CommandType.ExecuteNonQuery, false);
                                 ci.AddParameter("@1", DbType.String, grpdict[grpid].Item1);
                                 ci.AddParameter("@2", DbType.String, grpdict[grpid].Item2);
                                 bool rs = Common.DBController.Execute(ci);

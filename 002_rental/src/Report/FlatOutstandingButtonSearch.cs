@@ -1,12 +1,7 @@
-using memdb;
-using SeasonWorkshop.General;
-using IxraFen.General.Convert;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
-using memdb.extension;
-using IxraFen.General.Message;
 using rental;
 
 namespace rental.Report

@@ -4,20 +4,13 @@ using System.Windows.Forms;
 using System.Data;
 using System.Drawing;
 
-using memdb;
 using memdb.controls;
-using memdb.extension;
 using rental;
-using participation;
-using rental.controls;
 using rental.Master;
 
-using IxraFen.General.Message;
-using SeasonWorkshop.General;
+using static IxraFen.General.Message;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.Export;
-using InternationalNumericFormatter;
-using participation.extension;
 using DevExpress.Utils;
 using DevExpress.XtraGrid.Columns;
 
@@ -185,7 +178,7 @@ namespace rental.Report
             _Search.InvoiceClicked += (sender, e) =>
             {
                 ButtonClickArgs _Args = new ButtonClickArgs(null, null, null, null, null, null, null);
-                _Args.Args = new InvoiceEdit.InvoiceArgs("繳款記錄", 2, -1, true, participation.ExpenseType.Normal);
+                _Args.Args = new InvoiceEdit.InvoiceArgs("繳款記錄", 2, -1, true, ExpenseType.Normal);
                 _Args.Args.ShowFlatFilter = true;
                 InvoiceEdit.OnShowListingType(sender, _Args, EventType.Flat, -1, "");
 

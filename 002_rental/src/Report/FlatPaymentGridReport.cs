@@ -4,10 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraReports.UI;
-using DevExpress.XtraGrid.Columns;
 using System.Data;
-using DevExpress.XtraPrinting;
 using DevExpress.Export;
 
 namespace rental.Report

@@ -1,8 +1,6 @@
-using DevExpress.Spreadsheet;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using memdb.controls;
-using IxraFen.General;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -833,7 +831,7 @@ namespace rental.Report
                         this.SaveToExcel(_SaveDialog.FileName, pSheetName, pType);
                         if (FindForm() != null)
                             FindForm().Cursor = Cursors.Default;
-                        if (Common.ShowMessage("檔案已儲存。是否開啟檔案？", IxraFen.General.Message.MessageType.YesNo) == DialogResult.OK)
+                        if (Common.ShowMessage("檔案已儲存。是否開啟檔案？", IxraFen.General.Message.MessageType.Question) == DialogResult.OK)
                         {
                             System.Diagnostics.Process.Start(_SaveDialog.FileName);
                         }

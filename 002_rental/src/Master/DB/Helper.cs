@@ -1,7 +1,5 @@
-using DevExpress.XtraEditors;
 using IxraFen.Database;
-using IxraFen.General;
-using IxraFen.General.Message;
+using static IxraFen.General.Message;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -28,7 +26,7 @@ namespace rental.Master.DB
         private static long GetAutoID(string pSql, params string[] pParameters)
         {
             long mResult = -1;
-            CommandInfo _Cmd = new CommandInfo(pSql, CommandType.Dql);
+            CommandInfo _Cmd = new CommandInfo(pSql, CommandType.DataTable);
             if (pParameters != null)
             {
                 // Parameters are numbered from @1 in the order given, so the caller's SQL must
@@ -61,7 +59,7 @@ namespace rental.Master.DB
         }
         public static long GetSalesAutoID(string pName)
         {
-            return GetAutoID(string.Format("select * from [Listings] where lst_type = {0} and lst_name = @1 order by lst_index", (int)ListingType.Sales), pName);
+            return GetAutoID(string.Format("select * from [Listings] where lst_type = {0} and lst_name = @1 order by lst_index", (int)ListingType.SalesType), pName);
         }
         public static long GetBuildingAutoID(string pName)
         {
@@ -106,7 +104,7 @@ namespace rental.Master.DB
                                            ,@2
                                            ,@3
                                            ,1)";
-            CommandInfo _Cmd = new CommandInfo(_SQL, CommandType.Dml, autoID: true);
+            CommandInfo _Cmd = new CommandInfo(_SQL, CommandType.ExecuteNonQuery, pUseAutoID: true);
             _Cmd.AddParameter("@0", DbType.String, pName);
             _Cmd.AddParameter("@1", DbType.String, pOthername);
             _Cmd.AddParameter("@2", DbType.Int32, pIndex);
@@ -146,7 +144,7 @@ namespace rental.Master.DB
                         ,@6
                         ,@7
                         ,1)";
-            CommandInfo _Cmd = new CommandInfo(_SQL, CommandType.Dml, autoID: true);
+            CommandInfo _Cmd = new CommandInfo(_SQL, CommandType.ExecuteNonQuery, pUseAutoID: true);
             _Cmd.AddParameter("@1", DbType.String, pName);
             _Cmd.AddParameter("@2", DbType.String, pOthername);
             _Cmd.AddParameter("@3", DbType.String, pAddress);
@@ -188,7 +186,7 @@ namespace rental.Master.DB
                         ,@5
                         ,@6
                         ,@7)";
-            CommandInfo _Cmd = new CommandInfo(_SQL, CommandType.Dml,autoID : true);
+            CommandInfo _Cmd = new CommandInfo(_SQL, CommandType.ExecuteNonQuery,pUseAutoID: true);
             _Cmd.AddParameter("@1", DbType.String, pName);
             _Cmd.AddParameter("@2", DbType.String, pOthername1);
             _Cmd.AddParameter("@3", DbType.String, pOthername2);
@@ -233,7 +231,7 @@ namespace rental.Master.DB
                                ,@7
                                ,@8
                                 ,@9)";
-            CommandInfo _Cmd = new CommandInfo(_SQL, CommandType.Dml, autoID: true);
+            CommandInfo _Cmd = new CommandInfo(_SQL, CommandType.ExecuteNonQuery, pUseAutoID: true);
             _Cmd.AddParameter("@1", DbType.String, pName);
             _Cmd.AddParameter("@2", DbType.String, pContact);
             _Cmd.AddParameter("@3", DbType.String, pTel);
@@ -314,7 +312,7 @@ namespace rental.Master.DB
                                 where _auto_id = @0";
             }
            
-            CommandInfo _Cmd = new CommandInfo(_SQL, CommandType.Dml);
+            CommandInfo _Cmd = new CommandInfo(_SQL, CommandType.ExecuteNonQuery);
             _Cmd.AddParameter("@0", DbType.Int64, pCustomerLogAutoID);
             _Cmd.AddParameter("@1", DbType.DateTime, pCheckOutDateTime);
             mResult = Common.DBController.Execute(_Cmd);
@@ -328,7 +326,7 @@ namespace rental.Master.DB
             string _SQL = @"UPDATE [CustomerLog]
                                 set [clog_locker_intime] = @1
                                 where _auto_id = @0";
-            CommandInfo _Cmd = new CommandInfo(_SQL, CommandType.Dml);
+            CommandInfo _Cmd = new CommandInfo(_SQL, CommandType.ExecuteNonQuery);
             _Cmd.AddParameter("@0", DbType.Int64, pCustomerLogAutoID);
             _Cmd.AddParameter("@1", DbType.DateTime, pCheckInDateTime);
             mResult = Common.DBController.Execute(_Cmd);
@@ -341,7 +339,7 @@ namespace rental.Master.DB
             string _SQL = @"UPDATE [CustomerLog]
                                 set [clog_locker_outtime] = @1
                                 where _auto_id = @0";
-            CommandInfo _Cmd = new CommandInfo(_SQL, CommandType.Dml);
+            CommandInfo _Cmd = new CommandInfo(_SQL, CommandType.ExecuteNonQuery);
             _Cmd.AddParameter("@0", DbType.Int64, pCustomerLogAutoID);
             _Cmd.AddParameter("@1", DbType.DateTime, pCheckOutDateTime);
             mResult = Common.DBController.Execute(_Cmd);
@@ -383,7 +381,7 @@ namespace rental.Master.DB
                                ,@8
                                ,@9)";
 
-            CommandInfo _Cmd = new CommandInfo(_SQL, CommandType.Dml, autoID: true);
+            CommandInfo _Cmd = new CommandInfo(_SQL, CommandType.ExecuteNonQuery, pUseAutoID: true);
             _Cmd.AddParameter("@1", DbType.Int64, pCustomerAutoID);
             _Cmd.AddParameter("@2", DbType.DateTime, pCheckInDateTime);
             _Cmd.AddParameter("@3", DbType.DateTime, DBNull.Value);
@@ -509,7 +507,7 @@ namespace rental.Master.DB
                                 set csb_book_start = @1
                                 , csb_book_end = @2
                                 where _auto_id = @0";
-            CommandInfo _Cmd = new CommandInfo(_SQL, CommandType.Dml);
+            CommandInfo _Cmd = new CommandInfo(_SQL, CommandType.ExecuteNonQuery);
             _Cmd.AddParameter("@0", DbType.Int64, pScheduleBookingAutoID);
             _Cmd.AddParameter("@1", DbType.DateTime, pStartDate);
             _Cmd.AddParameter("@2", DbType.DateTime, pEndDate);
@@ -522,7 +520,7 @@ namespace rental.Master.DB
             string _SQL = @"UPDATE [CustomerLocker]
                                 set [clock_indate] = @1
                                 where _auto_id = @0";
-            CommandInfo _Cmd = new CommandInfo(_SQL, CommandType.Dml);
+            CommandInfo _Cmd = new CommandInfo(_SQL, CommandType.ExecuteNonQuery);
             _Cmd.AddParameter("@0", DbType.Int64, pCustomerLockerAutoID);
             _Cmd.AddParameter("@1", DbType.DateTime, pCheckInDateTime);
             mResult = Common.DBController.Execute(_Cmd);
@@ -540,7 +538,7 @@ namespace rental.Master.DB
                                 set [clock_indate] = @1
                                 where clock_locker_auto_id = @0 
                                 and (not clock_outdate is null and clock_indate is null)";
-            CommandInfo _Cmd = new CommandInfo(_SQL, CommandType.Dml);
+            CommandInfo _Cmd = new CommandInfo(_SQL, CommandType.ExecuteNonQuery);
             _Cmd.AddParameter("@0", DbType.Int64, pLockerAutoID);
             _Cmd.AddParameter("@1", DbType.DateTime, pCheckInDateTime);
             mResult = Common.DBController.Execute(_Cmd);
@@ -551,7 +549,7 @@ namespace rental.Master.DB
                                     set [clog_locker_intime] = @1
                                     where clog_locker_auto_id = @0 
                                     and (not clog_locker_outtime is null and clog_locker_intime is null)";
-                _Cmd = new CommandInfo(_SQL, CommandType.Dml);
+                _Cmd = new CommandInfo(_SQL, CommandType.ExecuteNonQuery);
                 _Cmd.AddParameter("@0", DbType.Int64, pLockerAutoID);
                 _Cmd.AddParameter("@1", DbType.DateTime, pCheckInDateTime);
                 mResult = Common.DBController.Execute(_Cmd);
@@ -686,7 +684,7 @@ namespace rental.Master.DB
                                ,@2
                                ,@3)";
 
-                CommandInfo _Cmd = new CommandInfo(_SQL, CommandType.Dml, autoID: true);
+                CommandInfo _Cmd = new CommandInfo(_SQL, CommandType.ExecuteNonQuery, pUseAutoID: true);
                 _Cmd.AddParameter("@1", DbType.String, pLockerNo);
                 _Cmd.AddParameter("@2", DbType.String, pRemark);
                 _Cmd.AddParameter("@3", DbType.Int32, 1);
@@ -925,7 +923,7 @@ namespace rental.Master.DB
                                     ,@16
                                     ,@17
                                     ,@18)";
-                        CommandInfo _Cmd = new CommandInfo(_SQL, CommandType.Dml, autoID: true);
+                        CommandInfo _Cmd = new CommandInfo(_SQL, CommandType.ExecuteNonQuery, pUseAutoID: true);
                         _Cmd.AddParameter("@1", DbType.Int64, pCourseAutoID);
                         _Cmd.AddParameter("@2", DbType.Int64, _CourseScheduleAutoID);
                         _Cmd.AddParameter("@3", DbType.Int64, pCustomerAutoID);
@@ -997,7 +995,7 @@ namespace rental.Master.DB
                                        ,@6
                                        ,@7
                                        ,@8)";
-                CommandInfo _Cmd = new CommandInfo(_SQL, CommandType.Dml, autoID: true);
+                CommandInfo _Cmd = new CommandInfo(_SQL, CommandType.ExecuteNonQuery, pUseAutoID: true);
                 _Cmd.AddParameter("@1", DbType.Int64, pCourseAutoID);
                 _Cmd.AddParameter("@2", DbType.DateTime, pDate.Date);
                 _Cmd.AddParameter("@3", DbType.DateTime, pStartTime);
@@ -1048,7 +1046,7 @@ namespace rental.Master.DB
                                    ,@10
                                    ,@11
                                    ,@12)";
-            CommandInfo _Cmd = new CommandInfo(_SQL, CommandType.Dml, autoID: true);
+            CommandInfo _Cmd = new CommandInfo(_SQL, CommandType.ExecuteNonQuery, pUseAutoID: true);
             _Cmd.AddParameter("@1", DbType.Int64, pLockerAutoID);
             _Cmd.AddParameter("@2", DbType.Int64, pCustomerAutoID);
             _Cmd.AddParameter("@3", DbType.String, pLockerNo);
@@ -1109,7 +1107,7 @@ namespace rental.Master.DB
                                    ,@10
                                    ,@11
                                    ,@12)";
-            CommandInfo _Cmd = new CommandInfo(_SQL, CommandType.Dml, autoID: true);
+            CommandInfo _Cmd = new CommandInfo(_SQL, CommandType.ExecuteNonQuery, pUseAutoID: true);
             _Cmd.AddParameter("@1", DbType.Int64, pCustomerAutoID);
             _Cmd.AddParameter("@2", DbType.Int64, pMembershipAutoID);
             _Cmd.AddParameter("@3", DbType.String, pDescription);
@@ -1163,7 +1161,7 @@ namespace rental.Master.DB
                                    ,@11
                                    ,@12
                                     ,@13)";
-            CommandInfo _Cmd = new CommandInfo(_SQL, CommandType.Dml, autoID: true);
+            CommandInfo _Cmd = new CommandInfo(_SQL, CommandType.ExecuteNonQuery, pUseAutoID: true);
             _Cmd.AddParameter("@1", DbType.Int64, pCourseAutoID);
             _Cmd.AddParameter("@2", DbType.Int64, pCustomerAutoID);
             _Cmd.AddParameter("@3", DbType.DateTime, pStartDate);
@@ -1224,7 +1222,7 @@ namespace rental.Master.DB
                                    ,@12
                                    ,@13
                                     )";
-            CommandInfo _Cmd = new CommandInfo(_SQL, CommandType.Dml, autoID: true);
+            CommandInfo _Cmd = new CommandInfo(_SQL, CommandType.ExecuteNonQuery, pUseAutoID: true);
             _Cmd.AddParameter("@1", DbType.Int64, pCustomerAutoID);
             _Cmd.AddParameter("@2", DbType.Int64, pProductAutoID);
             _Cmd.AddParameter("@3", DbType.String, pProductName);
@@ -1578,7 +1576,7 @@ namespace rental.Master.DB
         public static bool RemoveEventByRemark(long pFlatAutoID, EventType pType, DateTime pStart, string pRemark)
         {
             string _SQL = "select _auto_id from [Event] where eve_type_auto_id = @0 and eve_startdate = @1 and eve_type = @2 and eve_remark = @3";
-            CommandInfo _Cmd = new CommandInfo(_SQL, CommandType.Dql);
+            CommandInfo _Cmd = new CommandInfo(_SQL, CommandType.DataTable);
             _Cmd.AddParameter("@0", DbType.Int64, pFlatAutoID);
             _Cmd.AddParameter("@1", DbType.DateTime, pStart);
             _Cmd.AddParameter("@2", DbType.Int32, (int)pType);
@@ -1642,7 +1640,7 @@ namespace rental.Master.DB
                         ,[eve_type]
                         ,[eve_done]
                      from [Event] where [_auto_id] = {0}";
-            CommandInfo _Cmd = new CommandInfo(string.Format(_SQL, pAutoID, pNewFlatAutoID), CommandType.Dml, autoID: true);
+            CommandInfo _Cmd = new CommandInfo(string.Format(_SQL, pAutoID, pNewFlatAutoID), CommandType.ExecuteNonQuery, pUseAutoID: true);
             bool _Result = Common.DBController.Execute(_Cmd);
             if (_Result)
             {
@@ -1698,7 +1696,7 @@ namespace rental.Master.DB
                         ,@13)";
             }
             // Parameter @0 is bound but is not used by the insert.
-            CommandInfo _Cmd = new CommandInfo(_SQL, CommandType.Dml, autoID: (_EventAutoID == -1));
+            CommandInfo _Cmd = new CommandInfo(_SQL, CommandType.ExecuteNonQuery, pUseAutoID: (_EventAutoID == -1));
             _Cmd.AddParameter("@0", DbType.Int64, _EventAutoID);
             _Cmd.AddParameter("@1", DbType.Int64, pFlatAutoID);
             _Cmd.AddParameter("@2", DbType.DateTime, pStart.Date);
@@ -1837,7 +1835,7 @@ namespace rental.Master.DB
                                ,@3
                                ,@4)";
             }
-            CommandInfo _Cmd = new CommandInfo(_SQL, CommandType.Dml, autoID: (_Tab.Rows.Count <= 0));
+            CommandInfo _Cmd = new CommandInfo(_SQL, CommandType.ExecuteNonQuery, pUseAutoID: (_Tab.Rows.Count <= 0));
             _Cmd.AddParameter("@0", DbType.Int64, _AutoID);
             _Cmd.AddParameter("@1", DbType.String, pKey);
             _Cmd.AddParameter("@2", DbType.String, pGroup);

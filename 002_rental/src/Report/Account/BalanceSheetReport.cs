@@ -3,29 +3,8 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using DevExpress.Data;
-using DevExpress.Utils;
-using DevExpress.XtraEditors;
-using DevExpress.XtraGrid;
-using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Views.Base.ViewInfo;
 using DevExpress.XtraGrid.Views.Grid;
-using rental.Common.DataManage.FLEETMAN.CAR;
-using rental.Common.DataManage.INVOICE;
-using rental.UI.Common;
-using PBExcelEnvironment;
-using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using DevExpress.XtraGrid.Views.Base;
-using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.Controls;
-using IxraFen.General.Message;
-using rental.DB;
-using rental.Common.DataManage.CUSTOMER;
-using rental.Common.DataManage.ACT;
-using rental.Common.DataManage.MATEOBJECT;
-using rental.Common.ToolsLogControl;
-using rental.Common.DataManage.FLAT;
-using rental.Common.DataManage.OWNER;
+using static IxraFen.General.Message;
 
 namespace rental.Report.Account
 {

@@ -1,10 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using DevExpress.XtraPrinting;
-using DevExpress.XtraReports.UI;
-using memdb.controls;
-using MemFeeMembership;
 using rental.Master;
 using Microsoft.VisualBasic;
 

@@ -4,14 +4,8 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 
-using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraPrinting;
-using DevExpress.XtraReports.UI;
-using memdb.controls;
-using MemFeeMembership;
 using rental.Master;
 using Microsoft.VisualBasic;
-using DevExpress.XtraPivotGrid;
 
 namespace rental.Report.Membership
 {

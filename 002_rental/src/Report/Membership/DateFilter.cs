@@ -2,13 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.Repository;
-using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Columns;
-using memdb;
-using memdb.controls;
-using memdb.Master;
 using rental.Master;
 using Microsoft.VisualBasic;
 

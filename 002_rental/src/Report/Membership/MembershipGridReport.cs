@@ -4,18 +4,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using DevExpress.Utils;
-using DevExpress.Utils.Menu;
-using DevExpress.XtraGrid;
-using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Views.Grid;
-using PBExcelEnvironment;
-using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using DevExpress.XtraGrid.Views.Base;
-using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.Controls;
-using IxraFen.General.Message;
-using rental.Common.DataManage.MATEOBJECT;
 
 namespace rental.Report.Membership
 {
