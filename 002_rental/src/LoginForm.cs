@@ -46,7 +46,7 @@ namespace rental
                 return false;
             }
 
-            CommandInfo _Cmd = new CommandInfo("select * from [User] where lower(usr_login) = lower(@1)", CommandType.DataTable);
+            CommandInfo _Cmd = new CommandInfo("select * from [User] where lower(usr_login) = lower(@1)", IxraFen.Database.CommandType.DataTable);
             _Cmd.AddParameter("@1", DbType.String, _Login);
             Common.DBController.Execute(_Cmd);
             DataRow _Row = null;
@@ -87,7 +87,7 @@ namespace rental
         /// </summary>
         private static void SetLoginState(long pUserAutoID, int pIsIn, String pIP)
         {
-            CommandInfo _Cmd = new CommandInfo("update [User] set usr_isin = @1, usr_ip = @2, usr_ping = @3 where _auto_id = @0", CommandType.ExecuteNonQuery);
+            CommandInfo _Cmd = new CommandInfo("update [User] set usr_isin = @1, usr_ip = @2, usr_ping = @3 where _auto_id = @0", IxraFen.Database.CommandType.ExecuteNonQuery);
             _Cmd.AddParameter("@0", DbType.Int64, pUserAutoID);
             _Cmd.AddParameter("@1", DbType.Int32, pIsIn);
             _Cmd.AddParameter("@2", DbType.String, pIP);

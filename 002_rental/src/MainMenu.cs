@@ -58,7 +58,7 @@ namespace rental
                 _FloorPlanCaption = _DataTable.Rows[0]["flr_caption"].ToString();
             }
 
-            // This action is built here but no button below uses it.
+            // The floor plan button (租約平面圖) below runs this action.
             System.Action _Action = new Action(() =>
                 {
                     using (FloorPlan.FloorPlanForm _FloorPlanForm = new FloorPlan.FloorPlanForm())
@@ -91,6 +91,8 @@ namespace rental
                 Keys.F6, 1, (object sender, memdb.controls.ButtonClickArgs e) => CoachEdit.OnShowListing(sender, e), null, Common.CheckUserKey("setup-coach"), "");
             base.AddButton("課程資料", "setup",
                 Keys.F7, 1, (object sender, memdb.controls.ButtonClickArgs e) => CourseEdit.OnShowListing(sender, e), null, Common.CheckUserKey("setup-course"), "");
+            base.AddButton("課程資料 (日期)", "setup",
+                Keys.None, 1, (object sender, memdb.controls.ButtonClickArgs e) => General.BookingCalendar.OnShowForm(sender, e), null, true, "");
             base.AddButton("儲物櫃資料", "setup",
                 Keys.F8, 1, (object sender, memdb.controls.ButtonClickArgs e) => Locker.OnShowListing(sender, e), null, Common.CheckUserKey("setup-locker"), "");
             base.AddButton("貨品資料", "setup",
@@ -99,6 +101,23 @@ namespace rental
                 Keys.None, 1, (object sender, memdb.controls.ButtonClickArgs e) => CustomerLogEdit.OnShowListing(sender, e), null, Common.CheckUserKey("setup-customer-log"), "");
             base.AddButton("會員事件記錄", "setup",
                 Keys.None, 1, (object sender, memdb.controls.ButtonClickArgs e) => CustomerEventEdit.OnShowListing("會員事件記錄", -1, -1), null, Common.CheckUserKey("setup-customer-event"), "");
+
+            base.AddButton("租約平面圖", "setup",
+                Keys.None, 1, (object sender, memdb.controls.ButtonClickArgs e) => _Action(), null, true, "");
+            base.AddButton("物業資料", "setup",
+                Keys.None, 1, (object sender, memdb.controls.ButtonClickArgs e) => FlatEdit.OnShowListing(sender, e, EventType.Flat), null, Common.CheckUserKey("flat-edit"), "");
+            base.AddButton("合約管理", "setup",
+                Keys.None, 1, (object sender, memdb.controls.ButtonClickArgs e) => FloorPlanContractEdit.OnShowListing(sender, e, EventType.Flat), null, Common.CheckUserKey("contract-edit"), "");
+            base.AddButton("支付項目", "setup",
+                Keys.None, 1, (object sender, memdb.controls.ButtonClickArgs e) => ExpenseEdit.OnShowListing(sender, e, EventType.Flat), new InvoiceEdit.InvoiceArgs("", 2, -1, true, ExpenseType.Normal), Common.CheckUserKey("flat-group-2-exp-edit"), "");
+            base.AddButton("事件資料", "setup",
+                Keys.None, 1, (object sender, memdb.controls.ButtonClickArgs e) => EventEdit.OnShowListingFlat(sender, e, EventType.Flat), null, Common.CheckUserKey("flat-event-edit"), "");
+            base.AddButton("事件資料 (日期)", "setup",
+                Keys.None, 1, (object sender, memdb.controls.ButtonClickArgs e) => General.EventCalendar.OnShowForm(sender, e), null, true, "");
+            base.AddButton("總賬日記賬", "setup",
+                Keys.None, 1, (object sender, memdb.controls.ButtonClickArgs e) => GLEdit.OnShowListing(sender, e), null, Common.CheckUserKey("acc-gl-edit"), "");
+            base.AddButton("銀行/現金資料", "setup",
+                Keys.None, 1, (object sender, memdb.controls.ButtonClickArgs e) => BankEdit.OnShowListing(sender, e), null, Common.CheckUserKey("acc-bank-edit"), "");
 
             base.AddButton("會員上堂記錄", "design",
                 Keys.None, 1, (object sender, memdb.controls.ButtonClickArgs e) => CheckInOutGridReport.OnShowForm((string)((memdb.controls.button)sender).Caption), null, Common.CheckUserKey("report-checkinout"), "");

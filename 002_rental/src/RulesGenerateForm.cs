@@ -162,7 +162,7 @@ namespace rental
                                    ,[exp_remark])
                              VALUES
                                    (@1, @2, @3, -1, @4, -1, @5, @6, 0, 0, @7, 1, '', @8)";
-            CommandInfo _Cmd = new CommandInfo(_Sql, CommandType.ExecuteNonQuery);
+            CommandInfo _Cmd = new CommandInfo(_Sql, IxraFen.Database.CommandType.ExecuteNonQuery);
             _Cmd.AddParameter("@1", DbType.Int64, Convert.ToInt64(pRule["flr_flat_auto_id"]));
             _Cmd.AddParameter("@2", DbType.Int64, Convert.ToInt64(pRule["flr_acc_auto_id"]));
             _Cmd.AddParameter("@3", DbType.Int64, Convert.ToInt64(memdb.main.GetValue(pRule, "acc_grp_auto_id", -1)));
@@ -176,7 +176,7 @@ namespace rental
 
         private static DataTable Query(String pSql, long pID)
         {
-            CommandInfo _Cmd = new CommandInfo(pSql, CommandType.DataTable);
+            CommandInfo _Cmd = new CommandInfo(pSql, IxraFen.Database.CommandType.DataTable);
             _Cmd.AddParameter("@1", DbType.Int64, pID);
             Common.DBController.Execute(_Cmd);
             return _Cmd.ResultDataTable;

@@ -48,9 +48,22 @@ namespace DevExpress.Utils
 
     public class TextOptions
     {
-        public HorzAlignment HAlignment { get; set; } = HorzAlignment.Default;
+        private HorzAlignment _HAlignment = HorzAlignment.Default;
+        private VertAlignment _VAlignment = VertAlignment.Default;
 
-        public VertAlignment VAlignment { get; set; } = VertAlignment.Default;
+        internal event EventHandler Changed;
+
+        public HorzAlignment HAlignment
+        {
+            get { return _HAlignment; }
+            set { _HAlignment = value; Changed?.Invoke(this, EventArgs.Empty); }
+        }
+
+        public VertAlignment VAlignment
+        {
+            get { return _VAlignment; }
+            set { _VAlignment = value; Changed?.Invoke(this, EventArgs.Empty); }
+        }
 
         /// <summary>The alignment as a WinForms content alignment (Default and Near are the left side).</summary>
         public System.Windows.Forms.DataGridViewContentAlignment ToContentAlignment()
@@ -68,7 +81,13 @@ namespace DevExpress.Utils
         private Color _BackColor;
         private Color _ForeColor;
 
-        public event EventHandler Changed;
+        /// <summary>Raised when a font, colour or alignment is set.</summary>
+        internal event EventHandler Changed;
+
+        public AppearanceObject()
+        {
+            TextOptions.Changed += (sender, e) => OnChanged();
+        }
 
         public AppearanceOptions Options { get; } = new AppearanceOptions();
 

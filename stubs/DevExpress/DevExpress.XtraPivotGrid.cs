@@ -787,7 +787,7 @@ namespace DevExpress.XtraPivotGrid
                 _Key.Concat(_DataFields.Select(_F => Sum(_F, _Groups[_Key]))).ToArray())).ToList());
         }
 
-        /// <summary>Writes the fields (name, area, caption, width, formats, sort order) one per line.</summary>
+        /// <summary>Writes the fields (name, area, caption, width, cell and grand-total formats) one per line.</summary>
         public void SaveLayoutToStream(Stream pStream)
         {
             StreamWriter _Writer = new StreamWriter(pStream);

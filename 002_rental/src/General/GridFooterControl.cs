@@ -119,6 +119,8 @@ namespace rental.General
             PivotGridField tField = AddField(pField, pCaption, pWidth, "", null, PivotArea.DataArea);
             tField.CellFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
             tField.CellFormat.FormatString = "n2";
+            tField.GrandTotalCellFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
+            tField.GrandTotalCellFormat.FormatString = "n2";
         }
 
         private PivotGridField AddField(string pField, string pCaption, int pWidth, string pFormat, Type pType, PivotArea pArea)

@@ -53,7 +53,8 @@ namespace rental.General
         public decimal ListAutoID
         {
             get { return Common.GetComboID(aList, -1L); }
-            set { aList.SelectedValue = value; }
+            // The list's ids are longs (the getter reads them as long), so the value is set as one.
+            set { aList.SelectedValue = Convert.ToInt64(value); }
         }
         public decimal Amount
         {

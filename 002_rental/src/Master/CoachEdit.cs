@@ -32,7 +32,7 @@ namespace rental.Master
             long _AutoID = CurrentDataRow == null ? -1 : Convert.ToInt64(CurrentDataRow["_auto_id"]);
             if (string.IsNullOrEmpty(aName.Text))
             {
-                Common.ShowMessage("請輸入名稱！", IxraFen.General.Message.MessageType.Critical);
+                Common.ShowMessage("請輸入名稱！", IxraFen.General.Message.MessageType.Error);
                 return false;
             }
             if (!string.IsNullOrEmpty(aCode.Text) && Common.CheckCoachCodeDuplicate(aCode.Text, _AutoID, true))

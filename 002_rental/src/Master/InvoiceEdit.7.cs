@@ -34,6 +34,9 @@ namespace rental.Master
                 _Item.SearchVisible = false;
                 _Item.InitList(new DataView(_Method), "lst_name", "_auto_id");
             }
+            // The first slot takes the item total (aExpense_ItemChanged), so it starts on the first
+            // payment method.
+            if (_Method.Rows.Count > 1) aPayment1.ListAutoID = Convert.ToInt64(_Method.Rows[1]["_auto_id"]);
             // Commission slots name a coach picked through the search button, not from a list.
             foreach (General.PaymentItemControl _Item in new General.PaymentItemControl[] { aCommission1, aCommission2, aCommission3, aCommission4, aCommission5 })
             {
@@ -117,11 +120,12 @@ namespace rental.Master
             if (_Row != null)
             {
                 SetCustomer(Convert.ToInt64(_Row["_auto_id"]));
-                // The charges follow the member: a new invoice lists the member's open charges, an
-                // existing one also its own lines.
+                // The open balance comes first, because loading the charges prefills the first
+                // payment with the total plus that balance. A new invoice lists the member's open
+                // charges, an existing one also its own lines.
+                RefreshOpenBalance();
                 if (CurrentDataRow == null) LoadExpense();
                 else aExpense.LoadData(CustomerAutoID, Convert.ToInt64(CurrentDataRow["_auto_id"]));
-                RefreshOpenBalance();
             }
         }
 

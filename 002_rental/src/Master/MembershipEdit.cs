@@ -73,7 +73,7 @@ namespace rental.Master
         {
             if (string.IsNullOrEmpty(aName.Text))
             {
-                Common.ShowMessage("請輸入名稱！", IxraFen.General.Message.MessageType.Critical);
+                Common.ShowMessage("請輸入名稱！", IxraFen.General.Message.MessageType.Warning);
                 return false;
             }
             return true;

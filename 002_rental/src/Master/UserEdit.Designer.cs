@@ -98,12 +98,12 @@ namespace rental.Master
             // 
             this.aSecurity.Location = new System.Drawing.Point(350, 16);
             this.aSecurity.Name = "aSecurity";
-            this.aSecurity.Size = new System.Drawing.Size(484, 360);
+            this.aSecurity.Size = new System.Drawing.Size(484, 390);
             this.aSecurity.TabIndex = 4;
             // 
             // aCheckAll
             // 
-            this.aCheckAll.Location = new System.Drawing.Point(350, 384);
+            this.aCheckAll.Location = new System.Drawing.Point(130, 180);
             this.aCheckAll.Name = "aCheckAll";
             this.aCheckAll.Size = new System.Drawing.Size(100, 32);
             this.aCheckAll.TabIndex = 5;
@@ -113,7 +113,7 @@ namespace rental.Master
             // 
             // aUnCheckAll
             // 
-            this.aUnCheckAll.Location = new System.Drawing.Point(460, 384);
+            this.aUnCheckAll.Location = new System.Drawing.Point(240, 180);
             this.aUnCheckAll.Name = "aUnCheckAll";
             this.aUnCheckAll.Size = new System.Drawing.Size(100, 32);
             this.aUnCheckAll.TabIndex = 6;

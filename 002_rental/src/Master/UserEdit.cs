@@ -53,12 +53,12 @@ namespace rental.Master
         {
             if (string.IsNullOrEmpty(aLogin.Text.Trim()))
             {
-                Common.ShowMessage("請輸入登入名稱！", IxraFen.General.Message.MessageType.Critical);
+                Common.ShowMessage("請輸入登入名稱！", IxraFen.General.Message.MessageType.Warning);
                 return false;
             }
             if (string.IsNullOrEmpty(aName.Text))
             {
-                Common.ShowMessage("請輸入名稱！", IxraFen.General.Message.MessageType.Critical);
+                Common.ShowMessage("請輸入名稱！", IxraFen.General.Message.MessageType.Warning);
                 return false;
             }
 
@@ -71,7 +71,7 @@ namespace rental.Master
             Common.DBController.Execute(_Cmd);
             if (_Cmd.ResultObject != null && _Cmd.ResultObject != DBNull.Value && Convert.ToInt32(_Cmd.ResultObject) > 0)
             {
-                Common.ShowMessage("登入名稱已被使用！", IxraFen.General.Message.MessageType.Critical);
+                Common.ShowMessage("登入名稱已被使用！", IxraFen.General.Message.MessageType.Warning);
                 return false;
             }
             return true;

@@ -55,8 +55,8 @@ namespace rental.Master
             // 
             this.aCheckState.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("aCheckState.ImageStream")));
             this.aCheckState.TransparentColor = System.Drawing.Color.Transparent;
-            this.aCheckState.Images.Add("checked", new System.Drawing.Bitmap(16, 16));
-            this.aCheckState.Images.Add("unchecked", new System.Drawing.Bitmap(16, 16));
+            this.aCheckState.Images.Add("checked", global::rental.Properties.Resources.GetCheckBoxImage(true));
+            this.aCheckState.Images.Add("unchecked", global::rental.Properties.Resources.GetCheckBoxImage(false));
             // 
             // UserSecurity
             // 

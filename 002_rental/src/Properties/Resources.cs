@@ -1,10 +1,11 @@
 using System.Drawing;
+using System.Windows.Forms;
 
 namespace rental.Properties
 {
     /// <summary>
-    /// The program's shared images. No image files ship with the program, so every member is
-    /// null and the buttons that use one show their caption only.
+    /// The program's shared images. No image files ship with the program: the search icon is
+    /// null, so those buttons show their caption only, and the tick images are drawn.
     /// </summary>
     internal class Resources
     {
@@ -14,6 +15,20 @@ namespace rental.Properties
         internal static Bitmap query
         {
             get { return null; }
+        }
+
+        /// <summary>
+        /// A ticked or empty check box, the "checked"/"unchecked" images of the rights tree
+        /// (UserSecurity), which shows a right's state only through its image.
+        /// </summary>
+        internal static Bitmap GetCheckBoxImage(bool pChecked)
+        {
+            Bitmap _Image = new Bitmap(16, 16);
+            using (Graphics _Graphics = Graphics.FromImage(_Image))
+            {
+                ControlPaint.DrawCheckBox(_Graphics, 1, 1, 14, 14, pChecked ? ButtonState.Checked : ButtonState.Normal);
+            }
+            return _Image;
         }
     }
 }

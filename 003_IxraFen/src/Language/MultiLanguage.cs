@@ -27,7 +27,7 @@ namespace IxraFen.Language
         {
             LanguageCollection.Clear();
 
-            CommandInfo _Command = new CommandInfo("select LNG_Key, LNG_String1 from Language where LNG_Code = @0", CommandType.DataTable);
+            CommandInfo _Command = new CommandInfo("select LNG_Key, LNG_String1 from Language where LNG_Code = @0", IxraFen.Database.CommandType.DataTable);
             _Command.ParameterList.Add(pDBController.GetParameter("@0", DbType.String, GetCurrentCode()));
             pDBController.Execute(_Command);
 
