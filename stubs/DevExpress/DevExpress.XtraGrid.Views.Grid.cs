@@ -1492,7 +1492,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             DrawLine(e.Graphics, _Headers, _Page.Left, _Y, _LineHeight, _Scale, true);
             _Y += _LineHeight;
-            while (_NextRow < _Rows.Count && _Y + _LineHeight <= _Page.Bottom)
+            int _First = _NextRow;
+            // At least one row a page, so that a page too small for a row cannot print pages without end.
+            while (_NextRow < _Rows.Count && (_Y + _LineHeight <= _Page.Bottom || _NextRow == _First))
             {
                 DrawLine(e.Graphics, _Rows[_NextRow], _Page.Left, _Y, _LineHeight, _Scale, false);
                 _Y += _LineHeight;

@@ -140,6 +140,8 @@ namespace rental.Master
                     e2.GridFooter = _FooterControl;
                     OnPrintPayment(sender2, e2);
                 });
+                // The receipt of the chosen payment row.
+                _ListForm.AddButton("列印收據", "print", Keys.F5, true, OnPrintReceipt, null, Common.CheckUserKey("invoice-print"), "");
 
 
                 _ListForm.AddButton("說明", "help", Keys.F1, true);

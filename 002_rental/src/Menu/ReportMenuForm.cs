@@ -39,6 +39,55 @@ namespace rental.Menu
                 1,
                 (sender2, e2) => { rental.Report.Membership.MembershipGridReport.OnShowForm(((memdb.controls.button)sender2).Caption); },
                 null, Common.CheckUserKey("report-customer-membership"), "");
+            AddButton("總欠款報表", "design", System.Windows.Forms.Keys.None,
+                1,
+                (sender2, e2) => { rental.Report.FlatOutstandingGridReport.OnShowForm(((memdb.controls.button)sender2).Caption); },
+                null, true, "");
+            AddButton("繳款記錄報表", "design", System.Windows.Forms.Keys.None,
+                1,
+                (sender2, e2) => { rental.Report.FlatPaymentGridReport.OnShowForm(((memdb.controls.button)sender2).Caption); },
+                null, true, "");
+            AddButton("租約報表", "design", System.Windows.Forms.Keys.None,
+                1,
+                (sender2, e2) => { rental.Report.FlatSummaryReport.OnShowForm(((memdb.controls.button)sender2).Caption); },
+                null, true, "");
+            AddButton("租約到期報表", "design", System.Windows.Forms.Keys.None,
+                1,
+                (sender2, e2) => { rental.Master.FlatEdit.OnShowExpiryReport(sender2, e2); },
+                null, true, "");
+            AddButton("資產負債表", "design", System.Windows.Forms.Keys.None,
+                1,
+                (sender2, e2) => { rental.Report.Account.BalanceSheetReport.OnShowForm(((memdb.controls.button)sender2).Caption); },
+                null, true, "");
+            AddButton("收入支出報表", "design", System.Windows.Forms.Keys.None,
+                1,
+                (sender2, e2) => { rental.Report.Account.PivotSummaryReport.OnShowForm(((memdb.controls.button)sender2).Caption, EventType.Flat); },
+                null, true, "");
+            AddButton("收款報表", "design", System.Windows.Forms.Keys.None,
+                1,
+                (sender2, e2) => { rental.Master.InvoiceEdit.OnShowPaymentReport(sender2, e2); },
+                null, true, "");
+            AddButton("總結欠報表", "design", System.Windows.Forms.Keys.None,
+                1,
+                (sender2, e2) => { rental.Master.InvoiceEdit.OnShowOutstandingGridReport(sender2, e2); },
+                null, true, "");
+            // One button for each report of OnShowInvoiceDetailReport; the args name the report.
+            AddButton("應收金額報表", "design", System.Windows.Forms.Keys.None,
+                1,
+                (sender2, e2) => { rental.Master.InvoiceEdit.OnShowInvoiceDetailReport(sender2, e2); },
+                new rental.Report.ReportTypeArgs(rental.Report.ReportType.InvoiceGL), true, "");
+            AddButton("總應收額報表", "design", System.Windows.Forms.Keys.None,
+                1,
+                (sender2, e2) => { rental.Master.InvoiceEdit.OnShowInvoiceDetailReport(sender2, e2); },
+                new rental.Report.ReportTypeArgs(rental.Report.ReportType.InvoiceTotalGrouping), true, "");
+            AddButton("收款餘額報表", "design", System.Windows.Forms.Keys.None,
+                1,
+                (sender2, e2) => { rental.Master.InvoiceEdit.OnShowInvoiceDetailReport(sender2, e2); },
+                new rental.Report.ReportTypeArgs(rental.Report.ReportType.InvoiceBalanceDetails), true, "");
+            AddButton("催繳單", "design", System.Windows.Forms.Keys.None,
+                1,
+                (sender2, e2) => { rental.Master.InvoiceEdit.OnShowInvoiceDetailReport(sender2, e2); },
+                new rental.Report.ReportTypeArgs(rental.Report.ReportType.InvoiceOutstanding), true, "");
             // Blank slots push the exit button away from the report buttons; changing the count
             // moves where exit appears.
             AddButtonSpace(3);
