@@ -321,6 +321,7 @@ namespace rental
                 else
                 {
                     Common.SetSetting("startdate", _Date.ToString("yyyy/MM/dd"));
+                    _OldDate = _Date;
                 }
             }
             else

@@ -6,13 +6,13 @@ namespace DevExpress.Utils.Drawing
     /// <summary>Draws on a Graphics.</summary>
     public class GraphicsCache
     {
-        public GraphicsCache(Graphics pGraphics)
+        internal GraphicsCache(Graphics pGraphics)
         {
             Graphics = pGraphics;
             Paint = new ObjectPainter();
         }
 
-        public Graphics Graphics { get; }
+        private Graphics Graphics { get; }
 
         public ObjectPainter Paint { get; }
 

@@ -41,8 +41,6 @@ namespace DevExpress.Utils
 
         public bool UseBackColor { get; set; }
 
-        public bool UseForeColor { get; set; }
-
         public bool UseTextOptions { get; set; }
     }
 
@@ -66,7 +64,7 @@ namespace DevExpress.Utils
         }
 
         /// <summary>The alignment as a WinForms content alignment (Default and Near are the left side).</summary>
-        public System.Windows.Forms.DataGridViewContentAlignment ToContentAlignment()
+        internal System.Windows.Forms.DataGridViewContentAlignment ToContentAlignment()
         {
             int _Col = HAlignment == HorzAlignment.Center ? 1 : HAlignment == HorzAlignment.Far ? 2 : 0;
             int _Row = VAlignment == VertAlignment.Top ? 0 : VAlignment == VertAlignment.Bottom ? 2 : 1;
@@ -108,11 +106,11 @@ namespace DevExpress.Utils
         public Color ForeColor
         {
             get { return _ForeColor.IsEmpty ? SystemColors.ControlText : _ForeColor; }
-            set { _ForeColor = value; Options.UseForeColor = true; OnChanged(); }
+            set { _ForeColor = value; OnChanged(); }
         }
 
         /// <summary>The font if one was set and is in use, else null.</summary>
-        public Font GetFontOrNull()
+        internal Font GetFontOrNull()
         {
             return _Font != null && Options.UseFont ? _Font : null;
         }
@@ -135,7 +133,7 @@ namespace DevExpress.Utils
         public string FormatString { get; set; } = "";
 
         /// <summary>The value as text under this format.</summary>
-        public string GetDisplayText(object pValue)
+        internal string GetDisplayText(object pValue)
         {
             if (pValue == null || pValue == DBNull.Value)
             {

@@ -97,21 +97,26 @@ namespace DevExpress.XtraGrid.Columns
                 {
                     return;
                 }
-                // A column made visible goes after the columns already shown.
-                int _Next = 0;
-                if (value && View != null)
-                {
-                    foreach (GridColumn _Column in View.Columns)
-                    {
-                        if (_Column != this && _Column.Visible)
-                        {
-                            _Next = Math.Max(_Next, _Column.VisibleIndex + 1);
-                        }
-                    }
-                }
-                _VisibleIndex = value ? _Next : -1;
+                // A column made visible goes after the columns already shown (once it is in a view).
+                _VisibleIndex = value ? NextVisibleIndex() : -1;
                 Rebuild();
             }
+        }
+
+        internal int NextVisibleIndex()
+        {
+            int _Next = 0;
+            if (View != null)
+            {
+                foreach (GridColumn _Column in View.Columns)
+                {
+                    if (_Column != this && _Column.Visible)
+                    {
+                        _Next = Math.Max(_Next, _Column.VisibleIndex + 1);
+                    }
+                }
+            }
+            return _Next;
         }
 
         /// <summary>Position in the view's Columns; setting it moves the column there.</summary>
@@ -237,6 +242,10 @@ namespace DevExpress.XtraGrid.Columns
         protected override void InsertItem(int index, GridColumn item)
         {
             item.View = _View;
+            if (item.Visible)
+            {
+                item.VisibleIndex = item.NextVisibleIndex();
+            }
             base.InsertItem(index, item);
             _View.RebuildColumns();
         }

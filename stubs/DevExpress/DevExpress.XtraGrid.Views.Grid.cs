@@ -601,12 +601,13 @@ namespace DevExpress.XtraGrid.Views.Grid
             _Surface.CellFormatting -= OnCellFormatting;
             _Surface.CellBeginEdit -= OnCellBeginEdit;
             _Surface.Scroll -= OnSurfaceScroll;
-            HideLookup();
+            HideLookup(false);
             _Surface.RowPostPaint -= OnRowPostPaint;
             _Surface.DataBindingComplete -= OnDataBindingComplete;
             _Surface.EditingControlShowing -= OnEditingControlShowing;
             _Surface.Paint -= OnSurfacePaint;
             _Surface.View = null;
+            _Surface.CurrentCell = null;
             _Surface.Columns.Clear();
             foreach (GridColumn _Column in Columns)
             {
@@ -627,7 +628,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             // Column kinds (check box, lookup value type) follow the new data's types.
             RebuildColumns();
-            EnsureNewItemRow();
         }
 
         /// <summary>Recreates the DataGridView columns from the visible GridColumns, in VisibleIndex order.</summary>
@@ -641,6 +641,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             _RebuildPending = false;
             _Rebuilding = true;
+            int _FocusedRow = _Surface.CurrentCellAddress.Y;
             try
             {
                 _Surface.CurrentCell = null;
@@ -659,6 +660,12 @@ namespace DevExpress.XtraGrid.Views.Grid
                 ApplyOptions();
                 ApplyAppearance();
                 ApplyGrouping();
+                // The focused row stays focused.
+                DataGridViewColumn _First = _Surface.Columns.GetFirstColumn(DataGridViewElementStates.Visible);
+                if (_First != null && _FocusedRow >= 0 && _FocusedRow < _Surface.Rows.Count && _Surface.CurrentCellAddress.Y != _FocusedRow)
+                {
+                    _Surface.CurrentCell = _Surface.Rows[_FocusedRow].Cells[_First.Index];
+                }
             }
             finally
             {
@@ -1220,7 +1227,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 _LookupBox.SelectionChangeCommitted += OnLookupPicked;
                 _LookupBox.DropDownClosed += OnLookupClosed;
                 _LookupBox.KeyDown += OnEditorKeyDown;
-                _LookupBox.Leave += (pSender, pArgs) => HideLookup();
+                _LookupBox.Leave += (pSender, pArgs) => HideLookup(false);
             }
             _LookupItem = _Lookup;
             _LookupPicked = false;
@@ -1247,15 +1254,15 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         private void OnSurfaceScroll(object sender, ScrollEventArgs e)
         {
-            HideLookup();
+            HideLookup(false);
         }
 
-        private void HideLookup()
+        private void HideLookup(bool pFocusGrid)
         {
             if (_LookupBox != null && _LookupBox.Visible)
             {
                 _LookupBox.Visible = false;
-                if (Surface != null)
+                if (pFocusGrid && Surface != null)
                 {
                     Surface.Focus();
                 }
@@ -1300,7 +1307,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             bool _Picked = _LookupPicked;
             _LookupPicked = false;
             _LookupItem = null;
-            HideLookup();
+            HideLookup(true);
             if (_Lookup != null)
             {
                 _Lookup.OnClosed(_Picked ? PopupCloseMode.Normal : PopupCloseMode.Cancel);

@@ -147,6 +147,13 @@ namespace DevExpress.XtraGrid
             EndUpdate();
         }
 
+        /// <summary>Focusing the grid focuses its rows.</summary>
+        protected override void OnGotFocus(EventArgs e)
+        {
+            base.OnGotFocus(e);
+            Surface.Focus();
+        }
+
         internal void OnEditorKeyDown(KeyEventArgs e)
         {
             EditorKeyDown?.Invoke(this, e);

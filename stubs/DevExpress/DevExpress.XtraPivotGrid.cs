@@ -716,7 +716,7 @@ namespace DevExpress.XtraPivotGrid
                         _GridColumn.HeaderCell.Style.Alignment = Appearance.FieldValueGrandTotal.TextOptions.ToContentAlignment();
                 }
             }
-            for (int r = 0; r < pRows.Count; r++)
+            for (int r = 0; r < pRows.Count && _Grid.Columns.Count > 0; r++)
             {
                 DataGridViewRow _Row = new DataGridViewRow();
                 _Row.CreateCells(_Grid);
@@ -825,7 +825,8 @@ namespace DevExpress.XtraPivotGrid
                             _Cell.Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
                     }
                 }
-                _Sheet.Columns().AdjustToContents();
+                for (int c = 0; c < _Grid.Columns.Count; c++)
+                    _Sheet.Column(c + 1).Width = _Grid.Columns[c].Width / 7.0;
                 using (FileStream _Stream = new FileStream(pFile, FileMode.Create, FileAccess.Write))
                 {
                     _Book.SaveAs(_Stream);

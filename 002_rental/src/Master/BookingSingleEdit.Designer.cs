@@ -284,6 +284,7 @@ namespace rental.Master
             // 
             // aOk
             // 
+            this.aOk.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.aOk.Caption = "確定";
             this.aOk.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
             this.aOk.Key = null;
@@ -300,6 +301,7 @@ namespace rental.Master
             // 
             // aClose
             // 
+            this.aClose.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.aClose.Caption = "關閉";
             this.aClose.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.aClose.FlatStyle = System.Windows.Forms.FlatStyle.Popup;

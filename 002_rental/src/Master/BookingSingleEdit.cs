@@ -126,6 +126,10 @@ namespace rental.Master
             aCustomerSelect.Visible = pSelectCustomer;
             aSchedulePanel.Visible = pScheduleMode;
             aCancel.Visible = false;
+            // A booking is for the date it was opened with; only attendance rows may move.
+            aDate.Enabled = pScheduleMode;
+            // The buttons are anchored to the bottom, so they follow the shorter booking form.
+            this.Height = pScheduleMode ? 450 : 290;
         }
 
         private void LoadBooking(long pScheduleBookingAutoID)

@@ -520,6 +520,7 @@ namespace rental.Master
             this.aFlatTabPage.Controls.Add(this.label66);
             this.aFlatTabPage.Controls.Add(this.aDateAudit);
             this.aFlatTabPage.Controls.Add(this.groupBox1);
+            this.aFlatTabPage.Controls.Add(this.aExtraPanel);
             this.aFlatTabPage.Controls.Add(this.label4);
             this.aFlatTabPage.Controls.Add(this.aSalesType);
             this.aFlatTabPage.Controls.Add(this.label30);
@@ -1074,10 +1075,9 @@ namespace rental.Master
             this.groupBox1.Controls.Add(this.aRental);
             this.groupBox1.Controls.Add(this.label39);
             this.groupBox1.Controls.Add(this.aManage);
-            this.groupBox1.Controls.Add(this.aExtraPanel);
             this.groupBox1.Location = new System.Drawing.Point(743, 4);
             this.groupBox1.Name = "groupBox1";
-            this.groupBox1.Size = new System.Drawing.Size(240, 160);
+            this.groupBox1.Size = new System.Drawing.Size(240, 94);
             this.groupBox1.TabIndex = 76;
             this.groupBox1.Text = "總數";
             // 
@@ -1117,22 +1117,22 @@ namespace rental.Master
             this.aExtraPanel.Controls.Add(this.aAverageRent);
             this.aExtraPanel.Controls.Add(this.label35);
             this.aExtraPanel.Controls.Add(this.aAverageManage);
-            this.aExtraPanel.Location = new System.Drawing.Point(0, 92);
+            this.aExtraPanel.Location = new System.Drawing.Point(743, 100);
             this.aExtraPanel.Name = "aExtraPanel";
-            this.aExtraPanel.Size = new System.Drawing.Size(240, 66);
+            this.aExtraPanel.Size = new System.Drawing.Size(240, 70);
             this.aExtraPanel.TabIndex = 81;
             // 
             // label34
             // 
             this.label34.AutoSize = true;
-            this.label34.Location = new System.Drawing.Point(6, 4);
+            this.label34.Location = new System.Drawing.Point(6, 6);
             this.label34.Name = "label34";
             this.label34.TabIndex = 82;
             this.label34.Text = "平均租金:";
             // 
             // aAverageRent
             // 
-            this.aAverageRent.Location = new System.Drawing.Point(96, 0);
+            this.aAverageRent.Location = new System.Drawing.Point(96, 2);
             this.aAverageRent.Name = "aAverageRent";
             this.aAverageRent.Size = new System.Drawing.Size(130, 28);
             this.aAverageRent.TabIndex = 83;
@@ -1141,14 +1141,14 @@ namespace rental.Master
             // label35
             // 
             this.label35.AutoSize = true;
-            this.label35.Location = new System.Drawing.Point(6, 38);
+            this.label35.Location = new System.Drawing.Point(6, 40);
             this.label35.Name = "label35";
             this.label35.TabIndex = 84;
             this.label35.Text = "平均管理費:";
             // 
             // aAverageManage
             // 
-            this.aAverageManage.Location = new System.Drawing.Point(96, 34);
+            this.aAverageManage.Location = new System.Drawing.Point(96, 36);
             this.aAverageManage.Name = "aAverageManage";
             this.aAverageManage.Size = new System.Drawing.Size(130, 28);
             this.aAverageManage.TabIndex = 85;
@@ -1324,11 +1324,11 @@ namespace rental.Master
             this.panel2.Controls.Add(this.aAddContract);
             this.panel2.Controls.Add(this.aEditContract);
             this.panel2.Controls.Add(this.aDeleteContract);
-            this.panel2.Location = new System.Drawing.Point(0, 0);
+            this.panel2.Location = new System.Drawing.Point(0, 317);
             this.panel2.Name = "panel2";
             this.panel2.Size = new System.Drawing.Size(970, 40);
             this.panel2.TabIndex = 105;
-            this.panel2.Dock = System.Windows.Forms.DockStyle.Top;
+            this.panel2.Dock = System.Windows.Forms.DockStyle.Bottom;
             // 
             // aAddContract
             // 

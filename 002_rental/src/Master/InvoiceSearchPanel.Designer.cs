@@ -579,7 +579,7 @@ namespace rental.Master
             this.aSearch.Location = new System.Drawing.Point(3, 5);
             this.aSearch.Name = "aSearch";
             this.aSearch.ShortcutKey = System.Windows.Forms.Keys.None;
-            this.aSearch.Size = new System.Drawing.Size(93, 30);
+            this.aSearch.Size = new System.Drawing.Size(93, 34);
             this.aSearch.TabStop = false;
             this.aSearch.Text = "尋找";
             this.aSearch.UseVisualStyleBackColor = false;
