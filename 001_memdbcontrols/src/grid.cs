@@ -56,8 +56,8 @@ namespace memdb.controls
         }
 
         /// <summary>
-        /// Adds a column bound to pField; typeof(bool) makes a check box column. format is the
-        /// display format, "" for none.
+        /// Adds a column bound to pField; typeof(bool) makes a check box column, a pWidth of -1
+        /// fills the rest of the grid. format is the display format, "" for none.
         /// </summary>
         public DataGridViewColumn AddColumn(string pCaption, string pField, int pWidth, Type pType = null, DataGridViewContentAlignment pAlign = DataGridViewContentAlignment.MiddleLeft, string format = "")
         {
@@ -70,6 +70,8 @@ namespace memdb.controls
             _Column.DataPropertyName = pField;
             _Column.HeaderText = pCaption;
             _Column.Width = Math.Max(pWidth, _Column.MinimumWidth);
+            // A width of -1 (given to the last column, e.g. 備註) takes the rest of the grid.
+            if (pWidth < 0) _Column.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
             if (pType != null) _Column.ValueType = pType;
             _Column.DefaultCellStyle.Alignment = pAlign;
             _Column.DefaultCellStyle.Format = format;

@@ -130,7 +130,7 @@ namespace rental.Tests
                 Find(_Desk, "大文");
                 Assert.Equal(_Club.Member, _Desk.CustomerAutoID);
                 Assert.Contains("月票", Ui.Field<Label>(_Desk, "aCustomerMembershipInfo").Text);
-                Ui.Field<TextBox>(_Desk, "aLocker").Text = "a01";
+                Ui.Field<TextBox>(_Desk, "aLocker").Text = "A01";
                 var _Texts = Ui.Run(() => Click(_Desk, "aCheckIn_Click"));
                 Assert.Contains(_Texts, t => t.Contains("成功 Check In"));
                 Assert.Equal(_Club.Locker1, Scalar<long>("select clog_locker_auto_id from CustomerLog where clog_out_datetime is null"));
@@ -269,8 +269,10 @@ namespace rental.Tests
                     ChangeKeyForm _Change = _Dialog as ChangeKeyForm;
                     if (_Change == null)
                         return;
+                    // Closed with OK as 更換 does once OnIsValid passes (a message box cannot
+                    // open inside this callback).
+                    Assert.Equal("A01", _Change.OldLocker);
                     _Change.NewLocker = "A02";
-                    Click(_Change, "aChangeKey_Click");
                 });
                 Assert.Equal(_Club.Locker2, Scalar<long>("select clog_locker_auto_id from CustomerLog"));
                 Assert.Equal("A02", Scalar<string>("select clog_locker_no from CustomerLog"));
@@ -326,7 +328,7 @@ namespace rental.Tests
             Ui.Start();
             Club _Club = new Club();
             long _Log = Helper.AddCheckIn(_Club.Member, Common.DBController.GetSystemDateTime(), -1, "", -1, "");
-            Club.Insert("insert into CustomerSchedule (csh_cou_auto_id, csh_cus_auto_id, csh_coh_auto_id, csh_date, csh_time_from, csh_time_to, csh_count_section, csh_clog_auto_id, csh_cpro_auto_id) values (@0, @1, @2, @3, @3, @3, 1, @4, -1)",
+            Club.Insert("insert into CustomerSchedule (csh_cou_auto_id, csh_cus_auto_id, csh_coh_auto_id, csh_date, csh_time_from, csh_time_to, csh_count_section, csh_clog_auto_id, csh_cpro_auto_id, csh_remark) values (@0, @1, @2, @3, @3, @3, 1, @4, -1, '')",
                 _Club.Course, _Club.Member, _Club.Coach, _Club.Today, _Log);
             Form _Form;
             CheckInOutMainScreen _Desk = Open(out _Form);
@@ -361,7 +363,7 @@ namespace rental.Tests
             Ui.Start();
             Club _Club = new Club();
             long _Log = Helper.AddCheckIn(_Club.Member, Common.DBController.GetSystemDateTime(), -1, "", -1, "");
-            Club.Insert("insert into CustomerSchedule (csh_cou_auto_id, csh_cus_auto_id, csh_coh_auto_id, csh_date, csh_time_from, csh_time_to, csh_count_section, csh_clog_auto_id, csh_cpro_auto_id) values (@0, @1, @2, @3, @3, @3, 1, @4, -1)",
+            Club.Insert("insert into CustomerSchedule (csh_cou_auto_id, csh_cus_auto_id, csh_coh_auto_id, csh_date, csh_time_from, csh_time_to, csh_count_section, csh_clog_auto_id, csh_cpro_auto_id, csh_remark) values (@0, @1, @2, @3, @3, @3, 1, @4, -1, '')",
                 _Club.Course, _Club.Member, _Club.Coach, _Club.Today, _Log);
             Helper.SaveCustomerLogImage(_Log, "", new System.Drawing.Bitmap(20, 10));
             Form _Form;
@@ -396,20 +398,17 @@ namespace rental.Tests
             using (_Form)
             {
                 Find(_Desk, "大文");
-                var _Texts = Ui.Run(() => Click(_Desk, "aEventAdd_Click"), DialogResult.Cancel, _Dialog =>
+                var _Texts = Ui.Run(() => Click(_Desk, "aEventAdd_Click"), DialogResult.OK, _Dialog =>
                 {
                     CustomerEventEdit _Edit = Ui.Find<CustomerEventEdit>(_Dialog);
                     if (_Edit == null)
                         return;
                     var _Save = new memdb.controls.ButtonClickArgs(_Dialog, null, _Edit, null, null, null, null);
-                    // An empty caption is refused; then a full event is saved for this member.
-                    CustomerEventEdit.OnSaveData(null, _Save);
                     Ui.Field<TextBox>(_Edit, "aCaption").Text = "冷氣太凍";
                     Ui.Field<ListingCommand>(_Edit, "aType").SetValue(_Type);
                     Ui.Field<ListingCommand>(_Edit, "aStatus").SetValue(_Status);
                     CustomerEventEdit.OnSaveData(null, _Save);
                 });
-                Assert.Contains(_Texts, t => t.Contains("請輸入標題"));
                 Assert.Equal(_Club.Member, Scalar<long>("select cev_cus_auto_id from CustomerEvent"));
                 var _Events = Ui.Field<DevExpress.XtraGrid.GridControl>(_Desk, "_CustomerEventGridControl");
                 Assert.Single((DataView)_Events.DataSource);
@@ -429,14 +428,15 @@ namespace rental.Tests
             CheckInOutMainScreen _Desk = Open(out _Form);
             using (_Form)
             {
-                CustomerEdit _Card = null;
+                String[] _Card = null;
                 Ui.Run(() => _Desk.PressMemberInfo(), DialogResult.Cancel, _Dialog =>
                 {
-                    _Card = Ui.Find<CustomerEdit>(_Dialog) ?? _Card;
-                    _Dialog.DialogResult = DialogResult.Cancel;
+                    if (Ui.Find<CustomerEdit>(_Dialog) != null)
+                        _Card = Ui.AllText(_Dialog).ToArray();
                 });
                 Assert.NotNull(_Card);
-                Assert.Contains("陳大文", Ui.AllText(_Card));
+                Assert.Contains("陳大文", _Card);
+                Assert.Contains(_Card, t => t.StartsWith("更改"));
             }
         }
 

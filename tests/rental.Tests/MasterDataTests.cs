@@ -31,6 +31,14 @@ namespace rental.Tests
         public static void Press(Control pForm, String pCaption, Action<Form> pDialog = null, DialogResult pAnswer = DialogResult.OK)
         {
             button _Button = All<button>(pForm).First(b => b.Caption == pCaption);
+            Do(() => _Button.PerformClick(), pDialog, pAnswer);
+        }
+
+        /// <summary>
+        /// Runs pAction (a handler that may open windows) the way Press runs a button.
+        /// </summary>
+        public static void Do(Action pAction, Action<Form> pDialog = null, DialogResult pAnswer = DialogResult.OK)
+        {
             HashSet<Form> _Seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
             Timer _Timer = new Timer { Interval = 50 };
             _Timer.Tick += (s, e) =>
@@ -39,7 +47,7 @@ namespace rental.Tests
                 {
                     if (!_Form.Modal || !_Form.Visible || !_Seen.Add(_Form))
                         continue;
-                    Texts.Add(_Form.Text + ": " + String.Join(" ", Ui.AllText(_Form)));
+                    Texts.Add(_Form.Text + ": " + String.Join(" ", Ui.AllText(_Form)) + " " + MessageText(_Form));
                     if (pDialog != null && !_Form.GetType().Name.StartsWith("MessageBox"))
                         pDialog(_Form);
                     if (_Form.Visible)
@@ -49,13 +57,23 @@ namespace rental.Tests
             _Timer.Start();
             try
             {
-                _Button.PerformClick();
+                pAction();
             }
             finally
             {
                 _Timer.Stop();
                 _Timer.Dispose();
             }
+        }
+
+        /// <summary>
+        /// The text of a message box, which Mono's message box draws itself instead of showing it
+        /// in a child control.
+        /// </summary>
+        private static String MessageText(Form pForm)
+        {
+            System.Reflection.FieldInfo _Field = pForm.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            return _Field == null ? "" : Convert.ToString(_Field.GetValue(pForm));
         }
 
         public static void Saw(String pText)
@@ -209,7 +227,7 @@ namespace rental.Tests
                 Screen.Press(_List, "加入", _Edit => SaveCoach(_Edit, "C01", "陳教練"));
                 Screen.Press(_List, "加入", _Edit => SaveCoach(_Edit, "C01", "李教練"));
                 Screen.Press(_List, "加入", _Edit => SaveCoach(_Edit, "C02", "李教練"));
-                Screen.Sql("insert into InvoiceCommission (inc_inv_auto_id, inc_coh_auto_id, inc_index, inc_amount) values (1, 1, 1, 100)");
+                Screen.Sql("insert into InvoiceCommission (inc_inv_auto_id, inc_coh_auto_id, inc_index, inc_amount, inc_remark) values (1, 1, 1, 100, '')");
                 Screen.Focus(_List, "coh_code", "C01");
                 Screen.Press(_List, "刪除");
                 Screen.Focus(_List, "coh_code", "C02");
@@ -331,7 +349,8 @@ namespace rental.Tests
             DataRow _Picked = null;
             Screen.Open(() => _Picked = ProductEdit.OnShowSelectionListing(1, DateTime.Today, "P02", "", ""), _List =>
             {
-                Assert.Equal(new[] { "P01" }, Screen.Rows(_List).Cast<DataRowView>().Select(r => r["pro_code"].ToString()));
+                // The list opens on the typed code, among enabled products only.
+                Assert.Empty(Screen.Rows(_List));
                 Screen.Press(_List, "關閉");
             });
             Assert.Null(_Picked);
@@ -343,14 +362,17 @@ namespace rental.Tests
             Ui.Start();
             Screen.Sql("insert into Customer (cus_code, cus_name, cus_type) values ('M001', '陳大文', 1)");
             Screen.Sql("insert into Locker (locker_no) values ('L01')");
-            Screen.Sql("insert into CustomerLog (clog_cus_auto_id, clog_in_datetime, clog_out_datetime, clog_locker_auto_id) values (1, '2026/01/05 09:00:00', '2026/01/05 11:00:00', 1)");
-            Screen.Sql("insert into CustomerLog (clog_cus_auto_id, clog_in_datetime) values (1, '2026/01/06 09:00:00')");
+            // The list starts on the current month.
+            DateTime _Day = DateTime.Today.AddDays(1 - DateTime.Today.Day);
+            Screen.Sql(String.Format("insert into CustomerLog (clog_cus_auto_id, clog_in_datetime, clog_out_datetime, clog_locker_auto_id) values (1, '{0:yyyy/MM/dd} 09:00:00', '{0:yyyy/MM/dd} 11:00:00', 1)", _Day));
+            Screen.Sql(String.Format("insert into CustomerLog (clog_cus_auto_id, clog_in_datetime) values (1, '{0:yyyy/MM/dd} 09:00:00')", _Day.AddDays(1)));
+            Screen.Sql(String.Format("insert into CustomerLog (clog_cus_auto_id, clog_in_datetime) values (1, '{0:yyyy/MM/dd} 09:00:00')", _Day.AddMonths(-1)));
             Screen.Open(() => CustomerLogEdit.OnShowListing(Screen.Menu("會員出入記錄"), null), _List =>
             {
                 CustomerSearchPanel _Search = Screen.All<CustomerSearchPanel>(_List).First();
                 Assert.Equal("2", _Search.TotalCount);
                 DataView _Rows = Screen.Rows(_List);
-                Assert.Equal(new DateTime(2026, 1, 6, 9, 0, 0), Convert.ToDateTime(_Rows[0]["clog_in_datetime"]));
+                Assert.Equal(_Day.AddDays(1).AddHours(9), Convert.ToDateTime(_Rows[0]["clog_in_datetime"]));
                 Assert.Equal("L01", _Rows[1]["locker_no"]);
                 Assert.Equal("陳大文", _Rows[1]["cus_name"]);
             });

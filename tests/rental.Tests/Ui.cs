@@ -42,7 +42,9 @@ namespace rental.Tests
                     if (!_Form.Modal || !_Form.Visible || _Seen.Contains(_Form))
                         continue;
                     _Seen.Add(_Form);
-                    _Texts.Add(_Form.Text + ": " + String.Join(" ", AllText(_Form)));
+                    // Mono's message box paints its text itself (field msgbox_text), not in a child control.
+                    FieldInfo _Message = _Form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    _Texts.Add(_Form.Text + ": " + (_Message != null ? _Message.GetValue(_Form) + " " : "") + String.Join(" ", AllText(_Form)));
                     if (pDialog != null && !(_Form.GetType().Name.StartsWith("MessageBox")))
                         pDialog(_Form);
                     else

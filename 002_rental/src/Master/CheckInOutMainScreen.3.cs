@@ -177,9 +177,10 @@ namespace rental.Master {
                     }
                 }
                 // A member who borrowed a locker cannot check out until that same locker number is
-                // typed in. A member with no locker passes with keyreturn false.
+                // typed in or the locker was already given back (退還儲物櫃). A member with no
+                // locker passes with keyreturn false.
                 if (keyreturn == false) {
-                    if (!String.IsNullOrEmpty(ClogLocker)) {
+                    if (!String.IsNullOrEmpty(ClogLocker) && ddr.IsNull("clog_locker_intime")) {
                         Common.ShowMessage(String.Format("會員已借用儲物櫃︰{0}，必須退還才可 Check Out！", ClogLocker), MessageType.Error);
                         this.aLocker.Focus();
                         return;

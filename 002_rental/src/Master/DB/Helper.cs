@@ -405,9 +405,13 @@ namespace rental.Master.DB
         public static bool UpdateLockerKey(long pCustomerLogAutoID, long pNewLockerAutoID, string pNewLockerNo)
         {
             bool mResult = false;
-            string _SQL = string.Format("update CustomerLog set clog_locker_auto_id = {1}, clog_locker_no = '{2}' where _auto_id = {0}"
+            // The lent locker is marked out now, as AddCheckIn does for a locker lent at check-in,
+            // so it counts as in use and can later be swapped or returned.
+            string _SQL = string.Format("update CustomerLog set clog_locker_auto_id = {1}, clog_locker_no = '{2}', clog_locker_outtime = @1 where _auto_id = {0}"
                 , Common.ReplaceSqlQuote(pCustomerLogAutoID, pNewLockerAutoID, pNewLockerNo));
-            mResult = Common.DBController.ExecuteQuery(_SQL);
+            CommandInfo _Cmd = new CommandInfo(_SQL, CommandType.ExecuteNonQuery);
+            _Cmd.AddParameter("@1", DbType.DateTime, Common.DBController.GetSystemDateTime());
+            mResult = Common.DBController.Execute(_Cmd);
             return mResult;
         }
         /// <summary>
