@@ -826,6 +826,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 _Host.Footer.Font = _FooterFont;
             }
+            // Mono's DataGridView draws no text taller than its cell, so the header follows its
+            // font as the rows do.
+            _Surface.ColumnHeadersHeight = (_Surface.ColumnHeadersDefaultCellStyle.Font ?? _Surface.Font).Height + 8;
             _Host.Footer.Height = _Host.Footer.Font.Height + 10;
             _Host.CaptionBar.Height = (_ViewCaption.Split('\n').Length) * _Host.CaptionBar.Font.Height + 8;
             int _Height = _RowHeight > 0 ? _RowHeight : (_Surface.DefaultCellStyle.Font ?? _Surface.Font).Height + 8;

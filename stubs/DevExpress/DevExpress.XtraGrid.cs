@@ -39,7 +39,9 @@ namespace DevExpress.XtraGrid
             Surface.AllowUserToDeleteRows = false;
             Surface.AllowUserToResizeRows = false;
             Surface.BackgroundColor = SystemColors.Window;
-            Surface.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            // The header height follows the header font (GridView.ApplyAppearance); Mono's auto size
+            // leaves Chinese captions taller than the header, and then draws none.
+            Surface.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
             Surface.RowHeadersWidth = 24;
             Surface.MultiSelect = false;
             // A value missing from a lookup list shows empty instead of raising an error box.

@@ -704,6 +704,10 @@ namespace DevExpress.XtraPivotGrid
             _Grid.Columns.Clear();
             _Grid.DefaultCellStyle.Font = Appearance.Cell.GetFontOrNull() ?? Font;
             _Grid.ColumnHeadersDefaultCellStyle.Font = Appearance.FieldValue.GetFontOrNull() ?? Font;
+            // Mono's DataGridView draws no text taller than its cell, so the header and the rows
+            // follow their fonts.
+            _Grid.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
+            _Grid.ColumnHeadersHeight = _Grid.ColumnHeadersDefaultCellStyle.Font.Height + 8;
             foreach (PivotGridField _Field in RowFields)
                 AddGridColumn(_Field.Caption, _Field.Width, DataGridViewContentAlignment.MiddleLeft, null);
             foreach (Tuple<object[], PivotGridField> _Column in _GridColumns)
@@ -730,6 +734,7 @@ namespace DevExpress.XtraPivotGrid
                 }
                 if (pRows[r] == null)
                     _Row.DefaultCellStyle.Font = Appearance.GrandTotalCell.GetFontOrNull() ?? new Font(Font, FontStyle.Bold);
+                _Row.Height = (_Row.DefaultCellStyle.Font ?? _Grid.DefaultCellStyle.Font).Height + 8;
                 _Grid.Rows.Add(_Row);
             }
             _Grid.ResumeLayout();

@@ -103,11 +103,12 @@ namespace rental.Tests
                 ScheduleBookingInfoControl _Info = Ui.Field<ScheduleBookingInfoControl>(_Edit, "aScheduleBookingInfo");
                 _Edit.LoadCourseScheduleInfo(_Club.Course, _Day, null);
                 var _Texts = Ui.Run(() => _Info.PerformBooking(), DialogResult.OK, Confirm());
-                Assert.True(_Texts.Any(t => t.Contains("課程已預約")), String.Join("|", _Texts));
+                Assert.Contains(_Texts, t => t.Contains("課程已預約"));
                 Assert.Equal(_Day.AddHours(10), Scalar<DateTime>("select csb_book_start from CourseScheduleBooking"));
                 long _Booking = Scalar<long>("select _auto_id from CourseScheduleBooking");
 
-                // The same member again on that day: the booking opens to change its time.
+                // A course with custom times (cou_weekday "C") lets the booking move to another time.
+                Club.Exec("update Course set cou_weekday = @0 where _auto_id = @1", "0123456C", _Club.Course);
                 _Info.LoadCourseScheduleInfo(_Booking);
                 _Texts = Ui.Run(() => _Info.PerformBooking(), DialogResult.OK, Confirm(e =>
                 {
@@ -138,7 +139,7 @@ namespace rental.Tests
                 ScheduleBookingInfoControl _Info = Ui.Field<ScheduleBookingInfoControl>(_Edit, "aScheduleBookingInfo");
                 _Edit.LoadCourseScheduleInfo(_Other, _Club.Today, null);
                 var _Texts = Ui.Run(() => _Info.PerformBooking(), DialogResult.OK, Confirm());
-                Assert.True(_Texts.Any(t => t.Contains("沒有登記此課程")), String.Join("|", _Texts));
+                Assert.Contains(_Texts, t => t.Contains("沒有登記此課程"));
                 Assert.Equal(0, Scalar<int>("select count(*) from CourseScheduleBooking"));
             }
         }
@@ -215,6 +216,8 @@ namespace rental.Tests
             {
                 Ui.Call(e, "SetCustomer", _Club.Member);
                 Ui.Field<ComboBox>(e, "aCourse").SelectedIndex = 1;
+                Ui.Field<DateTimePicker>(e, "aStartTime").Value = _Club.Today.AddHours(10);
+                Ui.Field<DateTimePicker>(e, "aEndTime").Value = _Club.Today.AddHours(11);
             }));
             Assert.Equal(-1L, Scalar<long>("select csh_clog_auto_id from CustomerSchedule where csh_cus_auto_id = " + _Club.Member));
             long _Row = Scalar<long>("select _auto_id from CustomerSchedule");

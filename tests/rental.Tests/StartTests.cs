@@ -14,7 +14,8 @@ namespace rental.Tests
     /// <summary>
     /// J1-J19: Program.Main up to the login, the switch handlers (/gen, /auto, /event, /backup,
     /// /cleanbackup), the start date and serial, login, rights, ping, the licence check, the main
-    /// menu and what runs after it closes.
+    /// menu and what runs after it closes. Mono draws a message box's text itself, so Ui.Run
+    /// gives back only its caption (警告, 確認, 訊息...).
     /// </summary>
     public class StartTests
     {

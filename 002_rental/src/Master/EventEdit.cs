@@ -697,7 +697,7 @@ namespace rental.Master
         }
         public DateTime GetStartDate()
         {
-            return aStartDate.Value;
+            return aStartDate.Value.Date;
         }
         public int GetGenerateCount()
         {
