@@ -16,8 +16,9 @@ namespace rental.Tests
     {
         /// <summary>
         /// What the choice lists and system setup hold before a flat can be saved: a building, a
-        /// sales type, a bank, an owner, a bank and an income account, a rent item (group 一般)
-        /// and the mortgage accounts.
+        /// sales type, a bank (Listings 4) with its account, an owner, four accounts (bank, rent
+        /// income, mortgage, interest), the items 租金 (group 一般) and 雜費 (group 保證金), the
+        /// mortgage account settings and a floor plan 一樓.
         /// </summary>
         internal static void Seed()
         {
@@ -31,9 +32,9 @@ namespace rental.Tests
             Screen.Sql("insert into ChartOfAccount (coa_code, coa_name, coa_kind) values ('5000', '按揭利息', 5)");
             Screen.Sql("insert into ListingsBank (lst_auto_id, lst_bank_account, lst_coa_auto_id) values (4, '123-456', 1)");
             Screen.Sql("insert into Account (acc_code, acc_name, acc_grp_auto_id, acc_coa_auto_id) values ('R', '租金', 1, 2)");
+            Screen.Sql("insert into Account (acc_code, acc_name, acc_grp_auto_id, acc_coa_auto_id) values ('M', '雜費', 2, 2)");
             Screen.Sql("insert into Settings (SET_Key, SET_Value) values ('coa_mortgage', '3')");
             Screen.Sql("insert into Settings (SET_Key, SET_Value) values ('coa_mortgage_int', '4')");
-            Screen.Sql("insert into Account (acc_code, acc_name, acc_grp_auto_id, acc_coa_auto_id) values ('M', '雜費', 2, 2)");
             Screen.Sql("insert into FloorPlan (flr_caption, flr_blg_auto_id, flr_own_auto_id, flr_enabled) values ('一樓', 1, 1, 1)");
         }
 
@@ -54,11 +55,6 @@ namespace rental.Tests
         {
             Screen.Sql("insert into Customer (cus_code, cus_name, cus_type) values ('T01', '張租客', 1)");
             Screen.Sql("insert into Flat (flat_code, flat_contract, flat_flr_auto_id, flat_cus_auto_id, flat_type, flat_enabled, flat_startdate, flat_enddate) values ('A1', 'C0001', 1, 1, 1, 1, '2027-01-01', '2027-12-31')");
-        }
-
-        private static void Open(Action pShow, Action<Form> pDialog)
-        {
-            Screen.Open(pShow, pDialog);
         }
 
         /// <summary>
@@ -92,7 +88,7 @@ namespace rental.Tests
 
         internal static void OpenFlats(Action<Form> pDialog)
         {
-            Screen.Open(() => FlatEdit.OnShowListing(Screen.Menu("物業資料"), new ButtonClickArgs(null, null, null, null, null, null, null), EventType.Flat), pDialog);
+            Screen.Open(() => FlatEdit.OnShowListing(Screen.Menu("物業資料"), Args(), EventType.Flat), pDialog);
         }
 
         /// <summary>
@@ -112,6 +108,10 @@ namespace rental.Tests
             _Rule["flr_acc_auto_id"] = 1; _Rule["flr_name"] = "月租"; _Rule["flr_amount"] = 8000;
             _Rule["flr_day"] = 1; _Rule["flr_interval"] = 1; _Rule["flr_repeat"] = 0; _Rule["flr_enabled"] = 1;
             _Rules.Rows.Add(_Rule);
+            DataTable _Costs = Ui.Field<CostGridControl>(_Edit, "aCost").GetDataSource().Table;
+            DataRow _Cost = _Costs.NewRow();
+            _Cost["exp_acc_auto_id"] = 2; _Cost["exp_date"] = DateTime.Today; _Cost["exp_cost"] = 200m; _Cost["exp_remark"] = "維修";
+            _Costs.Rows.Add(_Cost);
             Ui.Field<ListingCommand>(_Edit, "aBank").SetValue(4);
             Ui.Field<numberinput>(_Edit, "aMortgageLoan").SetValue("12000", "f2");
             Ui.Field<numberinput>(_Edit, "aMortgagePeriod").SetValue("12", "f0");
@@ -131,7 +131,7 @@ namespace rental.Tests
                     Screen.Press(_Form, "儲存");
                 });
                 Screen.Press(_List, "加入", _Form => { FillFlat(_Form, "A101"); Screen.Press(_Form, "儲存"); Screen.Press(_Form, "關閉"); });
-                Assert.True(1 == Screen.Rows(_List).Count, String.Join(" | ", Screen.Texts));
+                Assert.Equal(1, Screen.Rows(_List).Count);
                 Screen.Focus(_List, "flat_code", "A101");
                 Screen.Press(_List, "更改", _Form =>
                 {
@@ -139,14 +139,46 @@ namespace rental.Tests
                     Screen.Press(_Form, "儲存");
                 });
                 Assert.Equal("已租", Screen.Rows(_List)[0]["status"]);
+                // The second save updates the cost it wrote the first time.
+                Assert.Equal(1, Screen.Count("select count(*) from FlatExpense where exp_type = 2 and exp_cost = 200 and exp_flat_auto_id = 1"));
                 Screen.Press(_List, "刪除");
             });
             Screen.Saw("請輸入物業號！");
             Screen.Saw("物業號已存在！");
             Assert.Equal(0, Screen.Count("select count(*) from Flat"));
             Assert.Equal(0, Screen.Count("select count(*) from FlatRules"));
+            Assert.Equal(0, Screen.Count("select count(*) from FlatExpense"));
         }
-    
+
+        /// <summary>
+        /// The car-space kind of the same screen (no menu button opens it; the caption is only
+        /// the window title).
+        /// </summary>
+        [Fact]
+        public void CarSpace_ContractAddedInTheGrid_SavedWithItsRenter()
+        {
+            Start();
+            Screen.Open(() => FlatEdit.OnShowListing(Screen.Menu("車位資料"), Args(), EventType.Car), _List =>
+                Screen.Press(_List, "加入", _Form =>
+                {
+                    FlatEdit _Edit = Screen.All<FlatEdit>(_Form).First();
+                    Screen.Press(_Form, "儲存");                   // no plate yet
+                    Ui.Field<TextBox>(_Edit, "aCode2").Text = "AB1234";
+                    Screen.Do(() => Ui.Call(_Edit, "aAddContract_Click", null, EventArgs.Empty), _Dialog =>
+                    {
+                        FlatCarContractEdit _Contract = Screen.All<FlatCarContractEdit>(_Dialog).First();
+                        _Contract.RentName = "陳司機";
+                        _Contract.Driver = "陳大文";
+                        _Contract.StartDate = new DateTime(2027, 1, 1);
+                        _Contract.EndDate = new DateTime(2027, 12, 31);
+                        Screen.Press(_Dialog, "儲存");
+                    });
+                    Screen.Press(_Form, "儲存");
+                }));
+            Screen.Saw("請輸入車牌！");
+            Assert.Equal(1, Screen.Count("select count(*) from FlatCarContract inner join Flat on Flat._auto_id = fcc_flat_auto_id inner join Customer on Customer._auto_id = fcc_cus_auto_id where flat_code = 'AB1234' and flat_type = 2 and cus_name = '陳司機' and fcc_driver = '陳大文' and fcc_enddate = '2027-12-31 00:00:00'"));
+        }
+
         [Fact]
         public void Mortgage_GeneratesMonthlyInstalmentsThatRepayTheLoan()
         {
@@ -156,6 +188,13 @@ namespace rental.Tests
                 Screen.Press(_List, "加入", _Form => { FillFlat(_Form, "A101"); Screen.Press(_Form, "儲存"); });
                 Screen.Focus(_List, "flat_code", "A101");
                 Screen.Press(_List, "按揭資料", _Form => Screen.Do(() => Ui.Call(_Form, "aGenerate_Click", null, EventArgs.Empty)));
+                // The flat's 付款記錄 tab lists the instalments, none paid.
+                Screen.Press(_List, "更改", _Form =>
+                {
+                    DataView _Payments = (DataView)Screen.All<DataGridView>(Ui.Field<PaymentGridControl>(Screen.All<FlatEdit>(_Form).First(), "aPaymentGrid")).First().DataSource;
+                    Assert.Equal(12, _Payments.Count);
+                    Assert.All(_Payments.Cast<DataRowView>(), r => Assert.False((bool)r["paid"]));
+                });
             });
             // 12000 at 6% over 12 months: 12 instalments of 1032.80 whose principal parts repay the loan.
             Assert.Equal(1, Screen.Count("select count(*) from FlatMortgage where mor_bank_auto_id = 4 and mor_price = 12000"));
@@ -171,7 +210,7 @@ namespace rental.Tests
         {
             Start();
             DateTime _Start = new DateTime(DateTime.Today.Year + 1, 1, 1);
-            Open(() => FloorPlanContractEdit.ShowEditForm(1, "A1", -1, _Start, -1), _Form =>
+            Screen.Open(() => FloorPlanContractEdit.ShowEditForm(1, "A1", -1, _Start, -1), _Form =>
             {
                 FloorPlanContractEdit _Edit = Screen.All<FloorPlanContractEdit>(_Form).First();
                 CustomerEdit _Customer = Ui.Field<CustomerEdit>(_Edit, "aCustomer");
@@ -198,7 +237,7 @@ namespace rental.Tests
             Start();
             SeedContract();
             InvoiceEdit.InvoiceArgs _Args = new InvoiceEdit.InvoiceArgs("", 2, -1, true, ExpenseType.Normal);
-            Open(() => ExpenseEdit.OnShowListing(Screen.Menu("支付項目"), Args(_Args), EventType.Flat), _List =>
+            Screen.Open(() => ExpenseEdit.OnShowListing(Screen.Menu("支付項目"), Args(_Args), EventType.Flat), _List =>
             {
                 Screen.Press(_List, "加入", _Form =>
                 {
@@ -216,18 +255,27 @@ namespace rental.Tests
                     Screen.Press(_Form, "儲存");
                 });
                 Assert.Equal(350m, Common.DBController.ExecuteScalar<decimal>("select exp_amount from FlatExpense where exp_flat_auto_id = 1 and exp_grp_auto_id = 2"));
+                // Once paid on an invoice it can be neither changed nor deleted.
+                Screen.Sql("insert into Invoice (inv_code) values ('INV1')");
+                Screen.Sql("update FlatExpense set exp_inv_auto_id = 1");
+                Ui.Find<grid>(_List).ReloadData();
+                Screen.Press(_List, "刪除");
+                Assert.Equal(1, Screen.Count("select count(*) from FlatExpense"));
+                Screen.Sql("update FlatExpense set exp_inv_auto_id = -1");
+                Ui.Find<grid>(_List).ReloadData();
                 Screen.Press(_List, "刪除");
             });
             Screen.Saw("應收費用已儲存。");
+            Screen.Saw("款項已支付，不能刪除記錄！");
             Assert.Equal(0, Screen.Count("select count(*) from FlatExpense"));
         }
 
         [Fact]
-        public void Event_NeedsAContract_RepeatsMonthly_DoneAndUndone()
+        public void Event_NeedsAContract_RepeatsMonthly_MarkedDone()
         {
             Start();
             SeedContract();
-            Open(() => EventEdit.OnShowListingFlat(Screen.Menu("事件資料"), Args(), EventType.Flat), _List =>
+            Screen.Open(() => EventEdit.OnShowListingFlat(Screen.Menu("事件資料"), Args(), EventType.Flat), _List =>
             {
                 Screen.Press(_List, "加入", _Form =>
                 {
@@ -244,8 +292,8 @@ namespace rental.Tests
             Screen.Saw("請選擇租約編號！");
             Screen.Saw("已生產相關事件。");
             Assert.Equal(4, Screen.Count("select count(*) from Event where eve_type_auto_id = 1"));
-            // Monthly from a month after the event's day, each on a whole day.
             Assert.Equal(3, Screen.Count("select count(*) from Event where eve_parent_auto_id = 1"));
+            // Monthly from a month after the event's day, each on a whole day.
             Assert.Equal(DateTime.Today.AddMonths(3), Common.DBController.ExecuteScalar<DateTime>("select max(eve_startdate) from Event"));
             Assert.Equal(1, Screen.Count("select count(*) from Event where eve_done = 1"));
         }
@@ -256,7 +304,7 @@ namespace rental.Tests
             Start();
             SeedContract();
             Screen.Sql("insert into Event (eve_type_auto_id, eve_type, eve_startdate, eve_enddate, eve_remark, eve_done) values (1, 1, date('now'), date('now'), '收租', 0)");
-            Open(() => General.EventCalendar.OnShowForm(Screen.Menu("事件資料 (日期)"), Args()), _Form =>
+            Screen.Open(() => General.EventCalendar.OnShowForm(Screen.Menu("事件資料 (日期)"), Args()), _Form =>
             {
                 General.EventCalendar _Calendar = Screen.All<General.EventCalendar>(_Form).First();
                 _Calendar.Refresh();
@@ -273,7 +321,7 @@ namespace rental.Tests
         public void Journal_RefusedUntilBalanced_ThenSaved()
         {
             Start();
-            Open(() => GLEdit.OnShowListing(Screen.Menu("總賬日記賬"), Args()), _List =>
+            Screen.Open(() => GLEdit.OnShowListing(Screen.Menu("總賬日記賬"), Args()), _List =>
             {
                 Screen.Press(_List, "加入", _Form =>
                 {
@@ -288,7 +336,7 @@ namespace rental.Tests
                     _Credit["gd_cr"] = 500m;
                     Screen.Press(_Form, "儲存");
                 });
-                Assert.True(1 == Screen.Rows(_List).Count, String.Join(" | ", Screen.Texts));
+                Assert.Equal(1, Screen.Rows(_List).Count);
             });
             Screen.Saw("借項及貸項金額必須相同！");
             Assert.Equal(1, Screen.Count("select count(*) from GLMaster"));
@@ -309,7 +357,7 @@ namespace rental.Tests
             // A rent of 500 banked in the system's first year and one a year later.
             Screen.Sql("insert into GLMaster (gl_code, gl_date) values ('GL1', '2000-06-01'), ('GL2', '2001-06-01')");
             Screen.Sql("insert into GLDetails (gd_gl_auto_id, gd_index, gd_coa_auto_id, gd_dr, gd_cr) values (1, 1, 1, 500, 0), (1, 2, 2, 0, 500), (2, 1, 1, 700, 0), (2, 2, 2, 0, 700)");
-            Open(() => Report.Account.BalanceSheetReport.OnShowForm("資產負債表"), _Form =>
+            Screen.Open(() => Report.Account.BalanceSheetReport.OnShowForm("資產負債表"), _Form =>
             {
                 Report.GridReport _Report = Screen.All<Report.GridReport>(_Form).First();
                 DataRowView _Bank = _Report.MainDataView.Cast<DataRowView>().Single(r => r["coa_code"].ToString() == "1000");
@@ -342,7 +390,7 @@ namespace rental.Tests
         public void Bank_NeedsNameAndAccount_SavedAsListing()
         {
             Start();
-            Open(() => BankEdit.OnShowListing(Screen.Menu("銀行/現金資料"), Args()), _List =>
+            Screen.Open(() => BankEdit.OnShowListing(Screen.Menu("銀行/現金資料"), Args()), _List =>
             {
                 Screen.Press(_List, "加入", _Form =>
                 {
@@ -375,6 +423,24 @@ namespace rental.Tests
                 _Plan.Init("一樓", 1, DateTime.Today);
                 Assert.Single(Ui.Field<FloorPlan.FlatCanvas>(_Plan, "aCanvas").GetUnitCollection());
             }
+        }
+
+        [Fact]
+        public void OutstandingReport_SumsUnpaidRentAndOtherCharges()
+        {
+            Start();
+            SeedContract();
+            DateTime _Start = new DateTime(2027, 1, 1);
+            Assert.True(FloorPlanContractEdit.SaveFloorPlanExpense(1, 1, _Start, _Start.AddMonths(3).AddDays(-1), 1000m, "", PaidType.Monthly));
+            Screen.Sql("insert into FlatExpense (exp_flat_auto_id, exp_acc_auto_id, exp_grp_auto_id, exp_date, exp_amount) values (1, 2, 2, '2027-01-05', 300)");
+            Screen.Open(() => Report.FlatOutstandingGridReport.OnShowForm("總欠款報表"), _Form =>
+            {
+                DataRowView _Row = Screen.All<Report.FlatOutstandingGridReport>(_Form).First().MainDataView.Cast<DataRowView>().Single();
+                Assert.Equal("A1", _Row["code"]);
+                Assert.Equal(3, Convert.ToInt32(_Row["total_count"]));
+                Assert.Equal(3300m, Convert.ToDecimal(_Row["grand_total"]));
+                Assert.Equal(_Start, Convert.ToDateTime(_Row["pay_date"]));
+            });
         }
 
         [Fact]

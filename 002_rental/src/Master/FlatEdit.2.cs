@@ -673,6 +673,7 @@ namespace rental.Master
                 {
                     SaveDetail(pNewAutoID);
                     SaveRules(pNewAutoID);
+                    SaveCost(pNewAutoID);
                     SaveRefControl(pNewAutoID);
                     SaveMortgage(pNewAutoID);
                     SaveContract(pNewAutoID);
@@ -681,6 +682,7 @@ namespace rental.Master
                 {
                     SaveDetail(lAutoID);
                     SaveRules(lAutoID);
+                    SaveCost(lAutoID);
                     SaveRefControl(lAutoID);
                     SaveMortgage(lAutoID);
                     SaveContract(lAutoID);

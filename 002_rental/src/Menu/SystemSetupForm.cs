@@ -48,6 +48,20 @@ namespace rental.Menu
                         else Common.ShowMessage("備份發生錯誤！", IxraFen.General.Message.MessageType.Error);
                     }
                 }, null, true, "");
+            // The floor plan in design mode: its units are drawn, moved and sized here and saved
+            // for the main menu's 租約平面圖, on the first enabled plan or a new one.
+            AddButton("租約平面圖", "setup", Keys.None, 1,
+                (object sender, memdb.controls.ButtonClickArgs e) =>
+                {
+                    DataTable _FloorPlan = Common.DBController.Fill("select * from FloorPlan where flr_enabled = 1 order by flr_index, flr_caption");
+                    using (FloorPlan.FloorPlanForm _FloorPlanForm = new FloorPlan.FloorPlanForm())
+                    {
+                        _FloorPlanForm.Init(_FloorPlan.Rows.Count > 0 ? _FloorPlan.Rows[0]["flr_caption"].ToString() : "", _FloorPlan.Rows.Count > 0 ? Convert.ToInt64(_FloorPlan.Rows[0]["_auto_id"]) : -1, Common.DBController.GetSystemDateTime().Date);
+                        _FloorPlanForm.ShowDesign();
+                        _FloorPlanForm.Text = "租約平面圖";
+                        _FloorPlanForm.ShowDialog();
+                    }
+                }, null, true, "");
             AddButton("關於我們", "light", Keys.None, 1,
                 (object sender, memdb.controls.ButtonClickArgs e) =>
                 {
