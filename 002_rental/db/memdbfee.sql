@@ -1,57 +1,57 @@
 CREATE TABLE [Settings](
 	[_auto_id] integer PRIMARY KEY AUTOINCREMENT,
-	[SET_Key] [nvarchar](255) NULL,
-	[SET_Value] [nvarchar](4000) NULL
+	[SET_Key] [nvarchar](255) COLLATE NOCASE NULL,
+	[SET_Value] [nvarchar](4000) COLLATE NOCASE NULL
 );
 CREATE TABLE [Language](
 	[_auto_id] integer PRIMARY KEY AUTOINCREMENT,
-	[LNG_Key] [nvarchar](255) NULL,
-	[LNG_Code] [nvarchar](10) NULL,
-	[LNG_String1] [nvarchar](4000) NULL,
-	[LNG_String2] [nvarchar](4000) NULL,
-	[LNG_String3] [nvarchar](4000) NULL
+	[LNG_Key] [nvarchar](255) COLLATE NOCASE NULL,
+	[LNG_Code] [nvarchar](10) COLLATE NOCASE NULL,
+	[LNG_String1] [nvarchar](4000) COLLATE NOCASE NULL,
+	[LNG_String2] [nvarchar](4000) COLLATE NOCASE NULL,
+	[LNG_String3] [nvarchar](4000) COLLATE NOCASE NULL
 );
 CREATE TABLE [User](
 	[_auto_id] integer PRIMARY KEY AUTOINCREMENT,
-	[usr_login] [nvarchar](50) NULL DEFAULT '',
-	[usr_password] [nvarchar](255) NULL DEFAULT '',
-	[usr_name] [nvarchar](255) NULL DEFAULT '',
+	[usr_login] [nvarchar](50) COLLATE NOCASE NULL DEFAULT '',
+	[usr_password] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[usr_name] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
 	[usr_enabled] [int] NULL DEFAULT 1,
-	[usr_ip] [nvarchar](50) NULL DEFAULT '',
+	[usr_ip] [nvarchar](50) COLLATE NOCASE NULL DEFAULT '',
 	[usr_isin] [int] NULL DEFAULT 0,
 	[usr_ping] [datetime] NULL
 );
 CREATE TABLE [UserSecurity](
 	[_auto_id] integer PRIMARY KEY AUTOINCREMENT,
 	[uss_usr_auto_id] [bigint] NULL DEFAULT -1,
-	[uss_key] [nvarchar](255) NULL DEFAULT ''
+	[uss_key] [nvarchar](255) COLLATE NOCASE NULL DEFAULT ''
 );
 CREATE TABLE [SecurityList](
 	[_auto_id] integer PRIMARY KEY AUTOINCREMENT,
-	[sec_key] [nvarchar](255) NULL DEFAULT '',
-	[sec_name] [nvarchar](255) NULL DEFAULT '',
+	[sec_key] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[sec_name] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
 	[sec_parent_auto_id] [bigint] NULL DEFAULT -1
 );
 CREATE TABLE [ImageCollection](
 	[_auto_id] integer PRIMARY KEY AUTOINCREMENT,
-	[img_key] [nvarchar](255) NULL DEFAULT '',
-	[img_group] [nvarchar](50) NULL DEFAULT '',
+	[img_key] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[img_group] [nvarchar](50) COLLATE NOCASE NULL DEFAULT '',
 	[img_photo] [image] NULL,
-	[img_remark] [nvarchar](4000) NULL DEFAULT ''
+	[img_remark] [nvarchar](4000) COLLATE NOCASE NULL DEFAULT ''
 );
 CREATE TABLE [Template](
 	[_auto_id] integer PRIMARY KEY AUTOINCREMENT,
-	[tmp_name] [nvarchar](255) NULL DEFAULT '',
-	[tmp_content] [nvarchar](4000) NULL DEFAULT '',
-	[tmp_remark] [nvarchar](4000) NULL DEFAULT '',
+	[tmp_name] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[tmp_content] [nvarchar](4000) COLLATE NOCASE NULL DEFAULT '',
+	[tmp_remark] [nvarchar](4000) COLLATE NOCASE NULL DEFAULT '',
 	[tmp_index] [int] NULL DEFAULT 0,
 	[tmp_type] [int] NULL DEFAULT 0,
 	[tmp_enabled] [int] NULL DEFAULT 1
 );
 CREATE TABLE [Listings](
 	[_auto_id] integer PRIMARY KEY AUTOINCREMENT,
-	[lst_name] [nvarchar](255) NULL DEFAULT '',
-	[lst_othername] [nvarchar](255) NULL DEFAULT '',
+	[lst_name] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[lst_othername] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
 	[lst_index] [int] NULL DEFAULT 0,
 	[lst_type] [int] NULL DEFAULT 0,
 	[lst_amount] [decimal](18, 4) NULL DEFAULT 0,
@@ -60,39 +60,39 @@ CREATE TABLE [Listings](
 CREATE TABLE [ListingsBank](
 	[_auto_id] integer PRIMARY KEY AUTOINCREMENT,
 	[lst_auto_id] [bigint] NULL DEFAULT -1,
-	[lst_bank_account] [nvarchar](255) NULL DEFAULT '',
+	[lst_bank_account] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
 	[lst_coa_auto_id] [bigint] NULL DEFAULT -1,
-	[lst_bank_remark] [nvarchar](4000) NULL DEFAULT '',
+	[lst_bank_remark] [nvarchar](4000) COLLATE NOCASE NULL DEFAULT '',
 	[lst_bank_balance] [decimal](18, 4) NULL DEFAULT 0
 );
 CREATE TABLE [AccountGroup](
 	[_auto_id] integer PRIMARY KEY AUTOINCREMENT,
-	[grp_code] [nvarchar](50) NULL DEFAULT '',
-	[grp_name] [nvarchar](255) NULL DEFAULT '',
-	[grp_accname] [nvarchar](255) NULL DEFAULT ''
+	[grp_code] [nvarchar](50) COLLATE NOCASE NULL DEFAULT '',
+	[grp_name] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[grp_accname] [nvarchar](255) COLLATE NOCASE NULL DEFAULT ''
 );
 CREATE TABLE [Account](
 	[_auto_id] integer PRIMARY KEY AUTOINCREMENT,
-	[acc_code] [nvarchar](50) NULL DEFAULT '',
-	[acc_name] [nvarchar](255) NULL DEFAULT '',
-	[acc_othername] [nvarchar](255) NULL DEFAULT '',
+	[acc_code] [nvarchar](50) COLLATE NOCASE NULL DEFAULT '',
+	[acc_name] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[acc_othername] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
 	[acc_grp_auto_id] [bigint] NULL DEFAULT -1,
 	[acc_coa_auto_id] [bigint] NULL DEFAULT -1,
-	[acc_format] [nvarchar](255) NULL DEFAULT ''
+	[acc_format] [nvarchar](255) COLLATE NOCASE NULL DEFAULT ''
 );
 CREATE TABLE [ChartOfAccount](
 	[_auto_id] integer PRIMARY KEY AUTOINCREMENT,
-	[coa_code] [nvarchar](50) NULL DEFAULT '',
-	[coa_name] [nvarchar](255) NULL DEFAULT '',
-	[coa_othername] [nvarchar](255) NULL DEFAULT '',
+	[coa_code] [nvarchar](50) COLLATE NOCASE NULL DEFAULT '',
+	[coa_name] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[coa_othername] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
 	[coa_kind] [int] NULL DEFAULT 1,
 	[coa_balance] [decimal](18, 4) NULL DEFAULT 0
 );
 CREATE TABLE [GLMaster](
 	[_auto_id] integer PRIMARY KEY AUTOINCREMENT,
-	[gl_code] [nvarchar](50) NULL DEFAULT '',
+	[gl_code] [nvarchar](50) COLLATE NOCASE NULL DEFAULT '',
 	[gl_date] [datetime] NULL,
-	[gl_remark] [nvarchar](4000) NULL DEFAULT '',
+	[gl_remark] [nvarchar](4000) COLLATE NOCASE NULL DEFAULT '',
 	[gl_kind] [int] NULL DEFAULT 0,
 	[gl_posted] [int] NULL DEFAULT 0,
 	[gl_enabled] [int] NULL DEFAULT 1,
@@ -105,43 +105,43 @@ CREATE TABLE [GLDetails](
 	[gd_coa_auto_id] [bigint] NULL DEFAULT -1,
 	[gd_dr] [decimal](18, 4) NULL DEFAULT 0,
 	[gd_cr] [decimal](18, 4) NULL DEFAULT 0,
-	[gd_remark] [nvarchar](4000) NULL DEFAULT '',
-	[gd_ref] [nvarchar](255) NULL DEFAULT ''
+	[gd_remark] [nvarchar](4000) COLLATE NOCASE NULL DEFAULT '',
+	[gd_ref] [nvarchar](255) COLLATE NOCASE NULL DEFAULT ''
 );
 CREATE TABLE [Building](
 	[_auto_id] integer PRIMARY KEY AUTOINCREMENT,
-	[blg_name] [nvarchar](255) NULL DEFAULT '',
-	[blg_othername] [nvarchar](255) NULL DEFAULT '',
-	[blg_address] [nvarchar](255) NULL DEFAULT '',
+	[blg_name] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[blg_othername] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[blg_address] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
 	[blg_lst_auto_id] [bigint] NULL DEFAULT -1,
 	[blg_fee] [decimal](18, 4) NULL DEFAULT 0,
-	[blg_prefix] [nvarchar](50) NULL DEFAULT '',
+	[blg_prefix] [nvarchar](50) COLLATE NOCASE NULL DEFAULT '',
 	[blg_nextnumber] [bigint] NULL DEFAULT 0,
 	[blg_enabled] [int] NULL DEFAULT 1
 );
 CREATE TABLE [Owner](
 	[_auto_id] integer PRIMARY KEY AUTOINCREMENT,
-	[own_name] [nvarchar](255) NULL DEFAULT '',
-	[own_contact] [nvarchar](255) NULL DEFAULT '',
-	[own_tel] [nvarchar](50) NULL DEFAULT '',
-	[own_fax] [nvarchar](50) NULL DEFAULT '',
-	[own_email] [nvarchar](255) NULL DEFAULT '',
-	[own_address] [nvarchar](255) NULL DEFAULT '',
-	[own_remark] [nvarchar](4000) NULL DEFAULT '',
-	[own_account] [nvarchar](255) NULL DEFAULT '',
+	[own_name] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[own_contact] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[own_tel] [nvarchar](50) COLLATE NOCASE NULL DEFAULT '',
+	[own_fax] [nvarchar](50) COLLATE NOCASE NULL DEFAULT '',
+	[own_email] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[own_address] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[own_remark] [nvarchar](4000) COLLATE NOCASE NULL DEFAULT '',
+	[own_account] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
 	[own_type] [int] NULL DEFAULT 1,
 	[own_enabled] [int] NULL DEFAULT 1
 );
 CREATE TABLE [ContractType](
 	[_auto_id] integer PRIMARY KEY AUTOINCREMENT,
-	[cot_name] [nvarchar](255) NULL DEFAULT '',
+	[cot_name] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
 	[cot_forecolor] [int] NULL,
 	[cot_backcolor] [int] NULL,
 	[cot_enabled] [int] NULL DEFAULT 1
 );
 CREATE TABLE [Expiry](
 	[_auto_id] integer PRIMARY KEY AUTOINCREMENT,
-	[exy_name] [nvarchar](255) NULL DEFAULT '',
+	[exy_name] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
 	[exy_type] [int] NULL DEFAULT 0,
 	[exy_days] [int] NULL DEFAULT 0,
 	[exy_forecolor] [int] NULL DEFAULT 0,
@@ -149,13 +149,13 @@ CREATE TABLE [Expiry](
 );
 CREATE TABLE [FloorPlan](
 	[_auto_id] integer PRIMARY KEY AUTOINCREMENT,
-	[flr_caption] [nvarchar](255) NULL DEFAULT '',
-	[flr_key] [nvarchar](255) NULL DEFAULT '',
-	[flr_description] [nvarchar](4000) NULL DEFAULT '',
+	[flr_caption] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[flr_key] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[flr_description] [nvarchar](4000) COLLATE NOCASE NULL DEFAULT '',
 	[flr_index] [int] NULL DEFAULT 0,
-	[flr_address] [nvarchar](255) NULL DEFAULT '',
-	[flr_floor] [nvarchar](50) NULL DEFAULT '',
-	[flr_block] [nvarchar](50) NULL DEFAULT '',
+	[flr_address] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[flr_floor] [nvarchar](50) COLLATE NOCASE NULL DEFAULT '',
+	[flr_block] [nvarchar](50) COLLATE NOCASE NULL DEFAULT '',
 	[flr_blg_auto_id] [bigint] NULL DEFAULT -1,
 	[flr_own_auto_id] [bigint] NULL DEFAULT -1,
 	[flr_enabled] [int] NULL DEFAULT 1
@@ -164,19 +164,19 @@ CREATE TABLE [FloorPlanSection](
 	[_auto_id] integer PRIMARY KEY AUTOINCREMENT,
 	[fls_flr_auto_id] [bigint] NULL DEFAULT -1,
 	[fls_index] [int] NULL DEFAULT 0,
-	[fls_key] [nvarchar](255) NULL DEFAULT '',
-	[fls_basecolumn] [nvarchar](4000) NULL DEFAULT '',
-	[fls_subcolumn] [nvarchar](4000) NULL DEFAULT '',
+	[fls_key] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[fls_basecolumn] [nvarchar](4000) COLLATE NOCASE NULL DEFAULT '',
+	[fls_subcolumn] [nvarchar](4000) COLLATE NOCASE NULL DEFAULT '',
 	[fls_isvertical] [int] NULL DEFAULT 0,
-	[fls_location] [nvarchar](50) NULL DEFAULT '',
-	[fls_size] [nvarchar](50) NULL DEFAULT '',
+	[fls_location] [nvarchar](50) COLLATE NOCASE NULL DEFAULT '',
+	[fls_size] [nvarchar](50) COLLATE NOCASE NULL DEFAULT '',
 	[fls_graphic] [image] NULL,
-	[fls_description] [nvarchar](4000) NULL DEFAULT '',
+	[fls_description] [nvarchar](4000) COLLATE NOCASE NULL DEFAULT '',
 	[fls_allowbaseselected] [int] NULL DEFAULT 0,
 	[fls_forecolor] [int] NULL DEFAULT 0,
 	[fls_backcolor] [int] NULL DEFAULT 0,
 	[fls_enabled] [int] NULL DEFAULT 1,
-	[fls_font] [nvarchar](255) NULL DEFAULT ''
+	[fls_font] [nvarchar](255) COLLATE NOCASE NULL DEFAULT ''
 );
 CREATE TABLE [FloorPlanSectionPrice](
 	[_auto_id] integer PRIMARY KEY AUTOINCREMENT,
@@ -187,9 +187,9 @@ CREATE TABLE [FloorPlanSectionPrice](
 );
 CREATE TABLE [Flat](
 	[_auto_id] integer PRIMARY KEY AUTOINCREMENT,
-	[flat_code] [nvarchar](50) NULL DEFAULT '',
-	[flat_contract] [nvarchar](50) NULL DEFAULT '',
-	[flat_ref] [nvarchar](255) NULL DEFAULT '',
+	[flat_code] [nvarchar](50) COLLATE NOCASE NULL DEFAULT '',
+	[flat_contract] [nvarchar](50) COLLATE NOCASE NULL DEFAULT '',
+	[flat_ref] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
 	[flat_type] [int] NULL DEFAULT 1,
 	[flat_blg_auto_id] [bigint] NULL DEFAULT -1,
 	[flat_flr_auto_id] [bigint] NULL DEFAULT -1,
@@ -202,13 +202,13 @@ CREATE TABLE [Flat](
 	[flat_usr_auto_id] [bigint] NULL DEFAULT -1,
 	[flat_inv_auto_id] [bigint] NULL DEFAULT -1,
 	[flat_deposit_auto_id] [bigint] NULL DEFAULT -1,
-	[flat_floor] [nvarchar](50) NULL DEFAULT '',
-	[flat_block] [nvarchar](50) NULL DEFAULT '',
-	[flat_number] [nvarchar](50) NULL DEFAULT '',
-	[flat_fulladdress] [nvarchar](1024) NULL DEFAULT '',
-	[flat_company] [nvarchar](255) NULL DEFAULT '',
-	[flat_account] [nvarchar](255) NULL DEFAULT '',
-	[flat_remark] [nvarchar](4000) NULL DEFAULT '',
+	[flat_floor] [nvarchar](50) COLLATE NOCASE NULL DEFAULT '',
+	[flat_block] [nvarchar](50) COLLATE NOCASE NULL DEFAULT '',
+	[flat_number] [nvarchar](50) COLLATE NOCASE NULL DEFAULT '',
+	[flat_fulladdress] [nvarchar](1024) COLLATE NOCASE NULL DEFAULT '',
+	[flat_company] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[flat_account] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[flat_remark] [nvarchar](4000) COLLATE NOCASE NULL DEFAULT '',
 	[flat_copy] [decimal](18, 4) NULL DEFAULT 0,
 	[flat_size1] [decimal](18, 4) NULL DEFAULT 0,
 	[flat_size2] [decimal](18, 4) NULL DEFAULT 0,
@@ -241,64 +241,64 @@ CREATE TABLE [Flat](
 CREATE TABLE [FlatRef](
 	[_auto_id] integer PRIMARY KEY AUTOINCREMENT,
 	[ref_flat_auto_id] [bigint] NULL DEFAULT -1,
-	[ref_1] [nvarchar](255) NULL DEFAULT '',
-	[ref_2] [nvarchar](255) NULL DEFAULT '',
-	[ref_3] [nvarchar](255) NULL DEFAULT '',
-	[ref_4] [nvarchar](255) NULL DEFAULT '',
-	[ref_5] [nvarchar](255) NULL DEFAULT '',
-	[ref_6] [nvarchar](255) NULL DEFAULT '',
-	[ref_7] [nvarchar](255) NULL DEFAULT '',
-	[ref_8] [nvarchar](255) NULL DEFAULT '',
-	[ref_9] [nvarchar](255) NULL DEFAULT '',
-	[ref_10] [nvarchar](255) NULL DEFAULT '',
-	[ref_11] [nvarchar](255) NULL DEFAULT '',
-	[ref_12] [nvarchar](255) NULL DEFAULT '',
-	[ref_13] [nvarchar](255) NULL DEFAULT '',
-	[ref_14] [nvarchar](255) NULL DEFAULT '',
-	[ref_15] [nvarchar](255) NULL DEFAULT '',
-	[ref_16] [nvarchar](255) NULL DEFAULT '',
-	[ref_17] [nvarchar](255) NULL DEFAULT '',
-	[ref_18] [nvarchar](255) NULL DEFAULT '',
-	[ref_19] [nvarchar](255) NULL DEFAULT '',
-	[ref_20] [nvarchar](255) NULL DEFAULT '',
-	[ref_21] [nvarchar](255) NULL DEFAULT '',
-	[ref_22] [nvarchar](255) NULL DEFAULT '',
-	[ref_23] [nvarchar](255) NULL DEFAULT '',
-	[ref_24] [nvarchar](255) NULL DEFAULT '',
-	[ref_25] [nvarchar](255) NULL DEFAULT '',
-	[ref_26] [nvarchar](255) NULL DEFAULT '',
-	[ref_27] [nvarchar](255) NULL DEFAULT '',
-	[ref_28] [nvarchar](255) NULL DEFAULT '',
-	[ref_29] [nvarchar](255) NULL DEFAULT '',
-	[ref_30] [nvarchar](255) NULL DEFAULT '',
-	[ref_31] [nvarchar](255) NULL DEFAULT '',
-	[ref_32] [nvarchar](255) NULL DEFAULT '',
-	[ref_33] [nvarchar](255) NULL DEFAULT '',
-	[ref_34] [nvarchar](255) NULL DEFAULT '',
-	[ref_35] [nvarchar](255) NULL DEFAULT '',
-	[ref_36] [nvarchar](255) NULL DEFAULT '',
-	[ref_37] [nvarchar](255) NULL DEFAULT '',
-	[ref_38] [nvarchar](255) NULL DEFAULT '',
-	[ref_39] [nvarchar](255) NULL DEFAULT '',
-	[ref_40] [nvarchar](255) NULL DEFAULT '',
-	[ref_remark1] [nvarchar](4000) NULL DEFAULT '',
-	[ref_remark2] [nvarchar](4000) NULL DEFAULT '',
-	[ref_remark3] [nvarchar](4000) NULL DEFAULT '',
-	[ref_remark4] [nvarchar](4000) NULL DEFAULT '',
-	[ref_remark5] [nvarchar](4000) NULL DEFAULT ''
+	[ref_1] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[ref_2] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[ref_3] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[ref_4] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[ref_5] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[ref_6] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[ref_7] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[ref_8] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[ref_9] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[ref_10] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[ref_11] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[ref_12] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[ref_13] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[ref_14] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[ref_15] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[ref_16] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[ref_17] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[ref_18] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[ref_19] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[ref_20] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[ref_21] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[ref_22] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[ref_23] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[ref_24] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[ref_25] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[ref_26] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[ref_27] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[ref_28] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[ref_29] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[ref_30] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[ref_31] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[ref_32] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[ref_33] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[ref_34] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[ref_35] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[ref_36] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[ref_37] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[ref_38] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[ref_39] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[ref_40] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[ref_remark1] [nvarchar](4000) COLLATE NOCASE NULL DEFAULT '',
+	[ref_remark2] [nvarchar](4000) COLLATE NOCASE NULL DEFAULT '',
+	[ref_remark3] [nvarchar](4000) COLLATE NOCASE NULL DEFAULT '',
+	[ref_remark4] [nvarchar](4000) COLLATE NOCASE NULL DEFAULT '',
+	[ref_remark5] [nvarchar](4000) COLLATE NOCASE NULL DEFAULT ''
 );
 CREATE TABLE [FlatContact](
 	[_auto_id] integer PRIMARY KEY AUTOINCREMENT,
 	[flc_flat_auto_id] [bigint] NULL DEFAULT -1,
 	[flc_index] [int] NULL DEFAULT 0,
-	[flc_contact] [nvarchar](255) NULL DEFAULT '',
+	[flc_contact] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
 	[flc_depart_auto_id] [bigint] NULL DEFAULT -1,
-	[flc_tel1] [nvarchar](50) NULL DEFAULT '',
-	[flc_tel2] [nvarchar](50) NULL DEFAULT '',
-	[flc_email] [nvarchar](255) NULL DEFAULT '',
-	[flc_fax] [nvarchar](50) NULL DEFAULT '',
-	[flc_address] [nvarchar](255) NULL DEFAULT '',
-	[flc_remark] [nvarchar](4000) NULL DEFAULT ''
+	[flc_tel1] [nvarchar](50) COLLATE NOCASE NULL DEFAULT '',
+	[flc_tel2] [nvarchar](50) COLLATE NOCASE NULL DEFAULT '',
+	[flc_email] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[flc_fax] [nvarchar](50) COLLATE NOCASE NULL DEFAULT '',
+	[flc_address] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[flc_remark] [nvarchar](4000) COLLATE NOCASE NULL DEFAULT ''
 );
 CREATE TABLE [FlatCarContract](
 	[_auto_id] integer PRIMARY KEY AUTOINCREMENT,
@@ -307,17 +307,17 @@ CREATE TABLE [FlatCarContract](
 	[fcc_date] [datetime] NULL,
 	[fcc_startdate] [datetime] NULL,
 	[fcc_enddate] [datetime] NULL,
-	[fcc_driver] [nvarchar](255) NULL DEFAULT '',
-	[fcc_subdriver1] [nvarchar](255) NULL DEFAULT '',
-	[fcc_subdriver2] [nvarchar](255) NULL DEFAULT ''
+	[fcc_driver] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[fcc_subdriver1] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[fcc_subdriver2] [nvarchar](255) COLLATE NOCASE NULL DEFAULT ''
 );
 CREATE TABLE [FlatRules](
 	[_auto_id] integer PRIMARY KEY AUTOINCREMENT,
 	[flr_flat_auto_id] [bigint] NULL DEFAULT -1,
 	[flr_acc_auto_id] [bigint] NULL DEFAULT -1,
 	[flr_index] [int] NULL DEFAULT 0,
-	[flr_name] [nvarchar](255) NULL DEFAULT '',
-	[flr_displayname] [nvarchar](255) NULL DEFAULT '',
+	[flr_name] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[flr_displayname] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
 	[flr_amount] [decimal](18, 4) NULL DEFAULT 0,
 	[flr_day] [int] NULL DEFAULT 1,
 	[flr_interval] [int] NULL DEFAULT 1,
@@ -328,8 +328,8 @@ CREATE TABLE [FlatMortgage](
 	[_auto_id] integer PRIMARY KEY AUTOINCREMENT,
 	[mor_flat_auto_id] [bigint] NULL DEFAULT -1,
 	[mor_bank_auto_id] [bigint] NULL DEFAULT -1,
-	[mor_load] [nvarchar](255) NULL DEFAULT '',
-	[mor_account] [nvarchar](255) NULL DEFAULT '',
+	[mor_load] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[mor_account] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
 	[mor_price] [decimal](18, 4) NULL DEFAULT 0,
 	[mor_loan] [decimal](18, 4) NULL DEFAULT 0,
 	[mor_period] [decimal](18, 4) NULL DEFAULT 0,
@@ -340,14 +340,14 @@ CREATE TABLE [FlatMortgage](
 	[mor_fee] [decimal](18, 4) NULL DEFAULT 0,
 	[mor_insur_price] [decimal](18, 4) NULL DEFAULT 0,
 	[mor_insur_fire] [decimal](18, 4) NULL DEFAULT 0,
-	[mor_insur_no] [nvarchar](255) NULL DEFAULT '',
-	[mor_insur_policy] [nvarchar](255) NULL DEFAULT '',
+	[mor_insur_no] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[mor_insur_policy] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
 	[mor_insur_enddate] [datetime] NULL,
 	[mor_fire_price] [decimal](18, 4) NULL DEFAULT 0,
-	[mor_fire_no] [nvarchar](255) NULL DEFAULT '',
-	[mor_fire_policy] [nvarchar](255) NULL DEFAULT '',
+	[mor_fire_no] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[mor_fire_policy] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
 	[mor_fire_enddate] [datetime] NULL,
-	[mor_remark] [nvarchar](4000) NULL DEFAULT ''
+	[mor_remark] [nvarchar](4000) COLLATE NOCASE NULL DEFAULT ''
 );
 CREATE TABLE [PaymentLot](
 	[_auto_id] integer PRIMARY KEY AUTOINCREMENT,
@@ -365,7 +365,7 @@ CREATE TABLE [FlatPayment](
 	[flp_amount] [decimal](18, 4) NULL DEFAULT 0,
 	[flp_interest] [decimal](18, 4) NULL DEFAULT 0,
 	[flp_total] [decimal](18, 4) NULL DEFAULT 0,
-	[flp_remark] [nvarchar](4000) NULL DEFAULT ''
+	[flp_remark] [nvarchar](4000) COLLATE NOCASE NULL DEFAULT ''
 );
 CREATE TABLE [FlatExpense](
 	[_auto_id] integer PRIMARY KEY AUTOINCREMENT,
@@ -381,8 +381,8 @@ CREATE TABLE [FlatExpense](
 	[exp_cost] [decimal](18, 4) NULL DEFAULT 0,
 	[exp_type] [int] NULL DEFAULT 1,
 	[exp_enabled] [int] NULL DEFAULT 1,
-	[exp_description] [nvarchar](4000) NULL DEFAULT '',
-	[exp_remark] [nvarchar](4000) NULL DEFAULT ''
+	[exp_description] [nvarchar](4000) COLLATE NOCASE NULL DEFAULT '',
+	[exp_remark] [nvarchar](4000) COLLATE NOCASE NULL DEFAULT ''
 );
 CREATE TABLE [FloorPlanExpense](
 	[_auto_id] integer PRIMARY KEY AUTOINCREMENT,
@@ -393,7 +393,7 @@ CREATE TABLE [FloorPlanExpense](
 	[flx_price] [decimal](18, 4) NULL DEFAULT 0,
 	[flx_inv_auto_id] [bigint] NULL DEFAULT -1,
 	[flx_type] [int] NULL DEFAULT 0,
-	[flx_remark] [nvarchar](4000) NULL DEFAULT ''
+	[flx_remark] [nvarchar](4000) COLLATE NOCASE NULL DEFAULT ''
 );
 CREATE TABLE [Event](
 	[_auto_id] integer PRIMARY KEY AUTOINCREMENT,
@@ -405,7 +405,7 @@ CREATE TABLE [Event](
 	[eve_year] [int] NULL DEFAULT 0,
 	[eve_month] [int] NULL DEFAULT 0,
 	[eve_day] [int] NULL DEFAULT 0,
-	[eve_remark] [nvarchar](4000) NULL DEFAULT '',
+	[eve_remark] [nvarchar](4000) COLLATE NOCASE NULL DEFAULT '',
 	[eve_enabled] [int] NULL DEFAULT 1,
 	[eve_forecolor] [int] NULL DEFAULT 0,
 	[eve_backcolor] [int] NULL DEFAULT 0,
@@ -413,9 +413,9 @@ CREATE TABLE [Event](
 );
 CREATE TABLE [Invoice](
 	[_auto_id] integer PRIMARY KEY AUTOINCREMENT,
-	[inv_code] [nvarchar](50) NULL DEFAULT '',
+	[inv_code] [nvarchar](50) COLLATE NOCASE NULL DEFAULT '',
 	[inv_date] [datetime] NULL,
-	[inv_barcode] [nvarchar](255) NULL DEFAULT '',
+	[inv_barcode] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
 	[inv_flat_auto_id] [bigint] NULL DEFAULT -1,
 	[inv_cus_auto_id] [bigint] NULL DEFAULT -1,
 	[inv_grp_auto_id] [bigint] NULL DEFAULT -1,
@@ -423,58 +423,58 @@ CREATE TABLE [Invoice](
 	[inv_payamount] [decimal](18, 4) NULL DEFAULT 0,
 	[inv_method_auto_id] [bigint] NULL DEFAULT -1,
 	[inv_bank_auto_id] [bigint] NULL DEFAULT -1,
-	[inv_ref] [nvarchar](255) NULL DEFAULT '',
-	[inv_bankcode] [nvarchar](50) NULL DEFAULT '',
-	[inv_backnumber] [nvarchar](50) NULL DEFAULT '',
-	[inv_remark] [nvarchar](4000) NULL DEFAULT '',
+	[inv_ref] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[inv_bankcode] [nvarchar](50) COLLATE NOCASE NULL DEFAULT '',
+	[inv_backnumber] [nvarchar](50) COLLATE NOCASE NULL DEFAULT '',
+	[inv_remark] [nvarchar](4000) COLLATE NOCASE NULL DEFAULT '',
 	[inv_enabled] [int] NULL DEFAULT 1,
 	[inv_usr_auto_id] [bigint] NULL DEFAULT -1,
 	[inv_timestamp] [datetime] NULL
 );
 CREATE TABLE [Customer](
 	[_auto_id] integer PRIMARY KEY AUTOINCREMENT,
-	[cus_code] [nvarchar](50) NULL DEFAULT '',
-	[cus_name] [nvarchar](255) NULL DEFAULT '',
-	[cus_othername] [nvarchar](255) NULL DEFAULT '',
-	[cus_main_contact] [nvarchar](255) NULL DEFAULT '',
-	[cus_tel] [nvarchar](50) NULL DEFAULT '',
-	[cus_tel2] [nvarchar](50) NULL DEFAULT '',
-	[cus_fax] [nvarchar](50) NULL DEFAULT '',
-	[cus_email] [nvarchar](255) NULL DEFAULT '',
-	[cus_address] [nvarchar](1024) NULL DEFAULT '',
-	[cus_remark] [nvarchar](4000) NULL DEFAULT '',
-	[cus_hkid] [nvarchar](50) NULL DEFAULT '',
-	[cus_register] [nvarchar](255) NULL DEFAULT '',
-	[cus_others] [nvarchar](4000) NULL DEFAULT '',
-	[cus_contact_name] [nvarchar](255) NULL DEFAULT '',
-	[cus_contact_tel] [nvarchar](50) NULL DEFAULT '',
-	[cus_notice] [nvarchar](255) NULL DEFAULT '',
+	[cus_code] [nvarchar](50) COLLATE NOCASE NULL DEFAULT '',
+	[cus_name] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[cus_othername] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[cus_main_contact] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[cus_tel] [nvarchar](50) COLLATE NOCASE NULL DEFAULT '',
+	[cus_tel2] [nvarchar](50) COLLATE NOCASE NULL DEFAULT '',
+	[cus_fax] [nvarchar](50) COLLATE NOCASE NULL DEFAULT '',
+	[cus_email] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[cus_address] [nvarchar](1024) COLLATE NOCASE NULL DEFAULT '',
+	[cus_remark] [nvarchar](4000) COLLATE NOCASE NULL DEFAULT '',
+	[cus_hkid] [nvarchar](50) COLLATE NOCASE NULL DEFAULT '',
+	[cus_register] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[cus_others] [nvarchar](4000) COLLATE NOCASE NULL DEFAULT '',
+	[cus_contact_name] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[cus_contact_tel] [nvarchar](50) COLLATE NOCASE NULL DEFAULT '',
+	[cus_notice] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
 	[cus_marketing] [int] NULL DEFAULT 0,
 	[cus_type] [bigint] NULL DEFAULT -1,
 	[cus_datetime] [datetime] NULL
 );
 CREATE TABLE [Coach](
 	[_auto_id] integer PRIMARY KEY AUTOINCREMENT,
-	[coh_code] [nvarchar](50) NULL DEFAULT '',
-	[coh_name] [nvarchar](255) NULL DEFAULT '',
-	[coh_tel] [nvarchar](50) NULL DEFAULT ''
+	[coh_code] [nvarchar](50) COLLATE NOCASE NULL DEFAULT '',
+	[coh_name] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[coh_tel] [nvarchar](50) COLLATE NOCASE NULL DEFAULT ''
 );
 CREATE TABLE [CourseType](
 	[_auto_id] integer PRIMARY KEY AUTOINCREMENT,
-	[cot_name] [nvarchar](255) NULL DEFAULT '',
+	[cot_name] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
 	[cot_index] [int] NULL DEFAULT 0,
 	[cot_calculate_type] [int] NULL DEFAULT 1,
-	[cot_remark] [nvarchar](4000) NULL DEFAULT '',
+	[cot_remark] [nvarchar](4000) COLLATE NOCASE NULL DEFAULT '',
 	[cot_enabled] [int] NULL DEFAULT 1
 );
 CREATE TABLE [Course](
 	[_auto_id] integer PRIMARY KEY AUTOINCREMENT,
-	[cou_code] [nvarchar](50) NULL DEFAULT '',
-	[cou_name] [nvarchar](255) NULL DEFAULT '',
+	[cou_code] [nvarchar](50) COLLATE NOCASE NULL DEFAULT '',
+	[cou_name] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
 	[cou_cot_auto_id] [bigint] NULL DEFAULT -1,
-	[cou_description] [nvarchar](4000) NULL DEFAULT '',
-	[cou_barcode] [nvarchar](255) NULL DEFAULT '',
-	[cou_remark] [nvarchar](4000) NULL DEFAULT '',
+	[cou_description] [nvarchar](4000) COLLATE NOCASE NULL DEFAULT '',
+	[cou_barcode] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[cou_remark] [nvarchar](4000) COLLATE NOCASE NULL DEFAULT '',
 	[cou_size] [int] NULL DEFAULT 0,
 	[cou_price1] [decimal](18, 4) NULL DEFAULT 0,
 	[cou_price2] [decimal](18, 4) NULL DEFAULT 0,
@@ -496,7 +496,7 @@ CREATE TABLE [Course](
 	[cou_weeks] [int] NULL DEFAULT 0,
 	[cou_months] [int] NULL DEFAULT 0,
 	[cou_years] [int] NULL DEFAULT 0,
-	[cou_weekday] [nvarchar](50) NULL DEFAULT '',
+	[cou_weekday] [nvarchar](50) COLLATE NOCASE NULL DEFAULT '',
 	[cou_enabled] [int] NULL DEFAULT 1
 );
 CREATE TABLE [CourseScheduleCoach](
@@ -516,10 +516,10 @@ CREATE TABLE [CourseRegister](
 	[cor_price] [decimal](18, 4) NULL DEFAULT 0,
 	[cor_count] [decimal](18, 4) NULL DEFAULT 0,
 	[cor_count_section] [decimal](18, 4) NULL DEFAULT 0,
-	[cor_remark] [nvarchar](4000) NULL DEFAULT '',
-	[cor_description] [nvarchar](4000) NULL DEFAULT '',
+	[cor_remark] [nvarchar](4000) COLLATE NOCASE NULL DEFAULT '',
+	[cor_description] [nvarchar](4000) COLLATE NOCASE NULL DEFAULT '',
 	[cor_status] [int] NULL DEFAULT 0,
-	[cor_status_remark] [nvarchar](4000) NULL DEFAULT ''
+	[cor_status_remark] [nvarchar](4000) COLLATE NOCASE NULL DEFAULT ''
 );
 CREATE TABLE [CourseSchedule](
 	[_auto_id] integer PRIMARY KEY AUTOINCREMENT,
@@ -527,9 +527,9 @@ CREATE TABLE [CourseSchedule](
 	[cos_date] [datetime] NULL,
 	[cos_start_time] [datetime] NULL,
 	[cos_end_time] [datetime] NULL,
-	[cos_remark] [nvarchar](4000) NULL DEFAULT '',
+	[cos_remark] [nvarchar](4000) COLLATE NOCASE NULL DEFAULT '',
 	[cos_status] [int] NULL DEFAULT 0,
-	[cos_status_remark] [nvarchar](4000) NULL DEFAULT '',
+	[cos_status_remark] [nvarchar](4000) COLLATE NOCASE NULL DEFAULT '',
 	[cos_enabled] [int] NULL DEFAULT 1
 );
 CREATE TABLE [CourseScheduleBooking](
@@ -547,11 +547,11 @@ CREATE TABLE [CourseScheduleBooking](
 	[csb_confirm_image] [image] NULL,
 	[csb_attended] [int] NULL DEFAULT 0,
 	[csb_locker_auto_id] [bigint] NULL DEFAULT -1,
-	[csb_locker_no] [nvarchar](50) NULL DEFAULT '',
+	[csb_locker_no] [nvarchar](50) COLLATE NOCASE NULL DEFAULT '',
 	[csb_locker_start] [datetime] NULL,
 	[csb_locker_end] [datetime] NULL,
 	[csb_status] [int] NULL DEFAULT 0,
-	[csb_status_remark] [nvarchar](4000) NULL DEFAULT '',
+	[csb_status_remark] [nvarchar](4000) COLLATE NOCASE NULL DEFAULT '',
 	[csb_book_datetime] [datetime] NULL,
 	[csb_book_method] [int] NULL DEFAULT 1,
 	[csb_inv_auto_id] [bigint] NULL DEFAULT 0,
@@ -561,8 +561,8 @@ CREATE TABLE [CourseScheduleBooking](
 );
 CREATE TABLE [Locker](
 	[_auto_id] integer PRIMARY KEY AUTOINCREMENT,
-	[locker_no] [nvarchar](50) NULL DEFAULT '',
-	[locker_remark] [nvarchar](4000) NULL DEFAULT '',
+	[locker_no] [nvarchar](50) COLLATE NOCASE NULL DEFAULT '',
+	[locker_remark] [nvarchar](4000) COLLATE NOCASE NULL DEFAULT '',
 	[locker_enabled] [int] NULL DEFAULT 1
 );
 CREATE TABLE [CustomerLocker](
@@ -570,9 +570,9 @@ CREATE TABLE [CustomerLocker](
 	[clock_locker_auto_id] [bigint] NULL DEFAULT -1,
 	[clock_cus_auto_id] [bigint] NULL DEFAULT -1,
 	[clock_inv_auto_id] [bigint] NULL DEFAULT -1,
-	[clock_no] [nvarchar](50) NULL DEFAULT '',
-	[clock_description] [nvarchar](4000) NULL DEFAULT '',
-	[clock_remark] [nvarchar](4000) NULL DEFAULT '',
+	[clock_no] [nvarchar](50) COLLATE NOCASE NULL DEFAULT '',
+	[clock_description] [nvarchar](4000) COLLATE NOCASE NULL DEFAULT '',
+	[clock_remark] [nvarchar](4000) COLLATE NOCASE NULL DEFAULT '',
 	[clock_startdate] [datetime] NULL,
 	[clock_enddate] [datetime] NULL,
 	[clock_outdate] [datetime] NULL,
@@ -587,16 +587,16 @@ CREATE TABLE [CustomerLog](
 	[clog_in_datetime] [datetime] NULL,
 	[clog_out_datetime] [datetime] NULL,
 	[clog_locker_auto_id] [bigint] NULL DEFAULT -1,
-	[clog_locker_no] [nvarchar](50) NULL DEFAULT '',
+	[clog_locker_no] [nvarchar](50) COLLATE NOCASE NULL DEFAULT '',
 	[clog_locker_outtime] [datetime] NULL,
 	[clog_locker_intime] [datetime] NULL,
-	[clog_remark] [nvarchar](4000) NULL DEFAULT ''
+	[clog_remark] [nvarchar](4000) COLLATE NOCASE NULL DEFAULT ''
 );
 CREATE TABLE [Membership](
 	[_auto_id] integer PRIMARY KEY AUTOINCREMENT,
-	[mem_name] [nvarchar](255) NULL DEFAULT '',
-	[mem_description] [nvarchar](4000) NULL DEFAULT '',
-	[mem_remark] [nvarchar](4000) NULL DEFAULT '',
+	[mem_name] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[mem_description] [nvarchar](4000) COLLATE NOCASE NULL DEFAULT '',
+	[mem_remark] [nvarchar](4000) COLLATE NOCASE NULL DEFAULT '',
 	[mem_price] [decimal](18, 4) NULL DEFAULT 0,
 	[mem_price_level] [int] NULL DEFAULT 1,
 	[mem_days] [int] NULL DEFAULT 0,
@@ -609,8 +609,8 @@ CREATE TABLE [CustomerMembership](
 	[cme_cus_auto_id] [bigint] NULL DEFAULT -1,
 	[cme_mem_auto_id] [bigint] NULL DEFAULT -1,
 	[cme_inv_auto_id] [bigint] NULL DEFAULT -1,
-	[cme_description] [nvarchar](4000) NULL DEFAULT '',
-	[cme_remark] [nvarchar](4000) NULL DEFAULT '',
+	[cme_description] [nvarchar](4000) COLLATE NOCASE NULL DEFAULT '',
+	[cme_remark] [nvarchar](4000) COLLATE NOCASE NULL DEFAULT '',
 	[cme_price] [decimal](18, 4) NULL DEFAULT 0,
 	[cme_price_level] [int] NULL DEFAULT 1,
 	[cme_dis_percent] [decimal](18, 4) NULL DEFAULT 0,
@@ -621,9 +621,9 @@ CREATE TABLE [CustomerMembership](
 );
 CREATE TABLE [Product](
 	[_auto_id] integer PRIMARY KEY AUTOINCREMENT,
-	[pro_code] [nvarchar](50) NULL DEFAULT '',
-	[pro_name] [nvarchar](255) NULL DEFAULT '',
-	[pro_remark] [nvarchar](4000) NULL DEFAULT '',
+	[pro_code] [nvarchar](50) COLLATE NOCASE NULL DEFAULT '',
+	[pro_name] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[pro_remark] [nvarchar](4000) COLLATE NOCASE NULL DEFAULT '',
 	[pro_price] [decimal](18, 4) NULL DEFAULT 0,
 	[pro_percent_type] [int] NULL DEFAULT 0,
 	[pro_percent] [decimal](18, 4) NULL DEFAULT 0,
@@ -637,9 +637,9 @@ CREATE TABLE [CustomerProduct](
 	[cpro_cus_auto_id] [bigint] NULL DEFAULT -1,
 	[cpro_pro_auto_id] [bigint] NULL DEFAULT -1,
 	[cpro_inv_auto_id] [bigint] NULL DEFAULT -1,
-	[cpro_name] [nvarchar](255) NULL DEFAULT '',
-	[cpro_description] [nvarchar](4000) NULL DEFAULT '',
-	[cpro_remark] [nvarchar](4000) NULL DEFAULT '',
+	[cpro_name] [nvarchar](255) COLLATE NOCASE NULL DEFAULT '',
+	[cpro_description] [nvarchar](4000) COLLATE NOCASE NULL DEFAULT '',
+	[cpro_remark] [nvarchar](4000) COLLATE NOCASE NULL DEFAULT '',
 	[cpro_qty] [decimal](18, 4) NULL DEFAULT 0,
 	[cpro_price] [decimal](18, 4) NULL DEFAULT 0,
 	[cpro_date] [datetime] NULL,

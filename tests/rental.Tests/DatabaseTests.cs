@@ -175,6 +175,15 @@ namespace rental.Tests
                 Assert.Equal(2, _Table.Rows[1]["ctime_weekday"]);
                 Assert.Equal(new DateTime(2024, 3, 5, 10, 30, 0), _Table.Rows[0]["ctime_end_time"]);
                 Assert.Equal("long text", _Table.Rows[1]["ctime_remark"]);
+                Assert.Equal(1, _DB.ExecuteScalar<int>("select count(*) from CourseTime where ctime_remark = 'LONG TEXT'"));
+            }
+
+            [Fact]
+            public void TextKeys_CompareWithoutCase()
+            {
+                DBController _DB = TestDb.Open();
+
+                Assert.Equal(1, _DB.ExecuteScalar<int>("select count(*) from [User] where usr_login = 'ADMIN'"));
             }
         }
     }
