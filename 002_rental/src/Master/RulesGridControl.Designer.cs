@@ -29,7 +29,7 @@ namespace rental.Master
         {
             this.aGrid = new System.Windows.Forms.DataGridView();
             this.aName = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.aAccount = new System.Windows.Forms.DataGridViewComboBoxColumn();
+            this.aAccount = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.aAmount = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.aDay = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.aDayDisplay = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -37,6 +37,10 @@ namespace rental.Master
             this.aRepeat = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.aPause = new System.Windows.Forms.DataGridViewCheckBoxColumn();
             this.aTotalCount = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.aAccountBox = new System.Windows.Forms.ComboBox();
+            this.aButtonPanel = new System.Windows.Forms.Panel();
+            this.aAdd = new System.Windows.Forms.Button();
+            this.aDelete = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.aGrid)).BeginInit();
             this.SuspendLayout();
             // 
@@ -65,9 +69,8 @@ namespace rental.Master
             this.aGrid.TabIndex = 0;
             this.aGrid.Dock = System.Windows.Forms.DockStyle.Fill;
             this.aGrid.RowTemplate.Height = 24;
-            this.aGrid.AllowUserToAddRows = true;
-            this.aGrid.AllowUserToDeleteRows = true;
-            this.aGrid.UserDeletingRow += new System.Windows.Forms.DataGridViewRowCancelEventHandler(this.aGrid_UserDeletingRow);
+            this.aGrid.Controls.Add(this.aAccountBox);
+            this.aGrid.CellEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.aGrid_CellEnter);
             this.aGrid.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.aGrid_DataError);
             // 
             // aName
@@ -82,7 +85,18 @@ namespace rental.Master
             this.aAccount.Width = 150;
             this.aAccount.HeaderText = "項目";
             this.aAccount.Name = "aAccount";
-            this.aAccount.DataPropertyName = "flr_acc_auto_id";
+            this.aAccount.DataPropertyName = "acc_name";
+            this.aAccount.ReadOnly = true;
+            // 
+            // aAccountBox
+            // 
+            this.aAccountBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.aAccountBox.Name = "aAccountBox";
+            this.aAccountBox.Visible = false;
+            this.aAccountBox.SelectedIndexChanged += new System.EventHandler(this.aAccountBox_SelectedIndexChanged);
+            this.aAccountBox.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.aAccountBox_PreviewKeyDown);
+            this.aAccountBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.aAccountBox_KeyDown);
+            this.aAccountBox.Leave += new System.EventHandler(this.aAccountBox_Leave);
             // 
             // aAmount
             // 
@@ -136,9 +150,34 @@ namespace rental.Master
             this.aTotalCount.DataPropertyName = "totalcount";
             this.aTotalCount.ReadOnly = true;
             // 
+            // aButtonPanel
+            // 
+            this.aButtonPanel.Controls.Add(this.aAdd);
+            this.aButtonPanel.Controls.Add(this.aDelete);
+            this.aButtonPanel.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.aButtonPanel.Name = "aButtonPanel";
+            this.aButtonPanel.Size = new System.Drawing.Size(700, 40);
+            // 
+            // aAdd
+            // 
+            this.aAdd.Location = new System.Drawing.Point(3, 3);
+            this.aAdd.Name = "aAdd";
+            this.aAdd.Size = new System.Drawing.Size(90, 34);
+            this.aAdd.Text = "加入";
+            this.aAdd.Click += new System.EventHandler(this.aAdd_Click);
+            // 
+            // aDelete
+            // 
+            this.aDelete.Location = new System.Drawing.Point(99, 3);
+            this.aDelete.Name = "aDelete";
+            this.aDelete.Size = new System.Drawing.Size(90, 34);
+            this.aDelete.Text = "刪除";
+            this.aDelete.Click += new System.EventHandler(this.aDelete_Click);
+            // 
             // RulesGridControl
             // 
             this.Controls.Add(this.aGrid);
+            this.Controls.Add(this.aButtonPanel);
             this.AutoScaleDimensions = new System.Drawing.SizeF(10F, 20F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Font = new System.Drawing.Font("Microsoft JhengHei UI", 12F);
@@ -154,7 +193,7 @@ namespace rental.Master
 
         private System.Windows.Forms.DataGridView aGrid;
         private System.Windows.Forms.DataGridViewTextBoxColumn aName;
-        private System.Windows.Forms.DataGridViewComboBoxColumn aAccount;
+        private System.Windows.Forms.DataGridViewTextBoxColumn aAccount;
         private System.Windows.Forms.DataGridViewTextBoxColumn aAmount;
         private System.Windows.Forms.DataGridViewTextBoxColumn aDay;
         private System.Windows.Forms.DataGridViewTextBoxColumn aDayDisplay;
@@ -162,5 +201,9 @@ namespace rental.Master
         private System.Windows.Forms.DataGridViewTextBoxColumn aRepeat;
         private System.Windows.Forms.DataGridViewCheckBoxColumn aPause;
         private System.Windows.Forms.DataGridViewTextBoxColumn aTotalCount;
+        private System.Windows.Forms.ComboBox aAccountBox;
+        private System.Windows.Forms.Panel aButtonPanel;
+        private System.Windows.Forms.Button aAdd;
+        private System.Windows.Forms.Button aDelete;
     }
 }
