@@ -85,9 +85,9 @@ namespace rental
                                 from [FlatRules]
                                 inner join [Account] on Account._auto_id = FlatRules.flr_acc_auto_id
                                 inner join [Flat] on Flat._auto_id = FlatRules.flr_flat_auto_id
-                                where flr_enabled = 1 and flat_enabled = 1 and (@1 = -1 or flr_flat_auto_id = @1)
+                                where flr_enabled = 1 and flat_enabled = 1 and (@0 = -1 or flr_flat_auto_id = @0)
                                 order by flr_flat_auto_id, flr_index";
-            DataTable _Rules = Query(_Sql, pFlatAutoID);
+            DataTable _Rules = Master.DB.ParamQuery.Fill(_Sql, pFlatAutoID);
             if (_Rules == null) return 0;
 
             foreach (DataRow _Rule in _Rules.Rows)
@@ -100,7 +100,7 @@ namespace rental
                 DateTime? _EndDate = _Rule.IsNull("flat_enddate") ? (DateTime?)null : Convert.ToDateTime(_Rule["flat_enddate"]).Date;
 
                 List<DateTime> _Done = new List<DateTime>();
-                DataTable _Existing = Query("select exp_date from [FlatExpense] where exp_flr_auto_id = @1", _RuleAutoID);
+                DataTable _Existing = Master.DB.ParamQuery.Fill("select exp_date from [FlatExpense] where exp_flr_auto_id = @0", _RuleAutoID);
                 if (_Existing != null)
                 {
                     foreach (DataRow _Row in _Existing.Rows)
@@ -172,14 +172,6 @@ namespace rental
             _Cmd.AddParameter("@7", DbType.Int32, (int)ExpenseType.Normal);
             _Cmd.AddParameter("@8", DbType.String, pName);
             return Common.DBController.Execute(_Cmd);
-        }
-
-        private static DataTable Query(String pSql, long pID)
-        {
-            CommandInfo _Cmd = new CommandInfo(pSql, IxraFen.Database.CommandType.DataTable);
-            _Cmd.AddParameter("@1", DbType.Int64, pID);
-            Common.DBController.Execute(_Cmd);
-            return _Cmd.ResultDataTable;
         }
 
         private void aStart_Click(object sender, EventArgs e)
