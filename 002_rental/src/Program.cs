@@ -184,7 +184,7 @@ namespace rental
                             // executable is started with /event so the day's alerts appear in
                             // their own process next to the main window.
                             SeasonWorkshop.backup.Backup();
-                            string _Path = Process.GetCurrentProcess().MainModule.FileName;
+                            string _Path = Application.ExecutablePath;
                             Process.Start(_Path, "/event");
                             Application.Run(new MainMenu());
                         }

@@ -198,6 +198,46 @@ namespace rental.Tests
         }
 
         [Fact]
+        public void J41_AnotherDateClearsTheBookingShown()
+        {
+            Ui.Start();
+            Club _Club = new Club();
+            rental.Master.DB.Helper.AddCourseScheduleBooking(_Club.Member, _Club.Course, _Club.Today, -1, CourseBookMethod.Shop);
+            bool _Before = false, _After = true;
+            Ui.Run(() => BookingSchedule.ShowEditForm(), DialogResult.Cancel, _Form =>
+            {
+                BookingSchedule _Schedule = Ui.Find<BookingSchedule>(_Form);
+                if (_Schedule == null)
+                    return;
+                Control _Booking = Ui.Field<Control>(Ui.Find<ScheduleBookingInfoControl>(_Form), "aBooking");
+                DataGridView _Grid = Ui.Field<DataGridView>(_Schedule, "aGrid");
+                _Grid.CurrentCell = _Grid.Rows[6].Cells[0];   // 10:00, the booking
+                Ui.Call(_Schedule, "RaiseTimeSelection");
+                _Before = _Booking.Enabled;
+                _Schedule.Date = _Club.Today.AddDays(1);
+                _After = _Booking.Enabled;
+            });
+            Assert.True(_Before);
+            Assert.False(_After);
+        }
+
+        [Fact]
+        public void CoursesByDate_ShowTheCoursesThatRun()
+        {
+            Ui.Start();
+            Club _Club = new Club();
+            System.Collections.Generic.List<EventCalendar.CellInfo> _Cells = null;
+            Ui.Run(() => BookingCalendar.OnShowForm(new memdb.controls.button { Caption = "課程資料 (日期)" }, null), DialogResult.Cancel, _Form =>
+            {
+                BookingCalendar _Calendar = Ui.Find<BookingCalendar>(_Form);
+                if (_Calendar != null)
+                    _Cells = _Calendar.EventCellList;
+            });
+            Assert.NotEmpty(_Cells);
+            Assert.All(_Cells, c => Assert.Equal(_Club.Course, c.AutoID));
+        }
+
+        [Fact]
         public void J60_AttendanceReportAddEditDelete()
         {
             Ui.Start();

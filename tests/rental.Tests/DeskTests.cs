@@ -142,6 +142,43 @@ namespace rental.Tests
         }
 
         [Fact]
+        public void J21_DetailsTabsShowTheMemberFound()
+        {
+            Ui.Start();
+            Club _Club = new Club();
+            Helper.AddCustomer("李小明", "", "", "", "", "", "");
+            Form _Form;
+            CheckInOutMainScreen _Desk = Open(out _Form);
+            using (_Form)
+            {
+                CustomerDetailsEdit _Details = Ui.Field<CustomerDetailsEdit>(_Desk, "aCustomerDetails");
+                Find(_Desk, "大文");
+                Assert.Single(((DataTable)Ui.Field<DevExpress.XtraGrid.GridControl>(_Details, "MembershipGrid").DataSource).Rows);
+                Ui.Field<TextBox>(_Desk, "aCustomerCode").Text = Ui.Field<TextBox>(_Desk, "aBarCode").Text = Ui.Field<TextBox>(_Desk, "aCustomerTel").Text = "";
+                Find(_Desk, "小明");
+                Assert.Empty(((DataTable)Ui.Field<DevExpress.XtraGrid.GridControl>(_Details, "MembershipGrid").DataSource).Rows);
+            }
+        }
+
+        [Fact]
+        public void J22_TodaysCoursesAreOnlyThoseRunningToday()
+        {
+            Ui.Start();
+            Club _Club = new Club();
+            long _Other = Club.Insert("insert into Course (cou_code, cou_name, cou_cot_auto_id, cou_weekday, cou_start_date, cou_end_date, cou_allowcoupon)"
+                + " select 'PL1', '普拉提', cou_cot_auto_id, @0, cou_start_date, cou_end_date, 0 from Course", ((int)_Club.Today.AddDays(1).DayOfWeek).ToString());
+            Helper.AddCourseRegister(_Club.Member, _Other, "", "", 1, 800, 10, 1, _Club.Today.AddDays(-1), _Club.Today.AddDays(60), -1);
+            Form _Form;
+            CheckInOutMainScreen _Desk = Open(out _Form);
+            using (_Form)
+            {
+                Find(_Desk, "大文");
+                DataView _Courses = (DataView)Ui.Field<DevExpress.XtraGrid.GridControl>(_Desk, "_CustomerCourseGridControl").DataSource;
+                Assert.Equal(new[] { "YG1" }, _Courses.Cast<DataRowView>().Select(r => r["cou_code"].ToString()).ToArray());
+            }
+        }
+
+        [Fact]
         public void J21_FindByLockerOfTodaysVisit()
         {
             Ui.Start();

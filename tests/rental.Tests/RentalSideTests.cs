@@ -227,6 +227,13 @@ namespace rental.Tests
             Assert.Equal(12, Screen.Count("select count(*) from FloorPlanExpense where flx_flat_auto_id = 1 and flx_type = 1 and flx_price = 1000"));
             Assert.Equal(13, Screen.Count("select count(*) from FloorPlanExpense"));
             Assert.Equal(1, Screen.Count("select count(*) from Flat where flat_code = 'A1' and flat_flr_auto_id = 1"));
+            // The saved contract opens again with its paid type and saves.
+            Screen.Open(() => FloorPlanContractEdit.ShowEditForm(1, "A1", -1, _Start, -1), _Form =>
+            {
+                Ui.Field<TextBox>(Screen.All<FloorPlanContractEdit>(_Form).First(), "aRemark").Text = "續租";
+                NoPrint(() => Screen.All<button>(_Form).First(b => b.Caption == "儲存").PerformClick());
+            });
+            Assert.Equal(1, Screen.Count("select count(*) from Flat where flat_remark = '續租' and flat_paidtype = 2"));
             Screen.Do(() => FloorPlanContractEdit.StopRent(_Start.AddMonths(3).AddDays(-1), 1), _Form => ((DateRangeForm)_Form).StartDate = _Start.AddMonths(3).AddDays(-1));
             Assert.Equal(3, Screen.Count("select count(*) from FloorPlanExpense where flx_type = 1"));
         }
@@ -441,6 +448,35 @@ namespace rental.Tests
                 Assert.Equal(3300m, Convert.ToDecimal(_Row["grand_total"]));
                 Assert.Equal(_Start, Convert.ToDateTime(_Row["pay_date"]));
             });
+        }
+
+        [Fact]
+        public void PaymentReport_ListsFlatPaymentsBesideMembershipInvoices()
+        {
+            Start();
+            SeedContract();
+            long _Invoice = DeskTests.Club.Insert("insert into Invoice (inv_code, inv_paydate, inv_flat_auto_id) values (@0, @1, 1)", "F1", DateTime.Today);
+            DeskTests.Club.Insert("insert into Invoice (inv_code, inv_paydate) values (@0, @1)", "M1", DateTime.Today);
+            DeskTests.Club.Insert("insert into FlatExpense (exp_flat_auto_id, exp_acc_auto_id, exp_grp_auto_id, exp_date, exp_amount, exp_inv_auto_id) values (1, 2, 2, @0, 300, @1)", DateTime.Today, _Invoice);
+            DataRowView[] _Rows = null;
+            Screen.Open(() => Report.FlatPaymentGridReport.OnShowForm("繳款記錄報表"), _Form =>
+                _Rows = Screen.All<Report.FlatPaymentGridReport>(_Form).First().MainDataView.Cast<DataRowView>().ToArray());
+            Assert.Equal("F1", _Rows.Single()["inv_code"]);
+            Assert.Equal(300m, _Rows.Single()["item_amount"]);
+        }
+
+        [Fact]
+        public void OutstandingReport_PaymentListOpensWithItsCaption()
+        {
+            Start();
+            String _Title = null;
+            Screen.Open(() => Report.FlatOutstandingGridReport.OnShowForm("總欠款報表"), _Form =>
+            {
+                Report.FlatOutstandingButtonSearch _Search = Screen.All<Report.FlatOutstandingButtonSearch>(_Form).FirstOrDefault();
+                if (_Search != null)
+                    Screen.Do(() => Ui.Call(_Search, "aInvoiceList_Click", null, EventArgs.Empty), _List => _Title = _List.Text);
+            });
+            Assert.Equal("繳款記錄", _Title);
         }
 
         [Fact]

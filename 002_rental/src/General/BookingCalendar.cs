@@ -58,7 +58,12 @@ namespace rental.General
 		{
 			EventCalendarSearch _Search = new EventCalendarSearch();
 			BookingCalendar _Calendar = new BookingCalendar();
-			_Calendar.LoadCourseSchedule(DateTime.Today);
+			// Every enabled course is listed; GetCourseSchedule keeps the dates each one runs on.
+			List<string> _IDList = new List<string>();
+			foreach (System.Data.DataRow _Row in Common.DBController.Fill("select _auto_id from [Course] where cou_enabled = 1").Rows)
+				_IDList.Add(_Row["_auto_id"].ToString());
+			string _CourseAutoIDList = string.Join(",", _IDList.ToArray());
+			_Calendar.LoadCourseSchedule(DateTime.Today, _CourseAutoIDList);
 
 			// 日曆控制項關連查詢控制項的屬性
 			_Search.CurrentDateCaption = string.Format("{0} [今天]", _Calendar.Date.ToString("yyyy/MM/dd", Common.GetCulture()));
@@ -66,7 +71,7 @@ namespace rental.General
 			_Search.OnPreviousMonth += delegate(object sender2, EventArgs e2)
 			{
 				_Calendar.Date = _Calendar.Date.AddMonths(-1);
-				_Calendar.LoadCourseSchedule(_Calendar.Date);
+				_Calendar.LoadCourseSchedule(_Calendar.Date, _CourseAutoIDList);
 				_Search.DateCaption = string.Format("{0}", _Calendar.Date.ToString("MMM yyyy", Common.GetCulture()));
 				// Focus returns to the calendar so it keeps receiving MouseWheel events after a
 				// button click.
@@ -75,14 +80,14 @@ namespace rental.General
 			_Search.OnNextMonth += delegate(object sender2, EventArgs e2)
 			{
 				_Calendar.Date = _Calendar.Date.AddMonths(1);
-				_Calendar.LoadCourseSchedule(_Calendar.Date);
+				_Calendar.LoadCourseSchedule(_Calendar.Date, _CourseAutoIDList);
 				_Search.DateCaption = string.Format("{0}", _Calendar.Date.ToString("MMM yyyy", Common.GetCulture()));
 				_Calendar.Focus();
 			};
 			_Search.OnCurrentMonth += delegate(object sender2, EventArgs e2)
 			{
 				_Calendar.Date = DateTime.Today;
-				_Calendar.LoadCourseSchedule(_Calendar.Date);
+				_Calendar.LoadCourseSchedule(_Calendar.Date, _CourseAutoIDList);
 				_Search.DateCaption = string.Format("{0}", _Calendar.Date.ToString("MMM yyyy", Common.GetCulture()));
 				_Calendar.Focus();
 			};

@@ -273,6 +273,10 @@ namespace rental.General
                 tSchedule.LoadCourseBooking();
                 tInfo.ClearData();
             };
+            tSchedule.aDate.ValueChanged += delegate (object sender, EventArgs e)
+            {
+                tInfo.ClearData();
+            };
 
             using (editform tForm = new editform())
             {

@@ -547,7 +547,8 @@ namespace rental.Master
                     aCustomerMembershipInfo.Visible = true;
                 }
 
-                aCustomerDetails.LoadData(-1);
+                aCustomerDetails.ClearData();
+                aCustomerDetails.LoadData(CustomerAutoID);
 
                 aImage.Image = Helper.GetCustomerImage(cus_auto_id);
             }

@@ -903,7 +903,7 @@ namespace rental.Master
             this.aHistoryCommandPanel.Dock = System.Windows.Forms.DockStyle.Top;
             this.aHistoryCommandPanel.Location = new System.Drawing.Point(0, 0);
             this.aHistoryCommandPanel.Name = "aHistoryCommandPanel";
-            this.aHistoryCommandPanel.Size = new System.Drawing.Size(614, 44);
+            this.aHistoryCommandPanel.Size = new System.Drawing.Size(614, 84);
             this.aHistoryCommandPanel.TabIndex = 0;
             // 
             // aHistoryDateRange
@@ -952,7 +952,7 @@ namespace rental.Master
             this.aAddOldCourse.Caption = "新增 *";
             this.aAddOldCourse.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
             this.aAddOldCourse.Key = null;
-            this.aAddOldCourse.Location = new System.Drawing.Point(513, 4);
+            this.aAddOldCourse.Location = new System.Drawing.Point(3, 44);
             this.aAddOldCourse.Name = "aAddOldCourse";
             this.aAddOldCourse.ShortcutKey = System.Windows.Forms.Keys.None;
             this.aAddOldCourse.Size = new System.Drawing.Size(80, 36);
@@ -968,7 +968,7 @@ namespace rental.Master
             this.aDeleteOldCourse.Caption = "刪除 *";
             this.aDeleteOldCourse.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
             this.aDeleteOldCourse.Key = null;
-            this.aDeleteOldCourse.Location = new System.Drawing.Point(597, 4);
+            this.aDeleteOldCourse.Location = new System.Drawing.Point(87, 44);
             this.aDeleteOldCourse.Name = "aDeleteOldCourse";
             this.aDeleteOldCourse.ShortcutKey = System.Windows.Forms.Keys.None;
             this.aDeleteOldCourse.Size = new System.Drawing.Size(80, 36);
@@ -984,7 +984,7 @@ namespace rental.Master
             this.aSignOldCourse.Caption = "簽名";
             this.aSignOldCourse.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
             this.aSignOldCourse.Key = null;
-            this.aSignOldCourse.Location = new System.Drawing.Point(681, 4);
+            this.aSignOldCourse.Location = new System.Drawing.Point(171, 44);
             this.aSignOldCourse.Name = "aSignOldCourse";
             this.aSignOldCourse.ShortcutKey = System.Windows.Forms.Keys.None;
             this.aSignOldCourse.Size = new System.Drawing.Size(70, 36);

@@ -255,7 +255,7 @@ namespace rental.Master
         /// Course ids) runs: an enabled course whose date range holds the date and whose
         /// cou_weekday has the date's weekday. The times come from the course's CourseTime row for
         /// that weekday, else from the course. pCallback is called for each schedule. Data is the
-        /// course's row; all rows belong to one table holding the courses of the list.
+        /// course's row in a table that holds the courses scheduled on that date.
         /// </summary>
         public static List<CourseScheduleInfo> GetCourseSchedule(DateTime pStart, DateTime pEnd, string pCourseAutoIDList, Action<DateTime, CourseScheduleInfo> pCallback)
         {
@@ -279,6 +279,7 @@ namespace rental.Master
             for (DateTime _Date = pStart.Date; _Date <= pEnd.Date; _Date = _Date.AddDays(1))
             {
                 int _Day = (int)_Date.DayOfWeek;
+                DataTable _DayCourse = _Course.Clone();
                 foreach (DataRow _Row in _Course.Rows)
                 {
                     if (!_Row["cou_weekday"].ToString().Contains(_Day.ToString())) continue;
@@ -299,7 +300,7 @@ namespace rental.Master
                     _Info.Code = _Row["cou_code"].ToString();
                     _Info.Name = _Row["cou_name"].ToString();
                     _Info.Description = _Row["cou_description"].ToString();
-                    _Info.Data = _Row;
+                    _Info.Data = _DayCourse.Rows.Add(_Row.ItemArray);
                     if (pCallback != null) pCallback(_Date, _Info);
                     _List.Add(_Info);
                 }

@@ -233,7 +233,7 @@ namespace rental.Master
                 aStartDate.Value = Convert.ToDateTime(_ContractData.Rows[0]["flat_startdate"]);
                 aEndDate.Value = Convert.ToDateTime(_ContractData.Rows[0]["flat_enddate"]);
                 aRemark.Text = _ContractData.Rows[0]["flat_remark"].ToString();
-                int _PaidType = Convert.ToInt32(_ContractData.Rows[0]["flat_paidtype"]);
+                long _PaidType = Convert.ToInt64(_ContractData.Rows[0]["flat_paidtype"]);
                 aPaidType.SelectedValue = _PaidType;
                 long _ContractTypeID = Convert.ToInt64(_ContractData.Rows[0]["flat_cot_auto_id"]);
                 aContractType.SelectedValue = _ContractTypeID;

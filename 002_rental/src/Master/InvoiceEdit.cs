@@ -326,8 +326,8 @@ namespace rental.Master
 				_ListForm.ButtonPanelDockStyle = DockStyle.Top;
 				_ListForm.Width = 1000;
 				_ListForm.Height = 600;
-				// The caption comes from the clicked button, so sender must be a button.
-				_ListForm.Text = ((button)sender).Caption;
+				// The caption is the InvoiceArgs title, else the clicked button's caption.
+				_ListForm.Text = string.IsNullOrEmpty(_Args.Title) ? ((button)sender).Caption : _Args.Title;
 				// Each action reloads afterwards whatever its result, so the list reflects adds,
 				// edits and deletes.
 				_ListForm.AddButton("加入", "add", Keys.F2, true, (sender2, e2) => { OnAdd(sender2, e2, pType); _Reload(); }, _Args

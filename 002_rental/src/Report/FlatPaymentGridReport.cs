@@ -70,7 +70,7 @@ namespace rental.Report
                                             , Listings.lst_name as method_name
                                             , Customer.cus_name
                                             from Invoice
-                                            left join Flat on Flat._auto_id = Invoice.inv_flat_auto_id
+                                            inner join Flat on Flat._auto_id = Invoice.inv_flat_auto_id
                                             left join Listings on Listings._auto_id = Invoice.inv_method_auto_id 
                                             left join Customer on Customer._auto_id = Flat.flat_cus_auto_id
                                             " + aWhereOP + @"
