@@ -151,6 +151,39 @@ namespace rental.Tests
         }
 
         /// <summary>
+        /// A cost added with the 維修費用 tab's 加入 button (account 雜費, listed in the
+        /// "maintenance" setting) shows again when the flat is reopened; 刪除 and save remove it.
+        /// </summary>
+        [Fact]
+        public void Flat_CostAddedWithTheButton_ShowsAgain_DeletedWithTheButton()
+        {
+            Start();
+            SeedContract();
+            Screen.Sql("update Flat set flat_blg_auto_id = 1, flat_lst_auto_id = 3");
+            Screen.Sql("insert into Settings (SET_Key, SET_Value) values ('maintenance', '2')");
+            Func<Form, CostGridControl> _Costs = f => Ui.Field<CostGridControl>(Screen.All<FlatEdit>(f).First(), "aCost");
+            OpenFlats(_List =>
+            {
+                Screen.Press(_List, "更改", _Form =>
+                {
+                    Ui.Call(_Costs(_Form), "aAdd_Click", null, EventArgs.Empty);
+                    DataRowView _Cost = _Costs(_Form).GetDataSource()[0];
+                    _Cost["exp_acc_auto_id"] = 2L; _Cost["exp_amount"] = 350m; _Cost["exp_description"] = "換水喉";
+                    Screen.Press(_Form, "儲存");
+                });
+                Screen.Press(_List, "更改", _Form =>
+                {
+                    Assert.Equal("換水喉", _Costs(_Form).GetDataSource().Cast<DataRowView>().Single()["exp_description"]);
+                    DataGridView _Grid = Ui.Field<DataGridView>(_Costs(_Form), "aGrid");
+                    _Grid.CurrentCell = _Grid.Rows[0].Cells[1];
+                    Ui.Call(_Costs(_Form), "aDelete_Click", null, EventArgs.Empty);
+                    Screen.Press(_Form, "儲存");
+                });
+            });
+            Assert.Equal(0, Screen.Count("select count(*) from FlatExpense"));
+        }
+
+        /// <summary>
         /// The car-space kind of the same screen (no menu button opens it; the caption is only
         /// the window title).
         /// </summary>

@@ -34,6 +34,10 @@ namespace rental.Master
             this.aAccount = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.aAmount = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.aRemark = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.aAccountBox = new System.Windows.Forms.ComboBox();
+            this.aButtonPanel = new System.Windows.Forms.Panel();
+            this.aAdd = new System.Windows.Forms.Button();
+            this.aDelete = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.aGrid)).BeginInit();
             this.SuspendLayout();
             // 
@@ -59,7 +63,10 @@ namespace rental.Master
             this.aGrid.TabIndex = 0;
             this.aGrid.Dock = System.Windows.Forms.DockStyle.Fill;
             this.aGrid.RowTemplate.Height = 24;
-            this.aGrid.ReadOnly = true;
+            this.aGrid.Controls.Add(this.aAccountBox);
+            this.aGrid.CellEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.aGrid_CellEnter);
+            this.aGrid.CellBeginEdit += new System.Windows.Forms.DataGridViewCellCancelEventHandler(this.aGrid_CellBeginEdit);
+            this.aGrid.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.aGrid_DataError);
             // 
             // aHistory
             // 
@@ -67,6 +74,7 @@ namespace rental.Master
             this.aHistory.HeaderText = " ";
             this.aHistory.Name = "aHistory";
             this.aHistory.DataPropertyName = "is_history_result";
+            this.aHistory.ReadOnly = true;
             // 
             // aDate
             // 
@@ -81,6 +89,7 @@ namespace rental.Master
             this.aCode.HeaderText = "物業號";
             this.aCode.Name = "aCode";
             this.aCode.DataPropertyName = "flat_code";
+            this.aCode.ReadOnly = true;
             // 
             // aAccount
             // 
@@ -88,6 +97,17 @@ namespace rental.Master
             this.aAccount.HeaderText = "項目";
             this.aAccount.Name = "aAccount";
             this.aAccount.DataPropertyName = "acc_name";
+            this.aAccount.ReadOnly = true;
+            // 
+            // aAccountBox
+            // 
+            this.aAccountBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.aAccountBox.Name = "aAccountBox";
+            this.aAccountBox.Visible = false;
+            this.aAccountBox.SelectedIndexChanged += new System.EventHandler(this.aAccountBox_SelectedIndexChanged);
+            this.aAccountBox.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.aAccountBox_PreviewKeyDown);
+            this.aAccountBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.aAccountBox_KeyDown);
+            this.aAccountBox.Leave += new System.EventHandler(this.aAccountBox_Leave);
             // 
             // aAmount
             // 
@@ -103,9 +123,34 @@ namespace rental.Master
             this.aRemark.Name = "aRemark";
             this.aRemark.DataPropertyName = "exp_description";
             // 
+            // aButtonPanel
+            // 
+            this.aButtonPanel.Controls.Add(this.aAdd);
+            this.aButtonPanel.Controls.Add(this.aDelete);
+            this.aButtonPanel.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.aButtonPanel.Name = "aButtonPanel";
+            this.aButtonPanel.Size = new System.Drawing.Size(700, 40);
+            // 
+            // aAdd
+            // 
+            this.aAdd.Location = new System.Drawing.Point(3, 3);
+            this.aAdd.Name = "aAdd";
+            this.aAdd.Size = new System.Drawing.Size(90, 34);
+            this.aAdd.Text = "加入";
+            this.aAdd.Click += new System.EventHandler(this.aAdd_Click);
+            // 
+            // aDelete
+            // 
+            this.aDelete.Location = new System.Drawing.Point(99, 3);
+            this.aDelete.Name = "aDelete";
+            this.aDelete.Size = new System.Drawing.Size(90, 34);
+            this.aDelete.Text = "刪除";
+            this.aDelete.Click += new System.EventHandler(this.aDelete_Click);
+            // 
             // CostGridControl
             // 
             this.Controls.Add(this.aGrid);
+            this.Controls.Add(this.aButtonPanel);
             this.AutoScaleDimensions = new System.Drawing.SizeF(10F, 20F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Font = new System.Drawing.Font("Microsoft JhengHei UI", 12F);
@@ -126,5 +171,9 @@ namespace rental.Master
         private System.Windows.Forms.DataGridViewTextBoxColumn aAccount;
         private System.Windows.Forms.DataGridViewTextBoxColumn aAmount;
         private System.Windows.Forms.DataGridViewTextBoxColumn aRemark;
+        private System.Windows.Forms.ComboBox aAccountBox;
+        private System.Windows.Forms.Panel aButtonPanel;
+        private System.Windows.Forms.Button aAdd;
+        private System.Windows.Forms.Button aDelete;
     }
 }

@@ -575,10 +575,10 @@ namespace rental.Master
                 }
             }
 
-            // Cost rows are limited to exp_type 1. Both conditions get the same filter so the
-            // current and history rows stay alike.
-            cond1 += string.Format(" and exp_type = {0}", 1);
-            cond2 += string.Format(" and exp_type = {0}", 1);
+            // Cost rows are limited to the maintenance type SaveCost writes. Both conditions get the
+            // same filter so the current and history rows stay alike.
+            cond1 += string.Format(" and exp_type = {0}", (int)ExpenseType.Maintenance);
+            cond2 += string.Format(" and exp_type = {0}", (int)ExpenseType.Maintenance);
 
             // The "maintenance" setting holds a comma-separated list of account ids. Each part is
             // trimmed and kept only if it parses as a long, so "12, x ,7" becomes "12,7". Anything
