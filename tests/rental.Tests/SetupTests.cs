@@ -226,6 +226,30 @@ namespace rental.Tests
             Assert.True(Common.CheckUserKey("report-payment"));
         }
 
+        /// <summary>
+        /// Every key the menus and screens check has a node in 員工管理's tree, so it can be granted.
+        /// </summary>
+        [Fact]
+        public void StaffRights_EveryKeyTheScreensCheckIsInTheTree()
+        {
+            RentalSideTests.Start();
+            RentalSideTests.SeedContract();
+            Common.CheckedKeyList.Clear();
+            RentalSideTests.OpenFlats(_List => Screen.Press(_List, "更改"));
+            MainMenu _Menu = new MainMenu();
+            _Menu.Show();
+            foreach (String _Caption in new[] { "合約管理", "支付項目", "事件資料", "總賬日記賬", "銀行/現金資料", "報表" })
+                Ui.Run(() => Button(_Menu, _Caption).PerformClick(), DialogResult.Cancel);
+            Ui.Run(() => _Menu.Close());
+            foreach (String _Caption in new[] { "會籍資料", "課堂類別資料", "員工管理" })
+                Setup(_Caption, null, DialogResult.Cancel);
+            Ui.Run(() => TemplateListControl.OnShowListing(1, new Dictionary<String, String>()), DialogResult.Cancel);
+            UserSecurity _Security = new UserSecurity();
+            _Security.InitSecurity();
+            Assert.Contains("flat-group-1-pay", Common.CheckedKeyList.Keys);
+            Assert.Empty(Common.CheckedKeyList.Keys.Except(Ui.Field<Dictionary<String, TreeNode>>(_Security, "_NodeList").Keys));
+        }
+
         [Fact]
         public void ManualBackup_OnlyAfterConfirming()
         {

@@ -206,8 +206,8 @@ namespace rental.Master
                     // last one from the loop.
                     long _AutoID = Convert.ToInt64(row["_auto_id"]);
                     string caption = string.Format("{0}記錄", row["grp_name"].ToString().Replace("項目", ""));
-                    // Permission key per group, e.g. group 3 checks "group-3-pay".
-                    string key = "group-" + _AutoID.ToString() + "-pay";
+                    // Permission key per group, e.g. group 3 of a flat checks "flat-group-3-pay".
+                    string key = pType.ToString().ToLower() + "-group-" + _AutoID.ToString() + "-pay";
                     // Cars only get the button for account group 2; every other group is skipped
                     // for them.
                     if (pType == EventType.Car && _AutoID != 2) continue;

@@ -114,6 +114,31 @@ namespace rental.Master
 
             GenerateAccountKey("cust-event", aCustomerEventNode);
 
+            TreeNode aFlat = AddNode("物業資料", "flat");
+            GenerateAccountKey("flat", aFlat);
+            AddNode("列印收據", "flat-print-re", aFlat);
+            AddNode("列印 Debit Note", "flat-print-dn", aFlat);
+            AddNode("按揭資料", "flat-mortgage", aFlat);
+            AddNode("停租", "flat-stop", aFlat);
+            GenerateGroupKey(EventType.Flat, aFlat);
+
+            TreeNode aContract = AddNode("合約管理", "contract");
+            AddNode("修改", "contract-edit", aContract);
+            AddNode("列印借用書", "contract-print", aContract);
+            AddNode("停租", "contract-stop", aContract);
+            AddNode("取消租約", "contract-cancel", aContract);
+
+            TreeNode aEvent = AddNode("事件資料", "flat-event");
+            GenerateEventKey(EventType.Flat, aEvent);
+
+            TreeNode aGL = AddNode("總賬日記賬", "acc-gl");
+            GenerateAccountKey("acc-gl", aGL);
+
+            TreeNode aBank = AddNode("銀行/現金資料", "acc-bank");
+            GenerateAccountKey("acc-bank", aBank);
+
+            TreeNode aTemplate = AddNode("文字樣板", "template");
+            GenerateAccountKey("template", aTemplate);
 
             TreeNode aCustomerExpEvent = AddNode("會員上堂記錄", "report-checkinout");
             GenerateAccountKey("report-checkinout", aCustomerExpEvent);
@@ -129,11 +154,14 @@ namespace rental.Master
 
 
             TreeNode aSetup = AddNode("系統設定", "setup");
-            AddNode("會籍資料", "setup-membership", aSetup);
-            AddNode("課堂類別資料", "setup-course-type", aSetup);
+            TreeNode aMembership = AddNode("會籍資料", "setup-membership", aSetup);
+            GenerateAccountKey("membership", aMembership);
+            TreeNode aCourseType = AddNode("課堂類別資料", "setup-course-type", aSetup);
+            GenerateAccountKey("course-type", aCourseType);
             AddNode("其他設定", "setup-other", aSetup);
             AddNode("選擇設定", "setup-choose", aSetup);
-            AddNode("員工管理", "setup-user", aSetup);
+            TreeNode aUser = AddNode("員工管理", "setup-user", aSetup);
+            GenerateAccountKey("user", aUser);
         }
 
         public void LoadList(long pUserAutoID)
