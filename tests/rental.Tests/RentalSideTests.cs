@@ -443,6 +443,53 @@ namespace rental.Tests
             });
         }
 
+        /// <summary>
+        /// 繳款 of a unit: its invoice offers the unpaid rent and charges of the unit; the ticked
+        /// ones are linked to it and leave 總欠款報表, the edited invoice shows them ticked, and
+        /// deleting it makes them unpaid again.
+        /// </summary>
+        [Fact]
+        public void Invoice_PaysContractRentAndCharge_OutstandingDropsThem_DeleteReleases()
+        {
+            Start();
+            SeedContract();
+            DateTime _Start = new DateTime(2027, 1, 1);
+            FloorPlanContractEdit.SaveFloorPlanExpense(1, 1, _Start, _Start.AddMonths(3).AddDays(-1), 1000m, "", PaidType.Monthly);
+            Screen.Sql("insert into FlatExpense (exp_flat_auto_id, exp_acc_auto_id, exp_grp_auto_id, exp_date, exp_amount) values (1, 2, 2, '2027-01-05', 300), (1, 1, 1, '2027-01-05', 50)");
+            Screen.Open(() => InvoiceEdit.ShowEditForm(null, 2, 1, EventType.Flat), _Form =>
+            {
+                InvoiceEdit _Edit = Screen.All<InvoiceEdit>(_Form).First();
+                Ui.Field<TextBox>(_Edit, "aCustomerCode").Text = "T01";
+                Ui.Call(_Edit, "aFindCustomer_Click", null, EventArgs.Empty);
+                // The group's charge of 300, then the three months' rent; the group-1 charge is not offered.
+                ExpenseGridControl _Lines = Ui.Field<ExpenseGridControl>(_Edit, "aExpense");
+                Assert.Equal(new[] { 300m, 1000m, 1000m, 1000m }, _Edit.GetDataSource().Rows.Cast<DataRow>().Select(r => Convert.ToDecimal(r["exp_amount"])));
+                _Lines.MainGridView.FocusedRowHandle = 0;
+                Ui.Call(_Lines, "CheckItem");
+                _Lines.MainGridView.FocusedRowHandle = 1;
+                Ui.Call(_Lines, "CheckItem");
+                Screen.Press(_Form, "儲存");
+            });
+            Assert.Equal(1, Screen.Count("select count(*) from Invoice where inv_flat_auto_id = 1 and inv_grp_auto_id = 2 and inv_payamount = 1300"));
+            Assert.Equal(1, Screen.Count("select count(*) from FlatExpense where exp_inv_auto_id = 1 and exp_amount = 300"));
+            Assert.Equal(1, Screen.Count("select count(*) from FloorPlanExpense where flx_inv_auto_id = 1 and flx_datetime < '2027-02-01'"));
+            Report.FlatOutstandingGridReport _Report = new Report.FlatOutstandingGridReport();
+            _Report.LoadData("總欠款報表");
+            Assert.Equal(2000m + 50m, Convert.ToDecimal(_Report.MainDataView[0]["grand_total"]));
+            // The next invoice of the tenant carries no open balance: 1300 charged, 1300 paid.
+            Assert.Equal(0m, new InvoiceEdit { GroupAutoID = 2, CustomerAutoID = 1 }.GetLastBalance());
+
+            int _Ticked = -1;
+            Screen.Open(() => InvoiceEdit.OnShowListing(Screen.Menu("繳款記錄"), Args(new InvoiceEdit.InvoiceArgs("", 2, -1, true, ExpenseType.Normal)), EventType.Flat), _List =>
+            {
+                Screen.Press(_List, "更改", _Form => _Ticked = Screen.All<InvoiceEdit>(_Form).First().GetDataSource().Rows.Cast<DataRow>().Count(r => (bool)r["is_checked"]));
+                Screen.Press(_List, "刪除", null, DialogResult.Yes);
+            });
+            Assert.Equal(2, _Ticked);
+            Assert.Equal(0, Screen.Count("select count(*) from Invoice"));
+            Assert.Equal(0, Screen.Count("select count(*) from FlatExpense where exp_inv_auto_id <> -1") + Screen.Count("select count(*) from FloorPlanExpense where flx_inv_auto_id <> -1"));
+        }
+
         [Fact]
         public void ReportMenu_FlatAndAccountReportsOpen()
         {

@@ -112,6 +112,8 @@ namespace rental.Master
             Course = 2,
             Locker = 3,
             Product = 4,
+            Flat = 5,
+            FloorPlan = 6,
         }
 
         /// <summary>
@@ -326,7 +328,7 @@ namespace rental.Master
             }
         }
 
-        public void LoadData(long pCustomerAutoID, long pInvoiceAutoID)
+        public void LoadData(long pCustomerAutoID, long pInvoiceAutoID, long pFlatAutoID, long pGroupAutoID)
         {
             RemovedDataTable.Rows.Clear(); 
 
@@ -554,6 +556,32 @@ where cpro_cus_auto_id = {1} and (cpro_inv_auto_id = -1 or cpro_inv_auto_id = {0
                 drNew["coupon_count"] = drProduct["cpro_coupon_count"];
                 drNew["coupon_lastday"] = drProduct["cpro_coupon_lastday"];
                 mTemp.Rows.Add(drNew);
+            }
+            // 租金及應收款項: the flat's charges of the invoice's group and its contract rent and
+            // deposit, copied column by column under the FlatExpense names.
+            if (pFlatAutoID > 0)
+            {
+                DataTable dtFlat = DB.ParamQuery.Fill(
+@"select FlatExpense.*, (exp_amount - exp_deduct) as balance, Account.acc_code, Account.acc_name, exp_acc_auto_id as ref_auto_id, 5 as expense_type
+from FlatExpense
+left join Account on Account._auto_id = FlatExpense.exp_acc_auto_id
+where exp_flat_auto_id = @0 and exp_grp_auto_id = @1 and (exp_inv_auto_id <= 0 or exp_inv_auto_id = @2) order by exp_date", pFlatAutoID, pGroupAutoID, pInvoiceAutoID);
+                DataTable dtFloorPlan = DB.ParamQuery.Fill(
+@"select _auto_id, flx_flat_auto_id as exp_flat_auto_id, flx_flr_auto_id as exp_flr_auto_id, flx_inv_auto_id as exp_inv_auto_id
+, flx_datetime as exp_date, flx_enddatetime as enddate, flx_price as exp_amount, flx_price as balance, 0 as exp_deduct, 0 as exp_cost, flx_remark as exp_remark
+, case when flx_type = 2 then '[按金]' else '[租金]' end as acc_name, flx_type as ref_auto_id, 6 as expense_type
+from FloorPlanExpense
+where flx_flat_auto_id = @0 and (flx_inv_auto_id <= 0 or flx_inv_auto_id = @1) order by flx_datetime", pFlatAutoID, pInvoiceAutoID);
+                foreach (DataTable dtCharge in new DataTable[] { dtFlat, dtFloorPlan })
+                {
+                    foreach (DataRow drCharge in dtCharge.Rows)
+                    {
+                        DataRow drNew = mTemp.NewRow();
+                        foreach (DataColumn dcCharge in dtCharge.Columns)
+                            drNew[dcCharge.ColumnName] = drCharge[dcCharge];
+                        mTemp.Rows.Add(drNew);
+                    }
+                }
             }
 
 

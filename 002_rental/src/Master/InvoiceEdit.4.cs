@@ -378,6 +378,9 @@ namespace rental.Master
                             Common.DBController.ExecuteQuery(string.Format("delete from [CustomerProduct] where cpro_inv_auto_id = {0}", _InvoiceAutoID));
                             Common.DBController.ExecuteQuery(string.Format("delete from [InvoiceCommission] where inc_inv_auto_id = {0}", _InvoiceAutoID));
                             Common.DBController.ExecuteQuery(string.Format("delete from [InvoicePayment] where inp_inv_auto_id = {0}", _InvoiceAutoID));
+                            // The flat's charges it paid are not deleted but become unpaid again.
+                            DB.ParamQuery.Execute("update [FlatExpense] set exp_inv_auto_id = -1 where exp_inv_auto_id = @0", _InvoiceAutoID);
+                            DB.ParamQuery.Execute("update [FloorPlanExpense] set flx_inv_auto_id = -1 where flx_inv_auto_id = @0", _InvoiceAutoID);
                         }
                     }
                 }

@@ -157,7 +157,7 @@ namespace rental.Master
         }
         /// <summary>
         /// Sums what the customer still owes on enabled invoices whose code sorts before this one.
-        /// That is course, membership, locker and product charges minus the amount paid, so a
+        /// That is course, membership, locker, product and flat charges minus the amount paid, so a
         /// positive result means money owed. For a new invoice the comparison uses the code from
         /// Common.GetInvoiceCode. Codes are compared as strings, so "earlier" depends on codes
         /// sorting in text order.
@@ -173,6 +173,8 @@ namespace rental.Master
                                             , isnull((select sum(cme_price) as expense from CustomerMembership where CustomerMembership.cme_inv_auto_id=Invoice._auto_id),0) as expense_2
                                             , isnull((select sum(clock_price) as expense from CustomerLocker where CustomerLocker.clock_inv_auto_id=Invoice._auto_id),0) as expense_3
                                             , isnull((select sum(cpro_price * cpro_qty) as expense from CustomerProduct where CustomerProduct.cpro_inv_auto_id=Invoice._auto_id),0) as expense_4
+                                            , isnull((select sum(exp_amount - exp_deduct) as expense from FlatExpense where FlatExpense.exp_inv_auto_id=Invoice._auto_id),0) as expense_5
+                                            , isnull((select sum(flx_price) as expense from FloorPlanExpense where FloorPlanExpense.flx_inv_auto_id=Invoice._auto_id),0) as expense_6
                                             from [Invoice] 
                                             where inv_enabled=1
                                             and inv_cus_auto_id = {1}
@@ -185,6 +187,8 @@ namespace rental.Master
                                 + Convert.ToDecimal(fRow["expense_2"])
                                 + Convert.ToDecimal(fRow["expense_3"])
                                 + Convert.ToDecimal(fRow["expense_4"])
+                                + Convert.ToDecimal(fRow["expense_5"])
+                                + Convert.ToDecimal(fRow["expense_6"])
                                 - Convert.ToDecimal(fRow["inv_payamount"]);
             }
             return lBalance;
@@ -222,7 +226,7 @@ namespace rental.Master
 
         public void LoadExpense()
         {
-            this.aExpense.LoadData(this.CustomerAutoID, -99);
+            this.aExpense.LoadData(this.CustomerAutoID, -99, this.FlatAutoID, this.GroupAutoID);
         }
 
         public DataRow GetNewRow()

@@ -125,7 +125,7 @@ namespace rental.Master
                 // charges, an existing one also its own lines.
                 RefreshOpenBalance();
                 if (CurrentDataRow == null) LoadExpense();
-                else aExpense.LoadData(CustomerAutoID, Convert.ToInt64(CurrentDataRow["_auto_id"]));
+                else aExpense.LoadData(CustomerAutoID, Convert.ToInt64(CurrentDataRow["_auto_id"]), FlatAutoID, GroupAutoID);
             }
         }
 
@@ -143,8 +143,11 @@ namespace rental.Master
             aBankPrefix.Text = pDataRow["inv_bankcode"].ToString();
             aBankCode.Text = pDataRow["inv_backnumber"].ToString();
             aRemark.Text = pDataRow["inv_remark"].ToString();
+            // A saved invoice keeps its own flat and group, whichever list it is opened from.
+            FlatAutoID = Convert.ToInt64(memdb.main.GetValue(pDataRow, "inv_flat_auto_id", -1L));
+            GroupAutoID = Convert.ToInt64(memdb.main.GetValue(pDataRow, "inv_grp_auto_id", -1L));
             SetCustomer(Convert.ToInt64(memdb.main.GetValue(pDataRow, "inv_cus_auto_id", -1L)));
-            aExpense.LoadData(CustomerAutoID, _AutoID);
+            aExpense.LoadData(CustomerAutoID, _AutoID, FlatAutoID, GroupAutoID);
             LoadPayment(_AutoID);
             LoadCommission(_AutoID);
             RefreshOpenBalance();
@@ -165,7 +168,8 @@ namespace rental.Master
         /// <summary>
         /// Ticked lines belong to the invoice: new ones are written through the Helper.Add*
         /// methods, existing ones are linked to it. Unticked existing lines are released to no
-        /// invoice (-1), unticked new lines are not saved, and removed lines are deleted.
+        /// invoice (-1), unticked new lines are not saved, and removed lines are deleted; a
+        /// removed charge of the flat is released, not deleted.
         /// </summary>
         public void SaveExpense(long pInvoiceAutoID)
         {
@@ -231,6 +235,12 @@ namespace rental.Master
                         case ExpenseGridControl.ExpenseType.Product:
                             ParamQuery.Execute("update [CustomerProduct] set cpro_inv_auto_id = @1 where _auto_id = @0", _AutoID, _InvoiceAutoID);
                             break;
+                        case ExpenseGridControl.ExpenseType.Flat:
+                            ParamQuery.Execute("update [FlatExpense] set exp_inv_auto_id = @1 where _auto_id = @0", _AutoID, _InvoiceAutoID);
+                            break;
+                        case ExpenseGridControl.ExpenseType.FloorPlan:
+                            ParamQuery.Execute("update [FloorPlanExpense] set flx_inv_auto_id = @1 where _auto_id = @0", _AutoID, _InvoiceAutoID);
+                            break;
                     }
                 }
             }
@@ -256,6 +266,12 @@ namespace rental.Master
                     case ExpenseGridControl.ExpenseType.Product:
                         CourseBookingScheduleInfo.RemoveCustomerScheduleCoupon(_AutoID);
                         ParamQuery.Execute("delete from [CustomerProduct] where _auto_id = @0", _AutoID);
+                        break;
+                    case ExpenseGridControl.ExpenseType.Flat:
+                        ParamQuery.Execute("update [FlatExpense] set exp_inv_auto_id = -1 where _auto_id = @0", _AutoID);
+                        break;
+                    case ExpenseGridControl.ExpenseType.FloorPlan:
+                        ParamQuery.Execute("update [FloorPlanExpense] set flx_inv_auto_id = -1 where _auto_id = @0", _AutoID);
                         break;
                 }
             }
