@@ -513,6 +513,10 @@ namespace rental.Tests
             Assert.Equal(1, Screen.Count("select count(*) from Invoice where inv_flat_auto_id = 1 and inv_grp_auto_id = 2 and inv_payamount = 1300"));
             Assert.Equal(1, Screen.Count("select count(*) from FlatExpense where exp_inv_auto_id = 1 and exp_amount = 300"));
             Assert.Equal(1, Screen.Count("select count(*) from FloorPlanExpense where flx_inv_auto_id = 1 and flx_datetime < '2027-02-01'"));
+            // The receipt printed on saving lists the two charges it pays.
+            Report.Membership.InvoiceReport _Receipt = new Report.Membership.InvoiceReport();
+            Assert.True(_Receipt.LoadData(1));
+            Assert.Equal(new[] { 300m, 1000m }, _Receipt.GetDataTable().Rows.Cast<DataRow>().Select(r => Convert.ToDecimal(r["amount"])));
             Report.FlatOutstandingGridReport _Report = new Report.FlatOutstandingGridReport();
             _Report.LoadData("總欠款報表");
             Assert.Equal(2000m + 50m, Convert.ToDecimal(_Report.MainDataView[0]["grand_total"]));

@@ -6,9 +6,9 @@ using rental.Master.DB;
 namespace rental.Report.Membership
 {
     /// <summary>
-    /// The receipt of one membership invoice: its membership, course, locker and product lines,
-    /// headed by the company text (setting print_inv_comp), the invoice, member and payments, and
-    /// the footer text (print_inv_footer).
+    /// The receipt of one invoice: its membership, course, locker and product lines and the flat's
+    /// charges and rent it pays, headed by the company text (setting print_inv_comp), the invoice,
+    /// member and payments, and the footer text (print_inv_footer).
     /// </summary>
     public class InvoiceReport : StandardReport
     {
@@ -38,7 +38,13 @@ namespace rental.Report.Membership
                                         from [CustomerLocker] where clock_inv_auto_id = @0
                                     union all
                                     select cpro_remark, cpro_description, cpro_date, null, cpro_qty, cpro_price, cpro_qty * cpro_price
-                                        from [CustomerProduct] where cpro_inv_auto_id = @0", pInvoiceAutoID));
+                                        from [CustomerProduct] where cpro_inv_auto_id = @0
+                                    union all
+                                    select Account.acc_name, exp_remark, exp_date, null, 1, exp_amount - exp_deduct, exp_amount - exp_deduct
+                                        from [FlatExpense] left join [Account] on Account._auto_id = FlatExpense.exp_acc_auto_id where exp_inv_auto_id = @0
+                                    union all
+                                    select case when flx_type = 2 then '[按金]' else '[租金]' end, flx_remark, flx_datetime, flx_enddatetime, 1, flx_price, flx_price
+                                        from [FloorPlanExpense] where flx_inv_auto_id = @0", pInvoiceAutoID));
             StringBuilder _Text = new StringBuilder();
             _Text.AppendLine(Common.GetSetting("print_inv_comp", ""));
             _Text.AppendLine(string.Format("收據編號: {0}  繳款日期: {1}  員工: {2}", _Head["inv_code"], FormatDate(_Head["inv_paydate"]), _Head["usr_name"]));
