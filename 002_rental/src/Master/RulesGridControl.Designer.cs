@@ -37,7 +37,7 @@ namespace rental.Master
             this.aRepeat = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.aPause = new System.Windows.Forms.DataGridViewCheckBoxColumn();
             this.aTotalCount = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.aAccountBox = new System.Windows.Forms.ComboBox();
+            this.aAccountBox = new AccountCellBox();
             this.aButtonPanel = new System.Windows.Forms.Panel();
             this.aAdd = new System.Windows.Forms.Button();
             this.aDelete = new System.Windows.Forms.Button();
@@ -70,7 +70,6 @@ namespace rental.Master
             this.aGrid.Dock = System.Windows.Forms.DockStyle.Fill;
             this.aGrid.RowTemplate.Height = 24;
             this.aGrid.Controls.Add(this.aAccountBox);
-            this.aGrid.CellEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.aGrid_CellEnter);
             this.aGrid.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.aGrid_DataError);
             // 
             // aName
@@ -93,10 +92,6 @@ namespace rental.Master
             this.aAccountBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.aAccountBox.Name = "aAccountBox";
             this.aAccountBox.Visible = false;
-            this.aAccountBox.SelectedIndexChanged += new System.EventHandler(this.aAccountBox_SelectedIndexChanged);
-            this.aAccountBox.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.aAccountBox_PreviewKeyDown);
-            this.aAccountBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.aAccountBox_KeyDown);
-            this.aAccountBox.Leave += new System.EventHandler(this.aAccountBox_Leave);
             // 
             // aAmount
             // 
@@ -201,7 +196,7 @@ namespace rental.Master
         private System.Windows.Forms.DataGridViewTextBoxColumn aRepeat;
         private System.Windows.Forms.DataGridViewCheckBoxColumn aPause;
         private System.Windows.Forms.DataGridViewTextBoxColumn aTotalCount;
-        private System.Windows.Forms.ComboBox aAccountBox;
+        private AccountCellBox aAccountBox;
         private System.Windows.Forms.Panel aButtonPanel;
         private System.Windows.Forms.Button aAdd;
         private System.Windows.Forms.Button aDelete;

@@ -8,7 +8,7 @@ namespace rental.Master
     /// <summary>
     /// Editable grid of a flat's charge rules (FlatRules). Rows are added and deleted with the
     /// 加入/刪除 buttons; the ids of deleted saved rows collect in DeletedList until FlatEdit saves.
-    /// The account cell shows acc_name; the account is chosen in a plain ComboBox laid over it.
+    /// The account cell shows acc_name; the account is chosen in the AccountCellBox laid over it.
     /// </summary>
     public partial class RulesGridControl : UserControl
     {
@@ -21,9 +21,7 @@ namespace rental.Master
             aAmount.DefaultCellStyle.Format = Common.PriceFormat;
             aAmount.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
 
-            aAccountBox.DataSource = Common.DBController.Fill("select _auto_id, acc_name from [Account] order by acc_code");
-            aAccountBox.ValueMember = "_auto_id";
-            aAccountBox.DisplayMember = "acc_name";
+            aAccountBox.Attach(aGrid, aAccount, aAmount, "flr_acc_auto_id");
         }
 
         /// <summary>
@@ -65,53 +63,6 @@ namespace rental.Master
             aAccountBox.Visible = false;
             if (!_Row.Row.IsNull("_auto_id")) DeletedList.Add(Convert.ToInt64(_Row.Row["_auto_id"]));
             _Row.Row.Table.Rows.Remove(_Row.Row);
-        }
-
-        private void aGrid_CellEnter(object sender, DataGridViewCellEventArgs e)
-        {
-            if (e.ColumnIndex != aAccount.Index || e.RowIndex < 0) return;
-            DataRowView _Row = aGrid.Rows[e.RowIndex].DataBoundItem as DataRowView;
-            if (_Row == null) return;
-            aAccountBox.Tag = _Row;
-            aAccountBox.Bounds = aGrid.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false);
-            aAccountBox.SelectedValue = _Row["flr_acc_auto_id"];
-            aAccountBox.Visible = true;
-            BeginInvoke(new MethodInvoker(() => aAccountBox.Focus()));
-        }
-
-        /// <summary>
-        /// Only a choice the user makes in the shown box is written to the row.
-        /// </summary>
-        private void aAccountBox_SelectedIndexChanged(object sender, EventArgs e)
-        {
-            DataRowView _Row = aAccountBox.Tag as DataRowView;
-            if (!aAccountBox.Focused || _Row == null || aAccountBox.SelectedValue == null) return;
-            _Row["flr_acc_auto_id"] = aAccountBox.SelectedValue;
-            _Row["acc_name"] = aAccountBox.Text;
-            _Row.EndEdit();
-            aGrid.InvalidateColumn(aAccount.Index);
-        }
-
-        private void aAccountBox_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
-        {
-            if (e.KeyCode == Keys.Tab) e.IsInputKey = true;
-        }
-
-        /// <summary>
-        /// Tab or Enter goes on to the amount cell of the same row.
-        /// </summary>
-        private void aAccountBox_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode != Keys.Tab && e.KeyCode != Keys.Enter) return;
-            e.Handled = true;
-            aAccountBox.Visible = false;
-            aGrid.Focus();
-            if (aGrid.CurrentRow != null) aGrid.CurrentCell = aGrid.CurrentRow.Cells[aAmount.Index];
-        }
-
-        private void aAccountBox_Leave(object sender, EventArgs e)
-        {
-            aAccountBox.Visible = false;
         }
 
         /// <summary>
