@@ -547,7 +547,6 @@ namespace rental.Master
                     aCustomerMembershipInfo.Visible = true;
                 }
 
-                aCustomerDetails.ClearData();
                 aCustomerDetails.LoadData(CustomerAutoID);
 
                 aImage.Image = Helper.GetCustomerImage(cus_auto_id);
