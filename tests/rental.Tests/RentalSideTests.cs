@@ -151,8 +151,9 @@ namespace rental.Tests
         }
 
         /// <summary>
-        /// A cost added with the 維修費用 tab's 加入 button (account 雜費, listed in the
-        /// "maintenance" setting) shows again when the flat is reopened; 刪除 and save remove it.
+        /// A cost added with the 維修費用 tab's 加入 button (account 雜費, the only one listed in the
+        /// "maintenance" setting and so the only one its box offers, with none picked on the new row)
+        /// shows again when the flat is reopened; 刪除 and save remove it.
         /// </summary>
         [Fact]
         public void Flat_CostAddedWithTheButton_ShowsAgain_DeletedWithTheButton()
@@ -167,6 +168,11 @@ namespace rental.Tests
                 Screen.Press(_List, "更改", _Form =>
                 {
                     Ui.Call(_Costs(_Form), "aAdd_Click", null, EventArgs.Empty);
+                    DataGridView _Grid = Ui.Field<DataGridView>(_Costs(_Form), "aGrid");
+                    ComboBox _Box = Ui.Field<ComboBox>(_Costs(_Form), "aAccountBox");
+                    _Grid.CurrentCell = _Grid.Rows[0].Cells[3];
+                    Assert.Equal(new[] { "雜費" }, ((DataTable)_Box.DataSource).Rows.Cast<DataRow>().Select(r => (string)r["acc_name"]));
+                    Assert.Equal(-1, _Box.SelectedIndex);
                     DataRowView _Cost = _Costs(_Form).GetDataSource()[0];
                     _Cost["exp_acc_auto_id"] = 2L; _Cost["exp_amount"] = 350m; _Cost["exp_description"] = "換水喉";
                     Screen.Press(_Form, "儲存");

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 
@@ -19,16 +20,21 @@ namespace rental.Master
         private Func<DataRowView, bool> _CanEdit;
 
         /// <summary>
-        /// pCanEdit, when given, says which rows the box may open on.
+        /// pCanEdit, when given, says which rows the box may open on; pAccounts, when given, holds
+        /// the ids of the only accounts it offers.
         /// </summary>
-        public void Attach(DataGridView pGrid, DataGridViewColumn pAccount, DataGridViewColumn pAmount, string pIdField, Func<DataRowView, bool> pCanEdit = null)
+        public void Attach(DataGridView pGrid, DataGridViewColumn pAccount, DataGridViewColumn pAmount, string pIdField, Func<DataRowView, bool> pCanEdit = null, List<string> pAccounts = null)
         {
             _Grid = pGrid;
             _Account = pAccount;
             _Amount = pAmount;
             _IdField = pIdField;
             _CanEdit = pCanEdit;
-            DataSource = Common.DBController.Fill("select _auto_id, acc_name from [Account] order by acc_code");
+            DataTable _Accounts = Common.DBController.Fill("select _auto_id, acc_name from [Account] order by acc_code");
+            if (pAccounts != null)
+                foreach (DataRow _Account in _Accounts.Select())
+                    if (!pAccounts.Exists(_Id => _Id.Trim() == _Account["_auto_id"].ToString())) _Accounts.Rows.Remove(_Account);
+            DataSource = _Accounts;
             ValueMember = "_auto_id";
             DisplayMember = "acc_name";
             _Grid.CellEnter += Grid_CellEnter;
@@ -41,6 +47,7 @@ namespace rental.Master
             if (_Row == null || (_CanEdit != null && !_CanEdit(_Row))) return;
             Tag = _Row;
             Bounds = _Grid.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false);
+            SelectedIndex = -1;
             SelectedValue = _Row[_IdField];
             Visible = true;
             BeginInvoke(new MethodInvoker(() => Focus()));

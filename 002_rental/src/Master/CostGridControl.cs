@@ -9,8 +9,9 @@ namespace rental.Master
     /// <summary>
     /// Editable grid of a flat's maintenance costs (FlatExpense); rows are added and deleted with
     /// the 加入/刪除 buttons and the account is chosen in the AccountCellBox laid over its cell, as in
-    /// RulesGridControl. Rows marked "*" were booked on an earlier record of the same unit; SaveCost
-    /// never writes them, so they can be neither edited nor deleted here. DeletedList holds the ids
+    /// RulesGridControl; it offers only the accounts of the "maintenance" setting, the ones FlatEdit
+    /// lists. Rows marked "*" were booked on an earlier record of the same unit; SaveCost never
+    /// writes them, so they can be neither edited nor deleted here. DeletedList holds the ids
     /// FlatEdit.SaveCost deletes.
     /// </summary>
     public partial class CostGridControl : UserControl
@@ -25,7 +26,7 @@ namespace rental.Master
             aAmount.DefaultCellStyle.Format = Common.PriceFormat;
             aAmount.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
 
-            aAccountBox.Attach(aGrid, aAccount, aAmount, "exp_acc_auto_id", _Row => !IsHistory(_Row));
+            aAccountBox.Attach(aGrid, aAccount, aAmount, "exp_acc_auto_id", _Row => !IsHistory(_Row), DB.Helper.GetMaintenance());
         }
 
         /// <summary>
