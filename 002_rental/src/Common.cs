@@ -1707,10 +1707,11 @@ namespace rental
           if (tData != null)
           {
             // Image.FromStream needs its stream to stay open for the image's lifetime, so
-            // disposing it here can make later use of the image fail.
+            // the image is copied into a new bitmap before the stream is disposed.
             using (MemoryStream tStream = new MemoryStream(tData))
+            using (Image tLoaded = System.Drawing.Image.FromStream(tStream))
             {
-              tImage = System.Drawing.Image.FromStream(tStream);
+              tImage = new Bitmap(tLoaded);
               tStream.Close();
             }
           }
