@@ -383,6 +383,28 @@ namespace rental.FloorPlan
             DrawBox(this, Info.BaseColumnList, "", false, g, pArea, pOffset, pBackgroundImage, pPadding, pLayer);
         }
 
+        private sealed class BoxBinder : SerializationBinder
+        {
+            private static readonly Type[] AllowedTypes = new Type[]
+            {
+                typeof(DrawItemBox), typeof(BoxInfo), typeof(BoxInfoPrice), typeof(PointF), typeof(SizeF),
+                typeof(Color), typeof(Font), typeof(FontStyle), typeof(GraphicsUnit),
+                typeof(String), typeof(Boolean), typeof(Single), typeof(Int16), typeof(Int32), typeof(Int64)
+            };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                foreach (Type t in AllowedTypes)
+                {
+                    if (t.FullName == typeName)
+                    {
+                        return t;
+                    }
+                }
+                throw new SerializationException("Unexpected type in plan data: " + typeName);
+            }
+        }
+
         public static DrawItemBox Deserialize(byte[] pData)
         {
             DrawItemBox boxDrawing = null;
@@ -390,6 +412,7 @@ namespace rental.FloorPlan
             {
                 ms.Position = 0;
                 BinaryFormatter formatter = new BinaryFormatter();
+                formatter.Binder = new BoxBinder();
                 object boxDrwaingResult = formatter.Deserialize(ms);
                 boxDrawing = boxDrwaingResult as DrawItemBox;
             }
