@@ -60,6 +60,8 @@ namespace rental.General
             this.EventMoreList.Clear();
             if (this._Loading) return;
 
+            foreach (var _Item in this.EventCellList) _Item.Area = new RectangleF();
+
             this.OnBeforePaint.Invoke(this, new EventArgs());
 
             int _WeekCount = (Convert.ToInt32(this._LastWeekDate.Subtract(this._FirstWeekDate).TotalDays) + 1) / 7;
