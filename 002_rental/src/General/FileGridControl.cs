@@ -116,7 +116,7 @@ namespace rental.General
             if (!Directory.Exists(_FileName))
             {
                 FileInfo _FileInfo = new FileInfo(_FileName);
-                _FileInfo.Create();
+                _FileInfo.Create().Dispose();
             }
         }
 
