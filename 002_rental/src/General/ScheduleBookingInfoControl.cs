@@ -136,7 +136,7 @@ public class ScheduleBookingInfoControl : UserControl
       this.Date = pDate;
       this.StartTime = pStartTime;
       this.EndTime = pEndTime;
-      this.CoachAutoID = pCourseAutoID;
+      this.CoachAutoID = pCoachAutoID;
       this.ScheduleBookingAutoID = pScheduleBookingAutoID;
 
       string tSql = string.Format(@"select Course.*, CourseType.cot_name, CourseType.cot_calculate_type
