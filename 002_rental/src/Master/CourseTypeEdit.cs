@@ -55,7 +55,8 @@ namespace rental.Master
             {
                 aName.Text = pDataRow["cot_name"].ToString();
                 aRemark.Text = ((object)memdb.main.GetValue(pDataRow, "cot_remark", "")).ToString();
-                aType.SelectedValue = Convert.ToInt32(pDataRow["cot_calculate_type"]);
+                if (!pDataRow.IsNull("cot_calculate_type")) aType.SelectedValue = Convert.ToInt32(pDataRow["cot_calculate_type"]);
+                else aType.SelectedIndex = 0;
             }
             else
             {
