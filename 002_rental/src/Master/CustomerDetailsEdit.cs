@@ -201,7 +201,7 @@ namespace rental.Master
 		}
         public void LoadCustomerEvent()
         {
-            if (aEventGrid.DataSource != null) return;
+            if (EventGrid.DataSource != null) return;
             string _SQL = string.Format(@"select CustomerEvent.*
                                                 , EventType.lst_name as type_name
                                                 , StatusType.lst_name as status_name
@@ -215,9 +215,9 @@ namespace rental.Master
                                                 where CustomerEvent.cev_cus_auto_id = {0}
                                                 order by CustomerEvent.cev_datetime desc, Customer.cus_name", CustomerAutoID);
             DataTable _DT = Common.DBController.Fill(_SQL);
-            // The event grid is bound through a DataView and checked through aEventGrid, while the
-            // other tabs bind and check their own grid fields.
-            aEventGrid.DataSource = new DataView(_DT);
+            // The event grid is bound through a DataView, while the other tabs bind their tables
+            // directly.
+            EventGrid.DataSource = new DataView(_DT);
         }
         private void LoadLocker()
 		{
@@ -340,7 +340,7 @@ namespace rental.Master
 			CouponGrid.EndInit();
 
 			EventGrid = Common.GetNewGridControl(this.Font, aEventGrid);
-            EventGridView = aEventGrid.MainView as DevExpress.XtraGrid.Views.Grid.GridView;
+            EventGridView = EventGrid.MainView as DevExpress.XtraGrid.Views.Grid.GridView;
 
             EventGrid.Dock = DockStyle.Fill;
             EventGrid.BeginInit();
