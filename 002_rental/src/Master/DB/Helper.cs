@@ -750,9 +750,7 @@ namespace rental.Master.DB
                 if (_Weekday.Contains(Common.GetWeekdayCustomLetter()))
                 {
                     _sql += string.Format(@" and (
-                                                ('{0}' > csb_book_start and '{0}' < csb_book_end)
-                                               or 
-                                                ('{1}' > csb_book_start and '{1}' < csb_book_end)
+                                                ('{0}' < csb_book_end and '{1}' > csb_book_start)
                                                 )
                                             ", pStartDate.ToString("yyyy/MM/dd HH:mm"), pEndDate.ToString("yyyy/MM/dd HH:mm"));
 
@@ -1776,7 +1774,8 @@ namespace rental.Master.DB
                     Byte[] data = _Tab.Rows[0]["img_photo"] as Byte[];
                     if (data != null)
                     {
-                        using (System.IO.MemoryStream _Stream = new System.IO.MemoryStream(data))
+                        // The stream stays open because the image reads from it for as long as it lives.
+                        System.IO.MemoryStream _Stream = new System.IO.MemoryStream(data);
                         {
                             _Stream.Position = 0;
                             mResult = Image.FromStream(_Stream);
