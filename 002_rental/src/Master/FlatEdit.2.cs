@@ -29,9 +29,9 @@ namespace rental.Master
             {
                 aArea.SelectedValue = Convert.ToInt64(pDataRow["flat_blg_auto_id"]);
 
-                // The owner is optional. When it is null, the combo keeps whatever it showed
-                // before. The start and end dates below work the same way.
-                if (!pDataRow.IsNull("flat_own_auto_id")) aOwner.SelectedValue = Convert.ToInt64(pDataRow["flat_own_auto_id"]);
+                // The owner is optional. When it is null, the combo selection is cleared. The
+                // start and end dates below keep whatever they showed before when null.
+                if (!pDataRow.IsNull("flat_own_auto_id")) aOwner.SelectedValue = Convert.ToInt64(pDataRow["flat_own_auto_id"]); else aOwner.SelectedValue = -1;
 
                 aCode.Text = pDataRow["flat_code"].ToString();
                 aContract.Text = pDataRow["flat_contract"].ToString();
