@@ -521,7 +521,7 @@ namespace rental.Master
             aOwner.ValueMember = "_auto_id";
             aOwner.DisplayMember = "own_name";
 
-            aOwner2.DataSource = table;
+            aOwner2.DataSource = new DataView(table);
             aOwner2.ValueMember = "_auto_id";
             aOwner2.DisplayMember = "own_name";
         }
