@@ -1237,7 +1237,7 @@ namespace rental.Master
                 else if (_Search.Month == -1)
                 {
                     _Start = new DateTime(_Search.Year, 1, 1);
-                    _End = new DateTime(_Search.Year, 12, 31);
+                    _End = _Start.AddYears(1);
                 }
                 else
                 {
