@@ -419,11 +419,11 @@ namespace rental.Master
             SQLInfo.AddParameter("@1", System.Data.DbType.String, aCode.Text);
             SQLInfo.AddParameter("@2", System.Data.DbType.DateTime, aDate.Value);
             SQLInfo.AddParameter("@3", System.Data.DbType.String, aRemark.Text);
-            // Every save writes gl_kind 0, gl_posted 0 and gl_enabled 1, for new and existing
-            // entries alike.
-            SQLInfo.AddParameter("@4", System.Data.DbType.Int32, 0);
-            SQLInfo.AddParameter("@5", System.Data.DbType.Int32, 0);
-            SQLInfo.AddParameter("@6", System.Data.DbType.Int32, 1);
+            // New entries are written with gl_kind 0, gl_posted 0 and gl_enabled 1; existing
+            // entries keep their stored values.
+            SQLInfo.AddParameter("@4", System.Data.DbType.Int32, _AutoID == -1 ? 0 : Convert.ToInt32(memdb.main.GetValue(CurrentDataRow, "gl_kind", 0)));
+            SQLInfo.AddParameter("@5", System.Data.DbType.Int32, _AutoID == -1 ? 0 : Convert.ToInt32(memdb.main.GetValue(CurrentDataRow, "gl_posted", 0)));
+            SQLInfo.AddParameter("@6", System.Data.DbType.Int32, _AutoID == -1 ? 1 : Convert.ToInt32(memdb.main.GetValue(CurrentDataRow, "gl_enabled", 1)));
 
             // Falls back to -1 when no unit is selected, the same value as the placeholder row.
             SQLInfo.AddParameter("@7", System.Data.DbType.Int64, Common.GetComboID(aFlatList, -1));
