@@ -401,8 +401,8 @@ namespace rental.Master
                     aCaptionValueList.DrawList["比例類別:"] = Common.GetProductPercentType(_ProductPercentType);
                     aCaptionValueList.DrawList["次數:"] =  _Times.ToString("f0");
                     
-                    // A percent type not listed here leaves _Value at 0, so only the fixed price
-                    // counts.
+                    // A percent type not listed here leaves _Value at 0 before the minimum and
+                    // maximum are applied.
                     switch(_ProductPercentType)
                     {
                         case ProductPercentType.TotalAmount:
@@ -415,6 +415,8 @@ namespace rental.Master
                             _Value = _RentAmount * (_Percent / 100);
                             break;
                     }
+                    if (_Min > 0 && _Value < _Min) _Value = _Min;
+                    if (_Max > 0 && _Value > _Max) _Value = _Max;
                     aCaptionValueList.DrawList["sp3"] = "-"; 
                     aCaptionValueList.DrawList["比例共金額:"] = _Value.ToString("n2") + " x " + _Times.ToString("f0");
 
