@@ -225,6 +225,7 @@ namespace rental.Master
                 }, null, Common.CheckUserKey("template-add"));
                 _ListForm.AddButton("更改", "edit", Keys.F3, true, (sender2, e2) =>
                 {
+                    if (_Grid.GetDataRow() == null) return;
                     if (ShowEditForm(_Grid.GetDataRow(), pType, pKeyValueList))
                     {
                         _Grid.ReloadData();
