@@ -46,6 +46,7 @@ namespace rental.Master
         {
             SignatureImage = null;
             ErrorMessage = "";
+            IsCancel = false;
             if (!string.IsNullOrEmpty(pNo))
             {
                 // An image left on the server is used without contacting the device. It is then
@@ -80,7 +81,8 @@ namespace rental.Master
                                 {
                                     _ThreadImage.Change(Timeout.Infinite, Timeout.Infinite);
                                     OnCancel(this, new EventArgs());
-                                    _WaitForm.DialogResult = DialogResult.Cancel;
+                                    if (_WaitForm.IsHandleCreated)
+                                        _WaitForm.BeginInvoke((MethodInvoker)delegate { _WaitForm.DialogResult = DialogResult.Cancel; });
                                 }
                                 else
                                 {
@@ -94,7 +96,8 @@ namespace rental.Master
                                             // ticks do not fetch or delete again.
                                             _ThreadImage.Change(Timeout.Infinite, Timeout.Infinite);
                                             SendMessage(string.Format(_LinkDeleteSignature, pNo));
-                                            _WaitForm.DialogResult = DialogResult.OK;
+                                            if (_WaitForm.IsHandleCreated)
+                                                _WaitForm.BeginInvoke((MethodInvoker)delegate { _WaitForm.DialogResult = DialogResult.OK; });
                                             OnDone(this, new EventArgs());
                                         }
                                     }
