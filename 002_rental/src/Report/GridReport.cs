@@ -270,7 +270,7 @@ namespace rental.Report
         }
 
         /// <summary>
-        /// Titles go to row _InitRowIndex - 1, merged from pOffset to pOffset + pColumnCount; with
+        /// Titles go one per row from row _InitRowIndex - 1, merged from pOffset to pOffset + pColumnCount; with
         /// the defaults that is columns 1 to 11. A pColumnCount below 10 is raised to 10.
         /// _CurrentRowIndex restarts at _InitRowIndex and moves down one row per title.
         /// </summary>
@@ -283,10 +283,11 @@ namespace rental.Report
             pTitleList.ForEach(_Title =>
             {
 
-                aMainSpreadSheet.ActiveWorksheet.Cells[_InitRowIndex - 1, pOffset].SetValue(_Title);
-                aMainSpreadSheet.ActiveWorksheet.Cells[_InitRowIndex - 1, pOffset].Style = aMainSpreadSheet.Document.Styles["titlerow"];
-                aMainSpreadSheet.ActiveWorksheet.Cells[_InitRowIndex - 1, pOffset].RowHeight = 150;
-                aMainSpreadSheet.ActiveWorksheet.Range.FromLTRB(pOffset, _InitRowIndex - 1, pOffset + pColumnCount, _InitRowIndex - 1).Merge();
+                int _TitleRow = _CurrentRowIndex - 1;
+                aMainSpreadSheet.ActiveWorksheet.Cells[_TitleRow, pOffset].SetValue(_Title);
+                aMainSpreadSheet.ActiveWorksheet.Cells[_TitleRow, pOffset].Style = aMainSpreadSheet.Document.Styles["titlerow"];
+                aMainSpreadSheet.ActiveWorksheet.Cells[_TitleRow, pOffset].RowHeight = 150;
+                aMainSpreadSheet.ActiveWorksheet.Range.FromLTRB(pOffset, _TitleRow, pOffset + pColumnCount, _TitleRow).Merge();
                 _CurrentRowIndex++;
             });
 
