@@ -115,7 +115,7 @@ namespace rental.Report.Membership
             // number of rows returned.
             foreach (DataRow dr in dt.Rows)
             {
-                long cou_auto_id = Convert.ToInt64(dr["cou_auto_id"]);
+                long cou_auto_id = Convert.ToInt64(memdb.main.GetValue(dr, "cou_auto_id", -1));
                 long coh_auto_id = Convert.ToInt64(memdb.main.GetValue(dr, "coh_auto_id", -1));
                 long csh_clog_auto_id = Convert.ToInt64(dr["csh_clog_auto_id"]);
                 // A schedule with no coach (a null join yields the -1 default) shows the first
@@ -130,8 +130,11 @@ namespace rental.Report.Membership
                         dr["coh_name"] = _CoachCourse.Rows[0]["coh_name"];
                     }
                 }
-                CourseCalculateType _CalculateType = (CourseCalculateType)dr["cot_calculate_type"];
-                dr["count_type"] = Common.GetCourseCalculateType(_CalculateType, false, true);
+                if (dr["cot_calculate_type"] != DBNull.Value)
+                {
+                    CourseCalculateType _CalculateType = (CourseCalculateType)dr["cot_calculate_type"];
+                    dr["count_type"] = Common.GetCourseCalculateType(_CalculateType, false, true);
+                }
 
                 // The signature is fetched by the row's customer log id, not by the schedule id.
                 byte[] _ImageData = rental.Master.DB.Helper.GetCustomerLogImageByte(csh_clog_auto_id);
