@@ -316,6 +316,28 @@ namespace rental.Tests
             Assert.Equal(0, Screen.Count("select count(*) from FlatExpense"));
         }
 
+        /// <summary>
+        /// A year searched with every month (所有) takes in its last day, in 支付項目 and in 合約管理.
+        /// </summary>
+        [Fact]
+        public void YearListings_TakeInTheLastDayOfTheYear()
+        {
+            Start();
+            SeedContract();
+            String _LastDay = DateTime.Today.Year + "-12-31";
+            Screen.Sql("update Flat set flat_date = '" + _LastDay + "'");
+            Screen.Sql("insert into FlatExpense (exp_flat_auto_id, exp_acc_auto_id, exp_grp_auto_id, exp_date, exp_amount) values (1, 2, 2, '" + _LastDay + "', 300)");
+            Action<Form> _AllMonths = _List =>
+            {
+                Ui.Find<General.DateRangeSearch>(_List).SelectAllMonth();
+                Ui.Find<grid>(_List).ReloadData();
+                Assert.Equal(1, Screen.Rows(_List).Count);
+            };
+            InvoiceEdit.InvoiceArgs _Args = new InvoiceEdit.InvoiceArgs("", 2, -1, true, ExpenseType.Normal);
+            Screen.Open(() => ExpenseEdit.OnShowListing(Screen.Menu("支付項目"), Args(_Args), EventType.Flat), _AllMonths);
+            Screen.Open(() => FloorPlanContractEdit.OnShowListing(Screen.Menu("合約管理"), Args(), EventType.Flat), _AllMonths);
+        }
+
         [Fact]
         public void Event_NeedsAContract_RepeatsMonthly_MarkedDone()
         {
@@ -394,6 +416,10 @@ namespace rental.Tests
             DataView _Balance = new DataView(COA.LoadCOABalance(DateTime.Today.AddYears(-1), DateTime.Today.AddDays(1)), "", "_auto_id", DataViewRowState.CurrentRows);
             Assert.Equal(new[] { 1500m, 0m }, new[] { (decimal)_Balance[0]["dr"], (decimal)_Balance[0]["cr"] });
             Assert.Equal(new[] { 0m, 500m }, new[] { (decimal)_Balance[1]["dr"], (decimal)_Balance[1]["cr"] });
+            // A voided journal stays voided when it is opened and saved again.
+            Screen.Sql("update GLMaster set gl_enabled = 0");
+            Screen.Open(() => GLEdit.OnShowListing(Screen.Menu("總賬日記賬"), Args()), _List => Screen.Press(_List, "更改", _Form => Screen.Press(_Form, "儲存")));
+            Assert.Equal(0, Screen.Count("select count(*) from GLMaster where gl_enabled = 1"));
         }
 
         [Fact]
