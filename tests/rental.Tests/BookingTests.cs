@@ -72,7 +72,7 @@ namespace rental.Tests
         }
 
         [Fact]
-        public void J37_MenuOpensBookingAndMemberShowsRegisteredCourses()
+        public void MenuOpensBookingAndMemberShowsRegisteredCourses()
         {
             Ui.Start();
             Club _Club = new Club();
@@ -91,7 +91,7 @@ namespace rental.Tests
         }
 
         [Fact]
-        public void J38_J39_BookChangeTimeAndCancel()
+        public void BookChangeTimeAndCancel()
         {
             Ui.Start();
             Club _Club = new Club();
@@ -126,7 +126,7 @@ namespace rental.Tests
         }
 
         [Fact]
-        public void J38_BookingRefusesCourseNotRegistered()
+        public void BookingRefusesCourseNotRegistered()
         {
             Ui.Start();
             Club _Club = new Club();
@@ -145,7 +145,7 @@ namespace rental.Tests
         }
 
         [Fact]
-        public void J40_MoveToCoursesFirstAndLastDate()
+        public void MoveToCoursesFirstAndLastDate()
         {
             Ui.Start();
             Club _Club = new Club();
@@ -166,7 +166,7 @@ namespace rental.Tests
         }
 
         [Fact]
-        public void J41_BookByCoachTimeSlot()
+        public void BookByCoachTimeSlot()
         {
             Ui.Start();
             Club _Club = new Club();
@@ -198,7 +198,7 @@ namespace rental.Tests
         }
 
         [Fact]
-        public void J41_AnotherDateClearsTheBookingShown()
+        public void AnotherDateClearsTheBookingShown()
         {
             Ui.Start();
             Club _Club = new Club();
@@ -238,7 +238,7 @@ namespace rental.Tests
         }
 
         [Fact]
-        public void J60_AttendanceReportAddEditDelete()
+        public void AttendanceReportAddEditDelete()
         {
             Ui.Start();
             Club _Club = new Club();

@@ -103,7 +103,7 @@ namespace rental.Tests
         }
 
         [Fact]
-        public void J20_MenuOpensDeskWithTodaysLog()
+        public void MenuOpensDeskWithTodaysLog()
         {
             Ui.Start();
             Club _Club = new Club();
@@ -119,7 +119,7 @@ namespace rental.Tests
         }
 
         [Fact]
-        public void J21_J23_FindMemberAndCheckInWithLocker()
+        public void FindMemberAndCheckInWithLocker()
         {
             Ui.Start();
             Club _Club = new Club();
@@ -142,7 +142,7 @@ namespace rental.Tests
         }
 
         [Fact]
-        public void J21_DetailsTabsShowTheMemberFound()
+        public void DetailsTabsShowTheMemberFound()
         {
             Ui.Start();
             Club _Club = new Club();
@@ -161,7 +161,7 @@ namespace rental.Tests
         }
 
         [Fact]
-        public void J22_TodaysCoursesAreOnlyThoseRunningToday()
+        public void TodaysCoursesAreOnlyThoseRunningToday()
         {
             Ui.Start();
             Club _Club = new Club();
@@ -179,7 +179,7 @@ namespace rental.Tests
         }
 
         [Fact]
-        public void J21_FindByLockerOfTodaysVisit()
+        public void FindByLockerOfTodaysVisit()
         {
             Ui.Start();
             Club _Club = new Club();
@@ -196,7 +196,7 @@ namespace rental.Tests
         }
 
         [Fact]
-        public void J23_NoMembershipRefusesCheckIn()
+        public void NoMembershipRefusesCheckIn()
         {
             Ui.Start();
             Club _Club = new Club(false);
@@ -212,7 +212,7 @@ namespace rental.Tests
         }
 
         [Fact]
-        public void J25_LockerStatusRefusesDisabledUsedAndUnknown()
+        public void LockerStatusRefusesDisabledUsedAndUnknown()
         {
             Ui.Start();
             Club _Club = new Club();
@@ -239,7 +239,7 @@ namespace rental.Tests
         }
 
         [Fact]
-        public void J24_J27_CheckOutNeedsLockerBackThenReturnsIt()
+        public void CheckOutNeedsLockerBackThenReturnsIt()
         {
             Ui.Start();
             Club _Club = new Club();
@@ -265,7 +265,7 @@ namespace rental.Tests
         }
 
         [Fact]
-        public void J24_CourseNeedingSignatureStopsCheckOutWithoutSignaturePhone()
+        public void CourseNeedingSignatureStopsCheckOutWithoutSignaturePhone()
         {
             Ui.Start();
             Club _Club = new Club(true, 1);
@@ -285,7 +285,7 @@ namespace rental.Tests
         }
 
         [Fact]
-        public void J26_LendLockerAfterCheckInThenSwap()
+        public void LendLockerAfterCheckInThenSwap()
         {
             Ui.Start();
             Club _Club = new Club();
@@ -317,7 +317,7 @@ namespace rental.Tests
         }
 
         [Fact]
-        public void J27_ReturnRentedLocker()
+        public void ReturnRentedLocker()
         {
             Ui.Start();
             Club _Club = new Club();
@@ -335,7 +335,7 @@ namespace rental.Tests
         }
 
         [Fact]
-        public void J28_J29_AddEditDeleteTodaysAttendance()
+        public void AddEditDeleteTodaysAttendance()
         {
             Ui.Start();
             Club _Club = new Club();
@@ -360,7 +360,7 @@ namespace rental.Tests
         }
 
         [Fact]
-        public void J30_J31_ManualPastAttendanceOnlyStarRowsDeleted()
+        public void ManualPastAttendanceOnlyStarRowsDeleted()
         {
             Ui.Start();
             Club _Club = new Club();
@@ -395,7 +395,7 @@ namespace rental.Tests
         }
 
         [Fact]
-        public void J21_J32_J33_VisitSignatureShownAndLoadedAndRedoNeedsPhone()
+        public void VisitSignatureShownAndLoadedAndRedoNeedsPhone()
         {
             Ui.Start();
             Club _Club = new Club();
@@ -424,7 +424,7 @@ namespace rental.Tests
         }
 
         [Fact]
-        public void J34_MemberEventsAtDesk()
+        public void MemberEventsAtDesk()
         {
             Ui.Start();
             Club _Club = new Club();
@@ -456,7 +456,7 @@ namespace rental.Tests
         }
 
         [Fact]
-        public void J35_MemberCardFromLogOpensReadOnly()
+        public void MemberCardFromLogOpensReadOnly()
         {
             Ui.Start();
             Club _Club = new Club();
@@ -478,7 +478,7 @@ namespace rental.Tests
         }
 
         [Fact]
-        public void J36_AnotherDayAsksTimesOfCheckInAndOut()
+        public void AnotherDayAsksTimesOfCheckInAndOut()
         {
             Ui.Start();
             Club _Club = new Club();

@@ -11,7 +11,7 @@ using Xunit;
 namespace rental.Tests
 {
     /// <summary>
-    /// Invoices (J42-J48) through 發票管理 as the main menu opens it.
+    /// Invoices through 發票管理 as the main menu opens it.
     /// </summary>
     public class InvoiceTests
     {

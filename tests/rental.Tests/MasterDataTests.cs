@@ -132,7 +132,7 @@ namespace rental.Tests
     }
 
     /// <summary>
-    /// Members, coaches, courses, lockers, products, the entry log and member events (J49-J59),
+    /// Members, coaches, courses, lockers, products, the entry log and member events,
     /// opened as the main menu's buttons open them.
     /// </summary>
     public class MasterDataTests

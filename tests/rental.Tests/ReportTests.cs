@@ -9,7 +9,7 @@ using Xunit;
 namespace rental.Tests
 {
     /// <summary>
-    /// The five reports of 報表 (J62-J66) on a sale made through 發票管理: each opens as its menu
+    /// The five reports of 報表 on a sale made through 發票管理: each opens as its menu
     /// button opens it (the last seven days up to today), then loads a range without the sale.
     /// </summary>
     public class ReportTests

@@ -12,7 +12,7 @@ using Xunit;
 namespace rental.Tests
 {
     /// <summary>
-    /// J61, J67-J75: the report and setup menus and the setup items (membership types, course
+    /// The report and setup menus and the setup items (membership types, course
     /// types, other settings, choice lists, staff and rights, manual backup, about).
     /// A window opened from inside a dialog callback is answered by a Ui.Run of its own, since
     /// the running one waits for the callback. Mono draws a message box's text itself, so only

@@ -12,7 +12,7 @@ using Xunit;
 namespace rental.Tests
 {
     /// <summary>
-    /// J1-J19: Program.Main up to the login, the switch handlers (/gen, /auto, /event, /backup,
+    /// Program.Main up to the login, the switch handlers (/gen, /auto, /event, /backup,
     /// /cleanbackup), the start date and serial, login, rights, ping, the licence check, the main
     /// menu and what runs after it closes. Mono draws a message box's text itself, so Ui.Run
     /// gives back only its caption (警告, 確認, 訊息...).
@@ -90,11 +90,11 @@ namespace rental.Tests
         {
             List<String> _Texts = RunMain();
 
-            // J11: a new copy is an unregistered trial from today; J12: the login was the only window.
+            // A new copy is an unregistered trial from today, and the login was the only window.
             Assert.Contains("未註冊 (試用版)", _Texts.Single());
             Assert.False(Common.IsRegistered);
             Assert.Equal(Today.ToString("yyyy/MM/dd"), Common.GetSetting("startdate", ""));
-            // J3, J4: the upgrade ran on the file beside the exe and the log folder is there.
+            // The upgrade ran on the file beside the exe and the log folder is there.
             Assert.Equal("1", Common.GetSetting("upgrade_image1", ""));
             Assert.Equal(0, Count("select count(*) from CustomerEvent"));
             Assert.True(Directory.Exists(Common.GetAppPath("log")));
@@ -194,7 +194,7 @@ namespace rental.Tests
             String _Folder = Common.GetAppPath("backup");
             if (Directory.Exists(_Folder)) Directory.Delete(_Folder, true);
 
-            // J17: before the menu, once a day.
+            // Before the menu, once a day.
             SeasonWorkshop.backup.Backup();
             Assert.Equal(Today.ToString("yyyy/MM/dd"), Common.GetSetting("backup_date", ""));
             String _Newest = Directory.GetFiles(_Folder).Single();
@@ -203,13 +203,13 @@ namespace rental.Tests
             SeasonWorkshop.backup.Backup();
             Assert.Equal(9, Directory.GetFiles(_Folder).Length);
 
-            // J10: /cleanbackup keeps the newest seven.
+            // /cleanbackup keeps the newest seven.
             SeasonWorkshop.backup.RemoveBackup();
             String[] _Left = Directory.GetFiles(_Folder).Select(Path.GetFileName).OrderBy(f => f).ToArray();
             Assert.Equal(7, _Left.Length);
             Assert.Equal("20200103_000000_memdbfee.vdb3", _Left[0]);
             Assert.Contains(Path.GetFileName(_Newest), _Left);
-            // J9: /backup.
+            // /backup.
             Assert.True(SeasonWorkshop.backup.BackupDirect());
         }
 
@@ -366,7 +366,7 @@ namespace rental.Tests
             Ui.Run(() => Button(_Menu, "退出").PerformClick(), DialogResult.OK);
             Assert.False(_Menu.Visible);
 
-            // J19: what Program.Main runs after the menu.
+            // What Program.Main runs after the menu.
             Program.UpdateCheckedKey();
             Program.UpdateCheckedKey();
             Assert.Equal(1, Count("select count(*) from SecurityList where sec_key = 'setup-checkinout' and sec_parent_auto_id = -1"));
