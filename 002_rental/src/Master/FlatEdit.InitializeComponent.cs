@@ -2,7 +2,7 @@ namespace rental.Master
 {
     /// <summary>
     /// The designer half of FlatEdit: builds the fields declared in FlatEdit.cs and wires the
-    /// handlers of FlatEdit.Designer.cs and FlatEdit.5.cs.
+    /// handlers of FlatEdit.Designer.cs and FlatEdit.Handlers.cs.
     /// </summary>
     public partial class FlatEdit : System.Windows.Forms.UserControl
     {
