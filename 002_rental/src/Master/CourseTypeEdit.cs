@@ -54,7 +54,7 @@ namespace rental.Master
             if (pDataRow != null)
             {
                 aName.Text = pDataRow["cot_name"].ToString();
-                aRemark.Text = ((object)memdb.main.GetValue(pDataRow, "cot_remark", "")).ToString();
+                aRemark.Text = memdb.main.GetValue(pDataRow, "cot_remark", "").ToString();
                 if (!pDataRow.IsNull("cot_calculate_type")) aType.SelectedValue = Convert.ToInt32(pDataRow["cot_calculate_type"]);
                 else aType.SelectedIndex = 0;
             }

@@ -455,7 +455,7 @@ namespace rental.Master
                                 // The cached row is updated only when the UPDATE succeeds.
                                 // Changing eve_done makes the isdone expression column recompute
                                 // without a reload.
-                                if (_ret) _r["eve_done"] = (int)1;
+                                if (_ret) _r["eve_done"] = 1;
                             }
                         }
                         else if (_done == 1)
@@ -463,7 +463,7 @@ namespace rental.Master
                             if (Common.ShowMessage("是否設定為未完成事件？", IxraFen.General.Message.MessageType.Question) == System.Windows.Forms.DialogResult.OK)
                             {
                                 bool _ret = Common.DBController.ExecuteQuery($"update Event set eve_done=0 where _auto_id = {_autoID}");
-                                if (_ret) _r["eve_done"] = (int)0;
+                                if (_ret) _r["eve_done"] = 0;
                             }
                         }
                     }
