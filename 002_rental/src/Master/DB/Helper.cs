@@ -1774,11 +1774,12 @@ namespace rental.Master.DB
                     Byte[] data = _Tab.Rows[0]["img_photo"] as Byte[];
                     if (data != null)
                     {
-                        // The stream stays open because the image reads from it for as long as it lives.
-                        System.IO.MemoryStream _Stream = new System.IO.MemoryStream(data);
+                        // The image is copied into a new bitmap, so the stream can be disposed.
+                        using (System.IO.MemoryStream _Stream = new System.IO.MemoryStream(data))
                         {
                             _Stream.Position = 0;
-                            mResult = Image.FromStream(_Stream);
+                            using (Image _Loaded = Image.FromStream(_Stream))
+                                mResult = new Bitmap(_Loaded);
                             if (!string.IsNullOrEmpty(pSaveToFile))
                             {
                                 _Stream.Position = 0;
