@@ -248,7 +248,7 @@ namespace rental.Master
                 }
                 else if (_Search.Month == -1) {
                     _StartDate = new DateTime(_Search.Year, 1, 1);
-                    _EndDate = new DateTime(_Search.Year + 1, 1, 1);
+                    _EndDate = _StartDate.AddYears(1);
                 }
                 else {
                     _StartDate = new DateTime(_Search.Year, _Search.Month, 1);
