@@ -79,6 +79,16 @@ namespace rental.Tests
             bool _Opened = false;
             Ui.Run(() => BookingEdit.ShowEditForm(-1), DialogResult.Cancel, _Form => _Opened |= Ui.Find<BookingEdit>(_Form) != null);
             Assert.True(_Opened);
+            // Opened for one member, the form shows that member.
+            String _Code = null;
+            Ui.Run(() => BookingEdit.ShowEditForm(_Club.Member), DialogResult.Cancel, _Form =>
+            {
+                BookingEdit _ForMember = Ui.Find<BookingEdit>(_Form);
+                if (_ForMember == null)
+                    return;
+                _Code = Ui.Field<TextBox>(_ForMember, "aCustomerCode").Text;
+            });
+            Assert.Equal("M001", _Code);
 
             Form _Host;
             BookingEdit _Edit = OpenBooking(_Club, out _Host);

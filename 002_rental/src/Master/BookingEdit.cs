@@ -422,7 +422,7 @@ namespace rental.Master
             _Edit.Loading = true;
             _Edit.Init();
             _Edit.CustomerAutoID = pCustomerAutoID;
-            _Edit.LoadCourse();
+            _Edit.RefreshCustomer();
             _Edit.Loading = false;
             using (editform _ListForm = new editform())
             {
