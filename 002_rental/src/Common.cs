@@ -356,16 +356,17 @@ namespace rental
     }
 
     /// <summary>
-    /// Returns the stored number and, unless peeking, writes back the number plus one. The read and
-    /// the write are separate statements, so two clients calling at once can both receive the same
-    /// number.
+    /// Returns the stored number and, unless peeking, writes back the number plus one. The write
+    /// lands only while the stored number is still the one read, so two clients calling at once
+    /// never receive the same number: the one whose write changes no row reads again.
     /// </summary>
     public static int GetNextNo(String pKey, bool pPeek = false, int pDefault = 1, int pMaxNumber = 99999999)
     {
       int tNo = pDefault;
       try
       {
-        tNo = Convert.ToInt32(GetSetting(pKey, pDefault.ToString()));
+        String tValue = GetSetting(pKey, pDefault.ToString());
+        tNo = Convert.ToInt32(tValue);
         if (!pPeek)
         {
           int tNext = tNo + 1;
@@ -373,7 +374,16 @@ namespace rental
           // pMaxNumber 99999999, the next stored value after 99999999 is 1, and it later formats
           // as "CO00000001".
           if (tNext > pMaxNumber) tNext = 1;
-          SetSetting(pKey, tNext.ToString());
+          // A key not stored yet is first written with the number read, so the update below has a
+          // row to compare; an empty value reads as the default.
+          CommandInfo tAdd = new CommandInfo("insert into [Settings] (SET_Key, SET_Value) select @0, @2 where not exists (select * from [Settings] where SET_Key = @0)", IxraFen.Database.CommandType.ExecuteNonQuery);
+          CommandInfo tCmd = new CommandInfo("update [Settings] set SET_Value = @1 where SET_Key = @0 and (SET_Value = @2 or SET_Value = '' or SET_Value is null)", IxraFen.Database.CommandType.ExecuteNonQuery);
+          tCmd.AddParameter("@0", DbType.String, pKey);
+          tCmd.AddParameter("@1", DbType.String, tNext.ToString());
+          tCmd.AddParameter("@2", DbType.String, tValue);
+          tAdd.ParameterList = tCmd.ParameterList;
+          if (DBController.Execute(new List<CommandInfo> { tAdd, tCmd }) && tCmd.AffectedCount == 0)
+            return GetNextNo(pKey, pPeek, pDefault, pMaxNumber);
         }
       }
       catch (Exception)
