@@ -423,7 +423,6 @@ namespace rental.Master
             _Edit.Init();
             _Edit.CustomerAutoID = pCustomerAutoID;
             _Edit.RefreshCustomer();
-            _Edit.Loading = false;
             using (editform _ListForm = new editform())
             {
                 _ListForm.ButtonPanelDockStyle = DockStyle.Bottom;
